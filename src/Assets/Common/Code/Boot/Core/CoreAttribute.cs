@@ -1,0 +1,9 @@
+using Entitas.CodeGeneration.Attributes;
+
+public sealed class CoreAttribute : ContextAttribute
+{
+    public CoreAttribute()
+        : base("Core")
+    {
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections.Generic;
+using Cinemachine;
+using UnityEngine;
+using Zenject;
+
+namespace Zalvevex
+{
+    public class GameStateCameraBehaviour : MonoBehaviour, IGameStateListener
+    {
+        public List<GameState> activeStates;
+        private CinemachineVirtualCamera _camera;
+
+        private void Awake()
+        {
+            _camera = GetComponent<CinemachineVirtualCamera>();   
+        }
+
+        [Inject]
+        protected void Init(Contexts contexts)
+        {
+            contexts.meta.CreateEntity().AddGameStateListener(this);
+
+        }
+        
+        public void StateChanged(GameState prev, GameState current)
+        {
+            if (activeStates.Contains(current))
+            {
+                _camera.enabled = true;
+            }
+            else
+            {
+                if (_camera.enabled)
+                {
+                    _camera.enabled = false;
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Zalvevex.DebugConsole;
+
+namespace Zalvevex
+{
+    public class GameStateSystem : InjectableFeature
+    {
+        public GameStateSystem(Contexts contexts) : base("GameMode")
+        {
+            Add(new GameStateCoreSystem(contexts));
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+namespace Zalvevex.GameInput
+{
+    [Requests]
+    public class TapInputComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Effect.Immortality
+{
+	[Requests]
+	public class ImmortalityRequestComponent : IComponent
+	{
+		public float duration;
+	}
+}

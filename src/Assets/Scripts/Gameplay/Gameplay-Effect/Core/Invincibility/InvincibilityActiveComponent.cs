@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Effect.Invincibility
+{
+	[Core, Unique]
+	public class InvincibilityActiveComponent : IComponent
+	{
+	}
+}

@@ -1,0 +1,15 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Effect.LootCoin
+{
+    [Core]
+    public class LootCoinDroppedViewComponent : IComponent
+    {
+        public ILootCoinDroppedView instance;
+    }
+
+    public interface ILootCoinDroppedView
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Inventory.Skins
+{
+	[Requests]
+	public class InvincibilityRequestComponent : IComponent
+	{
+		public float duration;
+	}
+}

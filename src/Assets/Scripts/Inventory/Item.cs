@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Zalvevex.Inventory
+{
+    public abstract class Item : ScriptableObject
+    {
+	    public Sprite itemImage;
+
+	    public abstract void Receive();
+	}
+}

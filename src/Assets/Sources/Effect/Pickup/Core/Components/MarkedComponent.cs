@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Effect.Pickup
+{
+    [Core]
+    public class PickedComponent : IComponent
+    {
+        public CoreEntity owner;
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+namespace Zalvevex.Effect.Pickup
+{
+    [Core]
+    public class PickupComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class StrengthPickupCountComponent : MonoBehaviour
+{
+    void Start()
+    {
+        
+    }
+
+    void Update()
+    {
+        
+    }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Zalvevex.Purchases {
+    public class ShopItemReference : MonoBehaviour {
+        public ShopItem shopItem;
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Quests
+{
+    [Meta, UniquePrefix("flag")]
+    public class ClaimQuestRewardComponent : IComponent
+    {
+    }
+}

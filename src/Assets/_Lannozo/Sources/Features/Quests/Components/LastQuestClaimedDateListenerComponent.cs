@@ -1,0 +1,11 @@
+using Entitas;
+using Interface;
+
+namespace Zalvevex.Quests
+{
+    [Meta]
+    public class LastQuestClaimedDateListenerComponent : IComponent
+    {
+        public ILastQuestClaimedDateListener listener;
+    }
+}

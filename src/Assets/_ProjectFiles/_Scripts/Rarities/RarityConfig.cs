@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Zalvevex.Rarities
+{
+    [CreateAssetMenu(menuName = "Rarities/RarityConfig")]
+    public class RarityConfig : ScriptableObject
+    {
+        public float weight;
+    }
+}

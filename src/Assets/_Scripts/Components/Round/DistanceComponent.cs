@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Round
+{
+    [Meta]
+    public class DistanceComponent : IComponent
+    {
+        public float value;
+    }
+}

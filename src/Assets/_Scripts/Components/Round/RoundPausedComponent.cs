@@ -1,0 +1,12 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+using Zalvevex;
+
+namespace Zalvevex.Round
+{
+    [Core]
+    [Unique]
+    public class RoundPausedComponent : IComponent
+    {
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Round
+{
+    [Meta]
+    public class TimeComponent : IComponent
+    {
+        public float value;
+    }
+}

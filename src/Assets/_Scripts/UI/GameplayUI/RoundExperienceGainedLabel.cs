@@ -1,0 +1,36 @@
+using TMPro;
+using UnityEngine;
+using Zenject;
+
+namespace Zalvevex.Round
+{
+    public class RoundExperienceGainedLabel : MonoBehaviour, IGameStateListener
+    {
+        [ Inject ] protected readonly Contexts _contexts;
+
+        private TextMeshProUGUI _label;
+
+        private void Awake()
+        {
+            _label = GetComponentInChildren<TextMeshProUGUI>( true );
+            MetaEntity entity = _contexts.meta.CreateEntity();
+            entity.AddGameStateListener( this );
+            UpdateExperienceGained( 0 );
+        }
+
+        public void UpdateExperienceGained( int expGained )
+        {
+            _label.SetText( expGained > 0 ? "+{0} exp gained!" : string.Empty, expGained );
+        }
+
+        public void StateChanged( GameState prev, GameState current )
+        {
+            if ( current != GameState.GameOver )
+            {
+                return;
+            }
+
+            UpdateExperienceGained( _contexts.meta.roundEntity.expGained.value );
+        }
+    }
+}

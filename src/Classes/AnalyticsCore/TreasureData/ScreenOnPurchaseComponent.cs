@@ -1,0 +1,9 @@
+namespace Zalvevex.Analytics.TreasureData {
+    using Entitas;
+    using Entitas.CodeGeneration.Attributes;
+
+    [Unique, Analytics]
+    public class ScreenOnPurchaseComponent : IComponent {
+        public string value;
+    }
+}

@@ -1,0 +1,11 @@
+namespace Zalvevex.Analytics.TreasureData {
+    using System.Collections.Generic;
+    using Entitas;
+
+    [Unique, Analytics]
+    public class TDQuestDataComponent : IComponent {
+        public int questSc;
+        public int questXp;
+        public List<string> questsCompleted;
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Analytics.TreasureData {
+    using Entitas;
+
+    [Analytics]
+    public class TDRunEndComponent : IComponent {
+    }
+}

@@ -1,0 +1,22 @@
+namespace Zalvevex.Analytics.TreasureData {
+    using UnityEngine;
+    using Zenject;
+
+    public class TreasureDataBehaviour : MonoBehaviour {
+        [Inject] private ITDProvider _tdProvider;
+
+        private void OnApplicationPause(bool pauseStatus) {
+            if (pauseStatus) {
+                _tdProvider.UploadEvents();
+            }
+        }
+
+        public void OnGameRestart() {
+            _tdProvider.EndSession();
+        }
+
+        private void OnDestroy() {
+            _tdProvider.EndSession();
+        }
+    }
+}

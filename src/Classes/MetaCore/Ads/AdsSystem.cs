@@ -1,0 +1,7 @@
+namespace Zalvevex.Ads {
+    public class AdsSystem : InjectableFeature {
+        public AdsSystem(Contexts contexts) {
+            Add(new NotifyRewardedAdReadySystem(contexts));
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Zalvevex.Ads {
+    using Entitas;
+
+    [Meta]
+    public class DoubleAdSCRewardComponent : IComponent {
+        public bool isQuest;
+        public int value;
+    }
+}

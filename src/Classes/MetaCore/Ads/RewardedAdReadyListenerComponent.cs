@@ -1,0 +1,8 @@
+namespace Zalvevex.Ads {
+    using Entitas;
+
+    [Meta]
+    public class RewardedAdReadyListenerComponent : IComponent {
+        public IRewardedAdReadyListener listener;
+    }
+}

@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Gacha {
+[Requests]
+public class GachaDrawRequestedComponent : IComponent {
+}
+}

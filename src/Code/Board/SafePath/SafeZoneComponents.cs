@@ -1,0 +1,12 @@
+namespace Zalvevex.Board
+{
+    [Tiles]
+    public class AccesibleComponent : Entitas.IComponent
+    {
+    }
+
+    [Tiles]
+    public class ValidPathComponent : Entitas.IComponent
+    {
+    }
+}

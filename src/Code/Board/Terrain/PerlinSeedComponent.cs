@@ -1,0 +1,13 @@
+using Entitas.CodeGeneration.Attributes;
+using UnityEngine;
+using Meta = MetaAttribute;
+
+namespace Zalvevex.Board
+{
+    [Meta]
+    [Unique]
+    public class PerlinSeedComponent : Entitas.IComponent
+    {
+        public Vector2 value;
+    }
+}

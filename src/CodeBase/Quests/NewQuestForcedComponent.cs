@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Quests
+{
+    [Meta][Unique]
+    public class NewQuestForcedComponent : IComponent { }
+}

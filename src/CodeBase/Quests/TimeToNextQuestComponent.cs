@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Quests
+{
+    [Meta][Unique]
+    public class TimeToNextQuestComponent : IComponent
+    {
+        public float value;
+    }
+}

@@ -1,0 +1,12 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex
+{
+    [Ui]
+    [Unique]
+    public class NotificationQuestionComponent :IComponent
+    {
+
+    }
+}

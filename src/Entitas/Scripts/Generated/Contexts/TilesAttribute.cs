@@ -1,0 +1,5 @@
+public sealed class TilesAttribute : Entitas.CodeGeneration.Attributes.ContextAttribute {
+
+    public TilesAttribute() : base("Tiles") {
+    }
+}

@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+public sealed class UiAttribute : ContextAttribute {
+
+    public UiAttribute() : base("Ui") {
+    }
+}

@@ -1,0 +1,4 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+public sealed partial class UiEntity : Entity { }

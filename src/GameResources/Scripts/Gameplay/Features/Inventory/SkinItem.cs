@@ -1,0 +1,19 @@
+using Zenject;
+using Zalvevex.Inventory.Skins;
+
+namespace Zalvevex.Inventory
+{
+    [UnityEngine.CreateAssetMenu(menuName = "Inventory/Skin Item")]
+    public class SkinItem : Item
+    {
+        public PlayerSkin skin;
+
+        [Inject] protected readonly SkinsService _service;
+
+        public override void Receive()
+        {
+	        var request = Contexts.sharedInstance.requests.CreateEntity();
+	        request.AddUnlockSkinRequest(skin);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Inventory.Skins
+{
+	[Core]
+	public class CurrentEquippedSkinComponent : IComponent
+	{
+		public PlayerSkin value;
+	}
+}

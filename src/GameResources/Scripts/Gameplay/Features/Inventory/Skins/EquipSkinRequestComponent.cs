@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Inventory.Skins
+{
+    [Requests]
+    public class EquipSkinRequestComponent : IComponent
+    {
+        public PlayerSkin value;
+    }
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using static Entitas.CodeGeneration.Attributes.CustomContextAttribute;
+
+namespace Zalvevex.NPC
+{
+    [Core]
+    public class NPCDisappearedComponent :IComponent
+    {
+
+    }
+}

@@ -1,0 +1,12 @@
+using Entitas;
+using static Entitas.CodeGeneration.Attributes.CustomContextAttribute;
+
+namespace Zalvevex.NPC
+{
+    [Core]
+    public class NPCDisappearedListenerComponent : IComponent
+    {
+        public INPCDisappearedListener listener;
+    }
+
+}

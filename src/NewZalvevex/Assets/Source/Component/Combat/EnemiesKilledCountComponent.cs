@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Combat
+{
+    [Core]
+    public class EnemiesKilledCountComponent : IComponent
+    {
+        public int value;
+    }
+}

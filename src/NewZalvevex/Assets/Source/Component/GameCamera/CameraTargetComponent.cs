@@ -1,0 +1,8 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.GameCamera
+{
+    [Core, Unique]
+    public class CameraTargetComponent : IComponent { }
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+namespace Zalvevex.Common {
+    public class InAppIdAttribute : PropertyAttribute {
+        public string label;
+    }
+}

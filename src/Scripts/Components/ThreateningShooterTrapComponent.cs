@@ -1,0 +1,8 @@
+namespace Zalvevex.Traps
+{
+    [Core]
+    public class ThreateningShooterTrapComponent : Entitas.IComponent
+    {
+        public TilesEntity value;
+    }
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Zalvevex.Board
+{
+    [Tiles]
+    public class TilesetChildComponent : Entitas.IComponent
+    {
+        public TilesEntity parent;
+        public Vector2Int localPos;
+    }
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Effect.ExpBonus
+{
+    [Core, Unique]
+    public class ExpBonusComponent : IComponent
+    {
+        public float value;
+    }
+}

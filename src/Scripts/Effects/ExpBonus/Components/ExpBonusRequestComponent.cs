@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Effect.ExpBonus
+{
+    [Requests]
+    public class ExpBonusRequestComponent : IComponent
+    {
+        public float value;
+    }
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Effect.ExtraLifes
+{
+    [Core]
+    public class ExtraLifesComponent : IComponent
+    {
+        public int amount;
+    }
+}

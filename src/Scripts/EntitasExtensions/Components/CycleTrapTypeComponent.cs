@@ -1,0 +1,8 @@
+namespace Zalvevex.Traps
+{
+    [Tiles]
+    public class CycleTrapTypeComponent : Entitas.IComponent
+    {
+        public CycleTrapTile.TrapType type;
+    }
+}

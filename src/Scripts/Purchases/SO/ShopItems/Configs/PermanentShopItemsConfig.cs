@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex.Purchases
+{
+    [CreateAssetMenu(menuName = "Purchases/Configs/Permanent Shop Items Config")]
+    public class PermanentShopItemsConfig : ShopItemsConfig<PermanentShopItem>
+    {
+    }
+}

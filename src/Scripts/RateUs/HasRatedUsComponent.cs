@@ -1,0 +1,13 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+
+namespace Zalvevex.RateUs
+{
+    [Meta]
+    [Unique]
+    public class HasRatedUsComponent : IComponent
+    {
+        public bool value;
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Revive
+{
+    [Core]
+    public class RebuildBoardComponent : IComponent
+    {
+
+    }
+}

@@ -1,0 +1,12 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Revive
+{
+    [Meta]
+    [Unique]
+    public class ReviveForAdRequestComponent : IComponent
+    {
+
+    }
+}

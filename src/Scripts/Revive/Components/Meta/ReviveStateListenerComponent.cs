@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Revive
+{
+    [Meta]
+    public class ReviveStateListenerComponent : IComponent
+    {
+        public IReviveStateListener listener;
+    }
+}

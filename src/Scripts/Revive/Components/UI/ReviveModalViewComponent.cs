@@ -1,0 +1,12 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Revive
+{
+    [Ui]
+    [Unique]
+    public class ReviveModalViewComponent : IComponent
+    {
+        public ReviveModalView view;
+    }
+}

@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Combat
+{
+    [Core]
+    public class EnemyKilledListenerComponent : IComponent
+    {
+        public IEnemyKilledListener listener;
+    }
+}

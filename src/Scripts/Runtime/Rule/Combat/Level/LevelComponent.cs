@@ -1,0 +1,11 @@
+using Entitas;
+using Zalvevex.Common;
+
+namespace Zalvevex.Combat
+{
+    [CoreAttribute]
+    public class LevelComponent : IComponent
+    {
+        public SecureInt value;
+    }
+}

@@ -1,0 +1,9 @@
+using Entitas;
+
+namespace Zalvevex.Combat
+{
+    [CoreAttribute]
+    public class LevelViewDisabledComponent : IComponent
+    {
+    }
+}

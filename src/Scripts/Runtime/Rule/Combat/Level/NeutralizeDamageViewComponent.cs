@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Combat
+{
+    [UiAttribute]
+    public class NeutralizeDamageViewComponent : IComponent
+    {
+        public IDamageNeutralizeView instance;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex.Tutorial
+{
+    public abstract class TutorialCondition : ScriptableObject
+    {
+        public abstract bool IsFulfilled();
+    }
+}

@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Effect
+{
+    [Meta, Unique]
+    public class HasMagnetComponent : IComponent
+    {
+        public bool value;
+    }    
+}

@@ -1,0 +1,10 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+namespace Zalvevex
+{
+    [Core]
+    [Unique]
+    public class PlayerComponent : IComponent
+    {
+    }
+}

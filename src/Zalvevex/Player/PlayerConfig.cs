@@ -1,0 +1,11 @@
+using UnityEngine;
+
+namespace Zalvevex
+{
+    [CreateAssetMenu(menuName = "Player/Config")]
+    public class PlayerConfig : ScriptableObject
+    {
+        public PlayerParameters parameters;
+        public PlayerSkin defaultSkin;
+    }
+}

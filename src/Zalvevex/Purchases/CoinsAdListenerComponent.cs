@@ -1,0 +1,10 @@
+using Entitas;
+
+namespace Zalvevex.Purchases
+{
+    [Meta]
+    public class CoinsAdAvailableListenerComponent : IComponent
+    {
+        public ICoinsAdAvailableListener listener;
+    }
+}

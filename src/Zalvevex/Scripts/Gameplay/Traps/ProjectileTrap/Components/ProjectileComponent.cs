@@ -1,0 +1,11 @@
+using Entitas;
+using Entitas.CodeGeneration.Attributes;
+
+namespace Zalvevex.Traps
+{
+    [Core]
+    public class ProjectileComponent : IComponent
+    {
+        public Projectile config;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+namespace Zalvevex.UI
+{
+    public abstract class UIEffectBehaviour : MonoBehaviour { }
+}

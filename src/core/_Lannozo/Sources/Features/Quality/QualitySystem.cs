@@ -1,0 +1,12 @@
+using Zalvevex.Quality;
+
+namespace Zalvevex {
+    public class QualitySystem : InjectableFeature
+    {
+        public QualitySystem(Contexts contexts)
+        {
+            Add(new InitQualitySystem(contexts));
+            Add(new SetQualitySystem(contexts));
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using Zalvevex.Common;
+using Zalvevex.Common.GUI;
+using UnityEngine;
+using UnityEngine.UI;
+using Zenject;
+
+namespace Zalvevex
+{
+    [RequireComponent(typeof(Button))]
+    public class OpenWindowButton : MonoBehaviour
+    {
+        public Window _window;
+
+        [Inject]
+        private void Init()
+        {
+            if (_window == null)
+            {
+                throw new Exception("OpenWindowButton - Missing Window Reference! Hierarchy: " + transform.GetScenePath());
+            }
+
+            GetComponent<Button>().onClick.AddListener(_window.Open);
+        }
+    }
+}
