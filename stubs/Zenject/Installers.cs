@@ -1,0 +1,55 @@
+// Working replacement for Zenject's installer bases (Installer<T>, MonoInstaller, ScriptableObjectInstaller); Container is injected.
+using UnityEngine;
+
+namespace Zenject
+{
+    public interface IInstaller
+    {
+        void InstallBindings();
+    }
+
+    public abstract class Installer<TDerived> : IInstaller where TDerived : Installer<TDerived>
+    {
+        [Inject] private DiContainer container;
+
+        protected DiContainer Container
+        {
+            get { return container; }
+        }
+
+        public abstract void InstallBindings();
+
+        public static void Install(DiContainer container)
+        {
+            ((TDerived)container.Instantiate(typeof(TDerived))).InstallBindings();
+        }
+    }
+
+    public class MonoInstaller : MonoBehaviour, IInstaller
+    {
+        [Inject] private DiContainer container;
+
+        protected DiContainer Container
+        {
+            get { return container; }
+        }
+
+        public virtual void InstallBindings()
+        {
+        }
+    }
+
+    public class ScriptableObjectInstaller : ScriptableObject, IInstaller
+    {
+        [Inject] private DiContainer container;
+
+        protected DiContainer Container
+        {
+            get { return container; }
+        }
+
+        public virtual void InstallBindings()
+        {
+        }
+    }
+}
