@@ -43,5 +43,7 @@ namespace UnityEngine
         public int GetInteger(int id) => parameters.TryGetValue(id, out object v) && v is int i ? i : 0;
 
         public void Play(int stateNameHash, int layer, float normalizedTime) => playedState = stateNameHash;
+
+        public void Play(string stateName) => playedState = StringToHash(stateName);
     }
 }

@@ -72,13 +72,34 @@ namespace UnityEngine
 
         public static event UpdatedEventHandler Updated;
 
-        public static int GetInt(string key, int defaultValue) => defaultValue;
+        private static readonly System.Collections.Generic.Dictionary<string, object> values = new System.Collections.Generic.Dictionary<string, object>();
 
-        public static float GetFloat(string key, float defaultValue) => defaultValue;
+        // What the server would send: a test or the host sets a value (null removes it), and Updated is raised.
+        public static void Set(string key, object value)
+        {
+            if (value == null)
+            {
+                values.Remove(key);
+            }
+            else
+            {
+                values[key] = value;
+            }
+            Updated?.Invoke();
+        }
 
-        public static bool GetBool(string key, bool defaultValue) => defaultValue;
+        private static T Get<T>(string key, T defaultValue)
+        {
+            return values.TryGetValue(key, out object value) ? (T)Convert.ChangeType(value, typeof(T), System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
+        }
 
-        public static string GetString(string key, string defaultValue) => defaultValue;
+        public static int GetInt(string key, int defaultValue) => Get(key, defaultValue);
+
+        public static float GetFloat(string key, float defaultValue) => Get(key, defaultValue);
+
+        public static bool GetBool(string key, bool defaultValue) => Get(key, defaultValue);
+
+        public static string GetString(string key, string defaultValue) => Get(key, defaultValue);
     }
 
     public static class Resources

@@ -15,6 +15,7 @@ namespace UnityEngine
     public enum KeyCode
     {
         None = 0,
+        Escape = 27,
         RightArrow = 275,
         LeftArrow = 276
     }

@@ -13,7 +13,10 @@ namespace Zalvevex.Quests
             Add(new InitNextQuestAvailableDateSystem(contexts));
             Add(new InitLastQuestClaimedDateSystem(contexts));
             Add(new InitLastTimeQuestsVisibleDateSystem(contexts));
+            Add(new InitQuestsTiersSystem(contexts));
             Add(new InitActiveQuestsSystem(contexts));
+            Add(new IncreaseQuestTierSystem(contexts));
+            Add(new SaveQuestsTiersSystem(contexts));
             Add(new HandleLastQuestSlotFreedSystem(contexts));
             Add(new RefreshTimeToNextQuestSystem(contexts));
             Add(new GetQuestSystem(contexts));

@@ -6,6 +6,7 @@ namespace Zalvevex.RateUs
     {
         public RateUsSystem(Contexts contexts)
         {
+            Add(new RemoteSettingsSystem(contexts));
             Add(new InitHasRatedUsSystem(contexts));
             Add(new InitLastRateUsShownDateSystem(contexts));
 

@@ -3,7 +3,7 @@ using Zalvevex.RateUs;
 using UnityEngine;
 using Zenject;
 
-namespace Zalvevex.RemoteSettings
+namespace Zalvevex
 {
 
     public class RemoteSettingsSystem : IInitializeSystem

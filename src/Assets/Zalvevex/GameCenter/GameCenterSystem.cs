@@ -4,6 +4,7 @@ namespace Zalvevex.GameCenter
 	{
 		public GameCenterSystem(Contexts contexts)
 		{
+			Add(new InitGameCenterSystem(contexts));
 			Add(new InitAchiementsSystem(contexts));
 			Add(new InitLeaderboardSystem(contexts));
 			

@@ -1,6 +1,7 @@
 namespace Zalvevex.Analytics.TreasureData {
     using System.Collections.Generic;
     using Entitas;
+    using Entitas.CodeGeneration.Attributes;
 
     [Unique, Analytics]
     public class TDQuestDataComponent : IComponent {

@@ -2,7 +2,7 @@ namespace Zalvevex.Analytics.TreasureData {
     using UnityEngine;
     using Zenject;
 
-    public class TreasureDataBehaviour : MonoBehaviour {
+    public class TreasureDataBehaviour : MonoBehaviour, IGameRestart {
         [Inject] private ITDProvider _tdProvider;
 
         private void OnApplicationPause(bool pauseStatus) {

@@ -1,6 +1,5 @@
 using Entitas.CodeGeneration.Attributes;
 using UnityEngine;
-using Meta = MetaAttribute;
 
 namespace Zalvevex.Board
 {

@@ -11,6 +11,7 @@ namespace Zalvevex
 			Add(new GenericDestroySystem<MetaEntity>(contexts.meta, MetaComponentsLookup.Destroy));
 			Add(new GenericDestroySystem<RequestsEntity>(contexts.requests, RequestsComponentsLookup.Destroy));
 			Add(new GenericDestroySystem<TweenEntity>(contexts.tween, TweenComponentsLookup.Destroy));
+			Add(new GenericDestroySystem<AnalyticsEntity>(contexts.analytics, AnalyticsComponentsLookup.Destroy));
 		}
 	}
 }

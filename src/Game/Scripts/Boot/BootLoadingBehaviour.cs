@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 namespace Zalvevex
 {
-    public class BootLoadingBehaviour : MonoBehaviour
+    public class BootLoadingBehaviour : MonoBehaviour, IGameRestart
     {
         public Ease ease;
         public Image fill;

@@ -112,7 +112,7 @@ namespace Zalvevex.Purchases
                 quantity = ((CurrencyItem)item.item).value;
             }
             PurchaseStatus status = isSuccess ? PurchaseStatus.Success : PurchaseStatus.Failed;
-            _tdService.AddPurchase(item.item.name, item.type, item.item.name, item.price.currency.name, quantity, item.price.value, status, string.Empty);
+            _tdService.AddPurchase(item.item.name, item.type, item.item.name, item.price.currency.name, quantity, item.price.value, status, string.Empty, item.price.currency is InAppCurrency);
         }
     }
 }

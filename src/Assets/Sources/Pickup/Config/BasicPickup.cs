@@ -16,7 +16,7 @@ namespace Zalvevex.Effect.Pickup
             var coreEntity = (CoreEntity) entity; 
             
             coreEntity.AddPosition(position);
-            coreEntity.AddTileCoords((int)position.x, (int)position.y);
+            coreEntity.AddTileCoords((int)position.x, (int)position.z);
             coreEntity.AddPrefab(prefab);
             coreEntity.AddPickupConfig(this);
             

@@ -11,7 +11,7 @@ using TMPro;
 namespace Zalvevex.Gacha.Ui
 {
 	[RequireComponent(typeof(Window))]
-	public class GachaWindowBehaviour : MonoBehaviour, IGachaRewardView
+	public class GachaWindowBehaviour : MonoBehaviour, IGachaRewardView, IShowGachaWindowListener
 	{
 		public                    float   closeAfterOpeningDelay;
 		public                    Button  openButton;
@@ -24,6 +24,8 @@ namespace Zalvevex.Gacha.Ui
 		[Inject] private          Contexts         _contexts;
 		[Inject] private          UIGachaRenderer         _uiGachaRenderer;
 		[Inject] private readonly GachaUIService   _gachaUiService;
+		[Inject] private readonly GachaConfig      _gachaConfig;
+		[Inject] private readonly Purchases.PurchasesService _purchasesService;
 
 		private SkinInfoBehaviour _skinInfoBehaviour;
 		private Sequence _infoLabelSequence;
@@ -44,6 +46,7 @@ namespace Zalvevex.Gacha.Ui
 
 			var uiEntity = _contexts.ui.CreateEntity();
 			uiEntity.AddGachaRewardView(this);
+			_contexts.ui.CreateEntity().AddShowGachaWindowListener(this);
 			
 			openButton.onClick.AddListener(OnOpenClick);
 
@@ -96,6 +99,11 @@ namespace Zalvevex.Gacha.Ui
 			_skin = skin;
 			_skinInfoBehaviour.Init(skin, isNew);
 			_window.Open();
+		}
+
+		public void ShowGachaWindow()
+		{
+			_purchasesService.TryToPurchaseItem(_gachaConfig.gachaShopItem, null, null);
 		}
 	}
 }

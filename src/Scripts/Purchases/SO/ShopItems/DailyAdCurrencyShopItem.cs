@@ -45,7 +45,7 @@ namespace Zalvevex.Purchases
         {
             if (IsFreeAvailable())
             {
-                Receive();
+                succesCallback();
                 _contexts.meta.ReplaceFreeCoinsAvailableDate(UnbiasedTime.Instance.Now().AddSeconds(freeDelay));
                 _contexts.meta.ReplaceCoinsAdAvailableDate(UnbiasedTime.Instance.Now());
             }

@@ -73,6 +73,6 @@ public class Contexts : Entitas.IContexts {
         meta.AddEntityIndex(new Entitas.PrimaryEntityIndex<MetaEntity, Zalvevex.IGameStateListener>(GameStateListener, meta.GetGroup(MetaMatcher.GameStateListener), (e, c) => ((Zalvevex.GameStateListenerComponent)c).listener));
         core.AddEntityIndex(new Entitas.PrimaryEntityIndex<CoreEntity, CoreEntity>(LevelView, core.GetGroup(CoreMatcher.LevelView), (e, c) => ((Zalvevex.Combat.LevelViewComponent)c).levelEntity));
         meta.AddEntityIndex(new Entitas.EntityIndex<MetaEntity, Zalvevex.Inventory.PermanentItems.PermanentItem>(PermanentItem, meta.GetGroup(MetaMatcher.PermanentItem), (e, c) => ((Zalvevex.Inventory.PermanentItems.PermanentItemComponent)c).value));
-        tween.AddEntityIndex(new Entitas.EntityIndex<TweenEntity, Entitas.IEntity>(TweenTarget, tween.GetGroup(TweenMatcher.TweenTarget), (e, c) => ((Zalvevex.Tween.TweenTargetComponent)c).target));
+        tween.AddEntityIndex(new Entitas.EntityIndex<TweenEntity, Entitas.IEntity>(TweenTarget, tween.GetGroup(TweenMatcher.TweenTarget), (e, c) => ((Zalvevex.Tweens.TweenTargetComponent)c).target));
     }
 }

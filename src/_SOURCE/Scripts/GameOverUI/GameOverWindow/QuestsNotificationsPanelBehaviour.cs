@@ -60,7 +60,7 @@ namespace Zalvevex.GameOverWindow
             _coinsNotification = panelsContainer.GetComponentInChildren<GameOverCoinsNotificationBehaviour>();
             continueButton.onClick.AddListener(OnContinueClick);
 
-            _questsGroup = lj.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.Quest, MetaMatcher.QuestTier, MetaMatcher.CompleteQuest));
+            _questsGroup = _contexts.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.Quest, MetaMatcher.QuestTier, MetaMatcher.CompleteQuest));
             _continueButtonTween = continueButton.GetComponent<PoppingTween>();
         }
 
@@ -115,7 +115,7 @@ namespace Zalvevex.GameOverWindow
                 QuestReward questReward = questEntity.questAsset.asset.GetReward(questEntity.questTier.value);
                 _totalReward.gold += questReward.gold;
             }
-            _totalReward.gold += lj.meta.roundEntity.currencyCollected.value;
+            _totalReward.gold += _contexts.meta.roundEntity.currencyCollected.value;
         }
 
         void RefreshAndAnimate()

@@ -36,7 +36,7 @@ namespace Zalvevex.GameOverWindow
         void WindowOpened()
         {
             ShowNativeRateUsPopup();
-            lj.meta.ReplaceLastRateUsShownDate(UnbiasedTime.Instance.Now());
+            _contexts.meta.ReplaceLastRateUsShownDate(UnbiasedTime.Instance.Now());
         }
 
         public override bool CanBeShown()
@@ -46,22 +46,22 @@ namespace Zalvevex.GameOverWindow
 
         bool HasMinLevel()
         {
-            return lj.meta.metaLevel.value >= _rateUsConfig.minMetaLevel;
+            return _contexts.meta.metaLevel.value >= _rateUsConfig.minMetaLevel;
         }
 
         bool HasRated()
         {
-            return lj.meta.hasRatedUs.value;
+            return _contexts.meta.hasRatedUs.value;
         }
 
         bool HasPassedDelay()
         {
-            return (UnbiasedTime.Instance.Now() - lj.meta.lastRateUsShownDate.value).TotalSeconds >= _rateUsConfig.delayBeforeNextRateUs;
+            return (UnbiasedTime.Instance.Now() - _contexts.meta.lastRateUsShownDate.value).TotalSeconds >= _rateUsConfig.delayBeforeNextRateUs;
         }
 
         bool HadGoodRun()
         {
-            MetaEntity roundEntity = lj.meta.roundEntity;
+            MetaEntity roundEntity = _contexts.meta.roundEntity;
             return roundEntity.distance.value >= _rateUsConfig.minDistance ||
                     roundEntity.expGained.value >= _rateUsConfig.minExpGained ||
                     roundEntity.currencyCollected.value >= _rateUsConfig.minCoinsCollected;

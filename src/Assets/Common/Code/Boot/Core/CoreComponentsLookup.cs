@@ -24,12 +24,6 @@ using Zalvevex.Sound;
 using Zalvevex.Timer;
 using Zalvevex.Traps;
 
-public class Feature : Systems
-{
-    public Feature(string name) { }
-    public Feature() { }
-}
-
 public static class CoreComponentsLookup
 {
     public const int Children = 0;
@@ -301,7 +295,7 @@ public static class CoreComponentsLookup
         typeof(PlayerMovementDestinationListenerComponent),
         typeof(PlayerSpeedModifierListenerComponent),
         typeof(PlayerTileCoordsListenerComponent),
-        typeof(SkinViewComponent),
+        typeof(Zalvevex.Player.SkinViewComponent),
         typeof(Zalvevex.PlayerComponent),
         typeof(Zalvevex.PositionComponent),
         typeof(Zalvevex.PrefabComponent),

@@ -22,7 +22,7 @@ namespace Zalvevex
 
             BootStrapper.BootDone += () =>
             {
-                GameState startingGameState = (GameState) _storage.GetInt("tbs.startingGameState", (int) GameState.MainMenu);
+                GameState startingGameState = (GameState) _storage.GetInt("tbs.startingGameState", (int) GameState.PreGameplay);
                 _gameStateService.SetState(startingGameState);
             };
 

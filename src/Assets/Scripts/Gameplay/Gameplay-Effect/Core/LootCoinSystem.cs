@@ -7,6 +7,7 @@ namespace Zalvevex.Effect
         public LootCoinSystem(Contexts contexts)
         {
             Add(new ConsumeLootCoinRequestSystem(contexts));
+            Add(new CleanCoinDroppedSystem(contexts));
             Add(new DrawLootCoinSystem(contexts));
             Add(new AddDroppedCoinSystem(contexts));
             Add(new UpdateLootDropViewSystem(contexts));

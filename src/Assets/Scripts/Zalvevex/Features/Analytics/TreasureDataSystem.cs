@@ -13,6 +13,7 @@ namespace Zalvevex.Analytics.TreasureData
 			base.Add(new AddSessionEventsSystem(contexts));
 			base.Add(new AddPurchaseEventsSystem(contexts));
 			base.Add(new AddRunEndEventSystem(contexts));
+			base.Add(new AddAdEndEventSystem(contexts));
 			base.Add(new UpdateFirstRunOnboardingStepSystem(contexts));
 			base.Add(new AddFirstRunOnboardingStepSystem(contexts));
 			base.Add(new AddEventsToTreasureDataSystem(contexts));

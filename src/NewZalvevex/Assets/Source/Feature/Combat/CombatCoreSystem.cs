@@ -9,9 +9,11 @@ namespace Zalvevex.Combat
     {
         public CombatCoreSystem(Contexts contexts)
         {
+            Add(new KillEnemySystem(contexts));
             Add(new NPC.PickupDroppingNPCSystem(contexts));
             Add(new SpawnEnemySystem(contexts));
             Add(new NotifyPlayerDamagedListenersSystem(contexts));
+            Add(new VibrateDeviceOnPlayerDamagedSystem(contexts));
             Add(new ApplyDamageSystem(contexts));
             Add(new PlayerEnemyCollisionSystem(contexts));
             Add(new IncreasePlayerLevelSystem(contexts));

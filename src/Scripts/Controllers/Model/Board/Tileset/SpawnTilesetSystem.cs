@@ -50,6 +50,7 @@ namespace Zalvevex.Board
         private bool IsAfterRevive()
         {
             return 
+                _contexts.meta.reviveState.current != ReviveState.None &&
                 _contexts.meta.reviveState.current != ReviveState.NotReviving && 
                 _contexts.meta.reviveState.current != ReviveState.Consumed &&
                 _contexts.meta.reviveState.current != ReviveState.Rejected;

@@ -4,6 +4,7 @@ using UnityEngine;
 
 namespace Zalvevex.Combat
 {
+    [Core]
     public class EnemyCollisionComponent : IComponent
     {
         public IActor enemyActor;

@@ -59,7 +59,7 @@ namespace Zalvevex.Inventory.MetaLevel
 
             if ((int)metaLevel != startMetaLevel)
             {
-                _contexts.meta.ReplaceMetaLevelChanged((int)metaLevel - startMetaLevel, (int)metaLevel);
+                _contexts.meta.ReplaceMetaLevelChanged(startMetaLevel, (int)metaLevel);
             }
 
             entity.isLevelUp = false;

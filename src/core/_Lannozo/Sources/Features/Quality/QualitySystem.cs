@@ -6,6 +6,7 @@ namespace Zalvevex {
         public QualitySystem(Contexts contexts)
         {
             Add(new InitQualitySystem(contexts));
+            Add(new SetTargetFramerateSystem());
             Add(new SetQualitySystem(contexts));
         }
     }

@@ -97,7 +97,7 @@ namespace Zalvevex.Quests
         {
             _storageService.SetBool(
                 "tbs.meta.hasFinishedStartingQuests",
-                entities[0].hasHasFinishedStartingQuests
+                entities[0].hasFinishedStartingQuests.value
             );
         }
     }

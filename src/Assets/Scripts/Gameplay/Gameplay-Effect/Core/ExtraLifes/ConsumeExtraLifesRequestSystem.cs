@@ -4,7 +4,7 @@ namespace Zalvevex.Effect.ExtraLifes
 {
     public class ConsumeExtraLifesRequestSystem : ConsumeRequestSystem<RequestsEntity>
     {
-        public ConsumeExtraLifesRequestSystem(Contexts contexts) : base(contexts.requests, GameState.MenuGameplay, e => e.hasExtraLifesRequest)
+        public ConsumeExtraLifesRequestSystem(Contexts contexts) : base(contexts.requests, RequestsComponentsLookup.ExtraLifesRequest, e => e.hasExtraLifesRequest)
         {
         }
 

@@ -6,7 +6,7 @@ namespace Zalvevex.Effect.Immortality
     {
         private readonly Contexts _contexts;
         
-        public ConsumeImmortalityRequestSystem(Contexts contexts) : base(contexts.requests, GameState.GameOver, e => e.hasImmortalityRequest)
+        public ConsumeImmortalityRequestSystem(Contexts contexts) : base(contexts.requests, RequestsComponentsLookup.ImmortalityRequest, e => e.hasImmortalityRequest)
         {
             _contexts = contexts;
         }

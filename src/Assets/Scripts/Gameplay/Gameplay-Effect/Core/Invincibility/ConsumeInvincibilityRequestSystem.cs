@@ -6,7 +6,7 @@ namespace Zalvevex.Effect.Invincibility
     {
         private readonly Contexts _contexts;
         
-        public ConsumeInvincibilityRequestSystem(Contexts contexts) : base(contexts.requests, GameState.GameOver, e => e.hasInvincibilityRequest)
+        public ConsumeInvincibilityRequestSystem(Contexts contexts) : base(contexts.requests, RequestsComponentsLookup.InvincibilityRequest, e => e.hasInvincibilityRequest)
         {
             _contexts = contexts;
         }

@@ -7,7 +7,7 @@ namespace Zalvevex.Effect.LootCoin
     {
         private readonly Contexts _contexts;
 
-        public ConsumeLootCoinRequestSystem(Contexts contexts) : base(contexts.requests, GameState.MenuGameplay,
+        public ConsumeLootCoinRequestSystem(Contexts contexts) : base(contexts.requests, RequestsComponentsLookup.LootCoinChanceRequest,
             e => e.hasLootCoinChanceRequest)
         {
             _contexts = contexts;

@@ -11,5 +11,6 @@ namespace Zalvevex.Effect.LootCoin
 
     public interface ILootCoinDroppedView
     {
+        void LootCoinDropped(UnityEngine.Vector3 position);
     }
 }

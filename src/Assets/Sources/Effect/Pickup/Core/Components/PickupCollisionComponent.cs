@@ -2,6 +2,7 @@ using Entitas;
 
 namespace Zalvevex.Effect.Pickup
 {
+    [Core]
     public class PickupCollisionComponent : IComponent
     {
         public IActor pickupActor;

@@ -38,9 +38,9 @@ namespace Zalvevex {
             }
             _renderTexture = _modelRenderTextureMaker.GetRenderTexture(
                 ((SkinItem) _skinShopItem.item).skin.prefab, 
-                width: 344, 
-                height: 512,
-                targetPlayerAnimationName: "Idle1");
+                textureWidth: 344, 
+                textureHeight: 512,
+                animToPlay: "Idle1");
             skinImage.texture = _renderTexture;
         }
 
@@ -70,7 +70,7 @@ namespace Zalvevex {
         }
 
         private void TryToPurchaseItem() {
-            _purchasesService.TryToPurchaseItem(_skinShopItem);
+            _purchasesService.TryToPurchaseItem(_skinShopItem, null, null);
         }
 
         public void RefreshOnInAppStoreReady() {

@@ -47,6 +47,7 @@ namespace Zalvevex.Quests
 
             _contexts.meta.CreateEntity().AddLastQuestClaimedDateListener(this);
             _contexts.meta.CreateEntity().AddLastTimeQuestsVisibleDateListener(this);
+            _contexts.meta.CreateEntity().AddGameStateListener(this);
 
             _mainMenuWindow = GetComponentInParent<Window>();
             _mainMenuWindow.Closed.Add(OnMainMenuClosed);

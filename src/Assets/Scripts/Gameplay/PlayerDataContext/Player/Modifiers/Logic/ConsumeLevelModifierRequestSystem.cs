@@ -7,7 +7,7 @@ namespace Zalvevex.Effect.LevelModifier
     {
         private readonly Contexts _contexts;
 
-        public ConsumeLevelModifierRequestSystem(Contexts contexts) : base(contexts.requests, GameState.GameOver,
+        public ConsumeLevelModifierRequestSystem(Contexts contexts) : base(contexts.requests, RequestsComponentsLookup.LevelModifierRequest,
             e => e.hasLevelModifierRequest)
         {
             _contexts = contexts;

@@ -54,11 +54,11 @@ namespace Zalvevex.GameOverWindow
 
         private void OnWindowOpened()
         {
-            LevelValue = lj.meta.metaLevelEntity.metaLevel.value;
+            LevelValue = _contexts.meta.metaLevelEntity.metaLevel.value;
             _topBarService.HideTopBar();
             _mainTween.Restart();
 
-            RequestsEntity requestEntity = lj.requests.CreateEntity();
+            RequestsEntity requestEntity = _contexts.requests.CreateEntity();
             requestEntity.isLevelUp = true;
         }
 
@@ -75,15 +75,15 @@ namespace Zalvevex.GameOverWindow
 
         public override bool CanBeShown()
         {
-            return lj.meta.isPlayerReadyToLevelUp;
+            return _contexts.meta.isPlayerReadyToLevelUp;
         }
 
         private int GetLevelsToUp()
         {
             int levelsToUp = 0;
                 
-            SecureInt metaLevel = lj.meta.metaLevelEntity.metaLevel.value;
-            SecureInt playerExp = lj.meta.experienceEntity.experience.value;
+            SecureInt metaLevel = _contexts.meta.metaLevelEntity.metaLevel.value;
+            SecureInt playerExp = _contexts.meta.experienceEntity.experience.value;
             List<int> expRequiredForLevels = _experienceConfig.expRequiredForLevels;
 
             while (IsNewLevelAvailable(metaLevel, expRequiredForLevels) &&
@@ -159,7 +159,7 @@ namespace Zalvevex.GameOverWindow
         
         private void ChangeLevelCallback()
         {
-             SecureInt newLevel = lj.meta.metaLevelEntity.metaLevel.value;
+             SecureInt newLevel = _contexts.meta.metaLevelEntity.metaLevel.value;
              LevelValue = newLevel;
         }
 

@@ -32,7 +32,7 @@ namespace Zalvevex.GameOverNotifications.UI
             gameObject.SetActive(false);
             
             _animateCurrencyGainedService.AddRequest(_button.transform.position, lk.meta.currency.value + ((CurrencyItem)_shopItem.item).value);
-            _purchasesService.TryToPurchaseItem(_shopItem);
+            _purchasesService.TryToPurchaseItem(_shopItem, null, null);
         }
 
         public override bool IsAvailable()

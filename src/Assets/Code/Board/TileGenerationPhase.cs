@@ -1,0 +1,11 @@
+namespace Zalvevex.Board
+{
+    public enum TileGenerationPhase
+    {
+        New,
+        TilesetChildrenDone,
+        SafePathDone,
+        Generated,
+        Validated
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Purchases
+{
+    public interface ICurrencyShopItemsListener
+    {
+        void OnCurrencyShopItemsChanged(MetaEntity[] currencyShopItems);
+    }
+}

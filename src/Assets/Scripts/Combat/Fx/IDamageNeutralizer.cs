@@ -1,0 +1,9 @@
+using System;
+
+namespace Zalvevex.Combat
+{
+    public interface IDamageNeutralizer
+    {
+        void Show(Action callback);
+    }
+}

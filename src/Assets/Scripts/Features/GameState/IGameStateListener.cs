@@ -1,0 +1,7 @@
+namespace Zalvevex
+{
+    public interface IGameStateListener
+    {
+        void StateChanged(GameState prev, GameState current);
+    }
+}

@@ -1,0 +1,8 @@
+namespace Zalvevex.InitialOffer
+{
+    public interface IInitialOfferView
+    {
+        void Show(MetaEntity offer);
+        void Hide();
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex.Effect.Pickup
+{
+    [CreateAssetMenu(menuName = "Pickup/Immortality")]
+    public class ImmortalityPickup : BasicPickup
+    {
+    }
+}

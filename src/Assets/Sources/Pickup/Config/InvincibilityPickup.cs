@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex.Effect.Pickup
+{
+    [CreateAssetMenu(menuName = "Pickup/Invincibility")]
+    public class InvincibilityPickup : BasicPickup
+    {
+    }
+}

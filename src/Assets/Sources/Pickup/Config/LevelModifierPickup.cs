@@ -1,0 +1,10 @@
+using UnityEngine;
+
+namespace Zalvevex.Effect.Pickup
+{
+    [CreateAssetMenu(menuName = "Pickup/Level Modifier")]
+    public class LevelModifierPickup : BasicPickup
+    {
+        public int Amount;
+    }
+}

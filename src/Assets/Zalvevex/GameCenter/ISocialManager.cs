@@ -1,0 +1,6 @@
+namespace Zalvevex.GameCenter
+{
+    public interface ISocialManager
+    {
+    }
+}

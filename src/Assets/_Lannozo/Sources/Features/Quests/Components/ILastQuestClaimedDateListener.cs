@@ -1,0 +1,9 @@
+using System;
+
+namespace Zalvevex.Quests
+{
+    public interface ILastQuestClaimedDateListener
+    {
+        void OnLastQuestClaimedDateChanged(DateTime dateTime);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Round
+{
+    public interface IDistanceListener
+    {
+        void DistanceChanged();
+    }
+}

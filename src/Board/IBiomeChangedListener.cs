@@ -1,0 +1,7 @@
+namespace Zalvevex.Board
+{
+    public interface IBiomeChangedListener
+    {
+        void OnBiomeChanged(Biome biome);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Board
+{
+    public interface INewUnlockedBiomeListener
+    {
+        void OnNewBiomeUnlocked(Biome biome);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Board
+{
+    public interface IUnlockedBiomeListener
+    {
+        void OnBiomeUnlocked(Biome biome);
+    }
+}

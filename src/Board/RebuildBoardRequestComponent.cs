@@ -1,0 +1,9 @@
+using Entitas;
+
+namespace Zalvevex.Board
+{
+    [Requests]
+    public class RebuildBoardRequestComponent : IComponent
+    {
+    }
+}

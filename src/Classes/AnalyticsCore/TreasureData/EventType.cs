@@ -1,0 +1,4 @@
+namespace Zalvevex.Analytics.TreasureData {
+    public enum EventType {
+    }
+}

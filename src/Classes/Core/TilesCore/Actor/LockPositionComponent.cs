@@ -1,0 +1,8 @@
+namespace Zalvevex.Actor {
+    using Entitas;
+
+    [Core]
+    public class LockPositionComponent : IComponent {
+        public IEntity entity;
+    }
+}

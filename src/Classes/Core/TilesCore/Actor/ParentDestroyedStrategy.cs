@@ -1,0 +1,7 @@
+namespace Zalvevex.Actor
+{
+    // Held by ParentComponent; no code reads a value yet.
+    public enum ParentDestroyedStrategy
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex
+{
+    public interface IRewardedAdReadyListener
+    {
+        void OnRewardedAdReady(bool isReady);
+    }
+}

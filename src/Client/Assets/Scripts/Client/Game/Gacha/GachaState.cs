@@ -1,0 +1,11 @@
+namespace Zalvevex.Gacha
+{
+    public enum GachaState
+    {
+        None,
+        NotReady,
+        Ready,
+        ClaimRequested,
+        RewardReady
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Gacha
+{
+    public interface IGachaReadyView
+    {
+        void UpdateView(bool isGachaReady);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Gacha
+{
+    public interface IGachaRewardView
+    {
+        void ShowSkinReward(PlayerSkin skin, bool isNew);
+    }
+}

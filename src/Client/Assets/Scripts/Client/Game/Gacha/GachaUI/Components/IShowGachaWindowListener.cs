@@ -1,0 +1,7 @@
+namespace Zalvevex.Gacha.Ui
+{
+    public interface IShowGachaWindowListener
+    {
+        void ShowGachaWindow();
+    }
+}

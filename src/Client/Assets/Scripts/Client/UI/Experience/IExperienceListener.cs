@@ -1,0 +1,7 @@
+namespace Zalvevex.Experience
+{
+    public interface IExperienceListener
+    {
+        void OnExperienceChanged(int oldValue, int newValue);
+    }
+}

@@ -1,0 +1,6 @@
+namespace Zalvevex.Board
+{
+    public interface IBiomeUnlockedView
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Board
+{
+    public interface IBiomeVisitedView
+    {
+        void BiomeVisited(Biome biome);
+    }
+}

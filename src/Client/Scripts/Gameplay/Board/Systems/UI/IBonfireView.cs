@@ -1,0 +1,8 @@
+namespace Zalvevex.Board
+{
+    public interface IBonfireView
+    {
+        void BonfireUnlocked();
+        void BonfireInaccessible(int requiredLevel);
+    }
+}

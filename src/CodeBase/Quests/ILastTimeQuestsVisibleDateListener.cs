@@ -1,0 +1,9 @@
+using System;
+
+namespace Zalvevex.Quests
+{
+    public interface ILastTimeQuestsVisibleDateListener
+    {
+        void OnLastTimeQuestsVisibleDateChanged(DateTime dateTime);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Quests
+{
+    public interface IQuestListener
+    {
+        void OnQuestChanged(MetaEntity questEntity);
+    }
+}

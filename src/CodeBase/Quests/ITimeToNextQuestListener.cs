@@ -1,0 +1,7 @@
+namespace Zalvevex.Quests
+{
+    public interface ITimeToNextQuestListener
+    {
+        void OnTimeToNextQuestChanged(float timeToNextQuest);
+    }
+}

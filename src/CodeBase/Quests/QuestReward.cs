@@ -1,0 +1,11 @@
+using System;
+
+namespace Zalvevex.Quests
+{
+    [Serializable]
+    public class QuestReward
+    {
+        public int gold;
+        public int experience;
+    }
+}

@@ -1,0 +1,10 @@
+namespace Zalvevex.Animations
+{
+    public enum EnemyAnimationState
+    {
+        Idle,
+        Ready,
+        Attacking,
+        Attacked
+    }
+}

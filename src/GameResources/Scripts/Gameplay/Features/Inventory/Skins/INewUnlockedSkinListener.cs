@@ -1,0 +1,7 @@
+namespace Zalvevex.Inventory.Skins
+{
+    public interface INewUnlockedSkinListener
+    {
+        void OnSkinUnlocked(PlayerSkin skin);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Inventory.Skins
+{
+    public interface ISkinView
+    {
+        void UpdateView(PlayerSkin skin);
+    }
+}

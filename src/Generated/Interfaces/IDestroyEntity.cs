@@ -1,0 +1,4 @@
+public interface IDestroyEntity {
+
+    bool flagDestroy { get; set; }
+}

@@ -1,0 +1,4 @@
+public interface ITrapEntity {
+
+    bool isTrap { get; set; }
+}

@@ -1,0 +1,5 @@
+public sealed class TweenAttribute : Entitas.CodeGeneration.Attributes.ContextAttribute {
+
+    public TweenAttribute() : base("Tween") {
+    }
+}

@@ -1,0 +1,2 @@
+public sealed partial class TweenEntity : Entitas.Entity, IDestroyEntity {
+}

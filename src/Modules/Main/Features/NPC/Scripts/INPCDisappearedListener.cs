@@ -1,0 +1,7 @@
+namespace Zalvevex.NPC
+{
+    public interface INPCDisappearedListener
+    {
+        void OnNPCDisappeared(CoreEntity entity);
+    }
+}

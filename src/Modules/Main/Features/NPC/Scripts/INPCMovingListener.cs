@@ -1,0 +1,7 @@
+namespace Zalvevex.NPC
+{
+    public interface INPCMovingListener
+    {
+        void OnNPCMoving(CoreEntity entity, bool isMoving);
+    }
+}

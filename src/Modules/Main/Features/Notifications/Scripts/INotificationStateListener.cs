@@ -1,0 +1,7 @@
+namespace Zalvevex
+{
+    public interface INotificationStateListener
+    {
+        void NotificationStateChanged(bool notificationsEnabled);
+    }
+}

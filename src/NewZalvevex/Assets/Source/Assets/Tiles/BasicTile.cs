@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex.Board
+{
+    [CreateAssetMenu(menuName = "Tiles/Basic Tile")]
+    public class BasicTile : Tile
+    {
+    }
+}

@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace Zalvevex.Combat
+{
+    [Core]
+    public class CleanedOnTileDestroyedComponent : IComponent { }
+}

@@ -1,0 +1,7 @@
+using Entitas;
+
+namespace Zalvevex.Combat
+{
+    [Core]
+    public class GroundedComponent : IComponent { }
+}

@@ -1,0 +1,9 @@
+namespace Zalvevex.Traps
+{
+    public interface ITrapBehaviour
+    {
+        void Enable();
+        void Disable();
+        void Alert();
+    }
+}

@@ -1,0 +1,6 @@
+namespace Zalvevex.Common.GUI
+{
+    public interface IView
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Zalvevex.Common
+{
+    public enum PurchaseStatus
+    {
+        Success,
+        Failed,
+        Completed
+    }
+}

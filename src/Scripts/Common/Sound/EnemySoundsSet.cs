@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex.Sound
+{
+    public class EnemySoundsSet : MonoBehaviour
+    {
+        public CharacterSoundsSetConfig soundsSet;
+    }
+}

@@ -1,0 +1,8 @@
+namespace Zalvevex.Board
+{
+    public enum RelatedGroup
+    {
+        Condition,
+        Object
+    }
+}

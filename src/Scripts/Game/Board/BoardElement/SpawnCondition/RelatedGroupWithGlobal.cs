@@ -1,0 +1,9 @@
+namespace Zalvevex.Board
+{
+    public enum RelatedGroupWithGlobal
+    {
+        Global,
+        Condition,
+        Object
+    }
+}

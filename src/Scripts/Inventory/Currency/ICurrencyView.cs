@@ -1,0 +1,7 @@
+namespace Zalvevex.Inventory.Currency
+{
+    public interface ICurrencyView
+    {
+        void SetCurrency(int value);
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Zalvevex.Purchases
+{
+    public interface ICurrencyPaymentHandler
+    {
+        void TryToPay(int value, Action succesCallback, Action failedCallback);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Purchases
+{
+    public interface IInAppItemListener
+    {
+        void RefreshOnInAppStoreReady();
+    }
+}

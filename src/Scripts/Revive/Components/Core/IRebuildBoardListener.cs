@@ -1,0 +1,7 @@
+namespace Zalvevex.Revive
+{
+    public interface IRebuildBoardListener
+    {
+        void OnRebuildBoard();
+    }
+}

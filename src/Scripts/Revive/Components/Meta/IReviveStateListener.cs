@@ -1,0 +1,7 @@
+namespace Zalvevex.Revive
+{
+    public interface IReviveStateListener
+    {
+        void OnReviveStateChanged(ReviveState reviveState);
+    }
+}

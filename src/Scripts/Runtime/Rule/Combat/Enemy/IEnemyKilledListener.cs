@@ -1,0 +1,7 @@
+namespace Zalvevex.Combat
+{
+    public interface IEnemyKilledListener
+    {
+        void OnEnemyKilled(CoreEntity enemy, DamageType damageType);
+    }
+}

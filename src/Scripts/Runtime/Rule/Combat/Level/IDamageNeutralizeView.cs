@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex.Combat
+{
+    public interface IDamageNeutralizeView
+    {
+        void DamageNeutralized(DamageType damageType, Vector3 position);
+    }
+}

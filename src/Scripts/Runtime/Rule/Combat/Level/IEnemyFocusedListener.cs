@@ -1,0 +1,7 @@
+namespace Zalvevex.Combat
+{
+    public interface IEnemyFocusedListener
+    {
+        void EnemyFocused();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Combat
+{
+    public interface ILevelView
+    {
+        void SetLevel(int level);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Tutorial
+{
+    public class TutorialDialogWindowService
+    {
+        public DialogWindow DialogWindow { get; set; }
+    }
+}

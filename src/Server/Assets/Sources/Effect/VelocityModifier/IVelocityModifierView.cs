@@ -1,0 +1,7 @@
+namespace Zalvevex.Effect.VelocityModifier
+{
+    public interface IVelocityModifierView
+    {
+        void VelocityModifierApplied(float value);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Inventory.PermanentItems
+{
+    public interface IPermanentItemsListener
+    {
+        void OnPermanentItemAdded(PermanentItem item);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Common.GUI
+{
+    // Marks ModalWindow; nothing is called through it.
+    public interface IModalWindow
+    {
+    }
+}

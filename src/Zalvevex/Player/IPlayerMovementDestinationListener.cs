@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Zalvevex
+{
+    public interface IPlayerMovementDestinationListener
+    {
+        void OnPlayerMovementDestinationChanged(Vector3 destination);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex
+{
+    public interface IPlayerSpeedModifierListener
+    {
+        void OnPlayerSpeedModifierChanged(float value);
+    }
+}

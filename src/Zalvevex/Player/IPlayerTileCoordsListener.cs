@@ -1,0 +1,7 @@
+namespace Zalvevex
+{
+    public interface IPlayerTileCoordsListener
+    {
+        void OnPlayerTileCoordsChanged(int x, int y);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Purchases
+{
+    public interface ICoinsAdAvailableListener
+    {
+        void OnCoinsAdAvailableChanged(bool isAvailable);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Zalvevex.Quality
+{
+    public enum QualitySource
+    {
+        SCRIPT
+    }
+}
