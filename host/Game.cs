@@ -8,9 +8,12 @@ using Zalvevex.Actor;
 using Zalvevex.Combat;
 using Zalvevex.Common.GUI;
 using Zalvevex.GameInput;
+using Zalvevex.GameOverNotifications;
+using Zalvevex.GameOverNotifications.UI;
 using Zalvevex.GameOverWindow;
 using Zalvevex.Player;
 using Zalvevex.Revive;
+using Zalvevex.UI;
 using Zenject;
 
 namespace Zalvevex.Host
@@ -28,8 +31,14 @@ namespace Zalvevex.Host
         public GameStateButton PlayButton { get; private set; }
         public GameStateButton StartButton { get; private set; }
         public TapButton TapArea { get; private set; }
+        public Button ContinueButton { get; private set; }
 
+        private static Game _current;
         private GameObject _boot;
+
+        // Set when the game asks to restart (GameRestartService.GameRestart, after a cloud-save sync); the start
+        // that follows plays the engine's part of a restart: the scenes load again and read the synced storage.
+        public bool RestartRequested { get; private set; }
 
         public GameState State
         {
@@ -44,6 +53,12 @@ namespace Zalvevex.Host
             Engine.Reset();
             Contexts.sharedInstance = new Contexts();
             var game = new Game { Contexts = Contexts.sharedInstance, Container = new DiContainer(), Data = GameData.Create() };
+            if (_current != null)
+            {
+                GameRestartService.GameRestart.Remove(_current.OnRestart);
+            }
+            _current = game;
+            GameRestartService.GameRestart.Add(game.OnRestart);
             game.Data.Install(game.Container);
             var controller = new GameObject("GameController");
             controller.SetActive(false);
@@ -96,9 +111,14 @@ namespace Zalvevex.Host
         }
 
         // The main menu's play button (to PreGameplay), then the start button of the screen it opens (to Gameplay);
-        // on the PreGameplay screen (the first run starts there) only the start button.
+        // on the PreGameplay screen (the first run starts there) only the start button; on the game-over screen
+        // its continue button first, back to the main menu.
         public bool Play()
         {
+            if (Press(ContinueButton) && !RunUntil(() => IsShown(PlayButton), 120))
+            {
+                return false;
+            }
             if (!IsShown(StartButton) && (!Press(PlayButton) || !RunUntil(() => IsShown(StartButton), 120)))
             {
                 return false;
@@ -120,6 +140,11 @@ namespace Zalvevex.Host
         {
             var window = element.GetComponentInParent<Window>();
             return element.gameObject.activeInHierarchy && (window == null || window.IsActive);
+        }
+
+        private void OnRestart()
+        {
+            RestartRequested = true;
         }
 
         public void StateChanged(GameState prev, GameState current)
@@ -162,8 +187,51 @@ namespace Zalvevex.Host
 
             GameObject gameOver = StateWindow("GameOver", GameState.GameOver);
             var flow = gameOver.AddComponent<GameOverWindowBehaviour>();
-            flow.panelsFlow = new System.Collections.Generic.List<GameOverPanelBehaviour>();
+            flow.panelsFlow = new System.Collections.Generic.List<GameOverPanelBehaviour> { GameOverPanel(gameOver) };
             flow.onExitDestinationState = GameState.MainMenu;
+        }
+
+        // The game-over screen's first panel: the run's score and its quest cards, left by the continue button.
+        private NotificationsPanelBehaviour GameOverPanel(GameObject gameOver)
+        {
+            GameObject go = GameData.Child(gameOver, "Notifications", typeof(RectTransform), typeof(Window), typeof(NotificationsPanelBehaviour));
+            go.GetComponent<CanvasGroup>().alpha = 0f;
+            var panel = go.GetComponent<NotificationsPanelBehaviour>();
+            panel.tweensInterval = 0.2f;
+            panel.buttonTweenDelay = 0.3f;
+            ContinueButton = GameData.Child(go, "ContinueButton", typeof(RectTransform), typeof(Button), typeof(PoppingTween)).GetComponent<Button>();
+            panel.continueButton = ContinueButton;
+
+            var score = GameData.Child(go, "Score", typeof(RectTransform), typeof(GameOverScoreView)).GetComponent<GameOverScoreView>();
+            score.backgroundTransform = GameData.Child(score.gameObject, "Background", typeof(RectTransform)).transform;
+            score.score = ScoreLabel(score.gameObject, "Score");
+            score.highScore = ScoreLabel(score.gameObject, "HighScore");
+            score.rawExpGained = ScoreLabel(score.gameObject, "Exp");
+            score.bonusExpGained = ScoreLabel(score.gameObject, "BonusExp");
+            score.sound = new AudioClip { name = "Score" };
+
+            panel.panelsContainer = GameData.Child(go, "Cards", typeof(RectTransform)).transform;
+            for (int i = 0; i < 3; i++)
+            {
+                GameObject card = GameData.Child(panel.panelsContainer.gameObject, "QuestCard", typeof(RectTransform), typeof(GameOverQuestNotificationBehaviour));
+                var quest = card.GetComponent<GameOverQuestNotificationBehaviour>();
+                quest.content = GameData.Child(card, "Content", typeof(RectTransform)).transform;
+                quest.questDescriptionLabel = Text(card, "Description");
+                quest.expRewardLabel = Text(card, "Exp");
+                quest.expRewardLabel.gameObject.AddComponent<PoppingTween>();
+                quest.goldRewardLabel = Text(card, "Gold");
+                quest.goldRewardLabel.gameObject.AddComponent<PoppingTween>();
+                quest.progressBar = GameData.Child(card, "Progress", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+                quest.progressText = Text(card, "ProgressText");
+            }
+            return panel;
+        }
+
+        private static TextMeshProUGUI ScoreLabel(GameObject parent, string name)
+        {
+            TextMeshProUGUI label = Text(GameData.Child(parent, name + "Row", typeof(RectTransform)), name);
+            GameData.Child(label.gameObject, "Particles", typeof(ParticleSystem));
+            return label;
         }
 
         // The boot scene: BootStrapper with its loading bar and tip; it "loads" the core scene and raises BootDone.

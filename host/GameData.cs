@@ -65,7 +65,7 @@ namespace Zalvevex.Host
         public ProjectileTrapTile boulderLauncher;
         public Projectile boulder;
 
-        public BasicEnemy slime;
+        public BasicEnemy slime, ogre;
         public EnemiesConfig enemiesConfig;
         public CoinPickup coin;
         public ExtraLifePickup extraLife;
@@ -126,8 +126,9 @@ namespace Zalvevex.Host
             return data;
         }
 
-        // Installs every installer into the container (each injected first, as Zenject does) and binds the two
-        // assets that no installer binds. The caller queues its scene objects and calls ResolveRoots.
+        // Installs every installer into the container (each injected first, as Zenject does), binds the two assets
+        // that no installer binds and queues the scene-context objects for injection; the caller calls ResolveRoots
+        // (and activates `scene` to wake them).
         public void Install(DiContainer container)
         {
             foreach (IInstaller installer in Installers)
@@ -137,6 +138,10 @@ namespace Zalvevex.Host
             }
             container.BindInstance(modalConfig);
             container.BindInstance(spriteDictionary);
+            foreach (MonoBehaviour behaviour in scene.GetComponentsInChildren<MonoBehaviour>(true))
+            {
+                container.QueueForInject(behaviour);
+            }
         }
 
         private void Build()
@@ -238,16 +243,27 @@ namespace Zalvevex.Host
             slime.spawnChance = 1f;
             slime.prefab = Prefab("Slime", typeof(ActorBehaviour));
             Trigger(slime.prefab, typeof(EnemyTriggerBehaviour));
+            ogre = Asset<BasicEnemy>("Ogre");
+            ogre.localizationKey = "ogre";
+            ogre.minLevel = 4;
+            ogre.maxLevel = 40;
+            ogre.expForKill = 20;
+            ogre.rarity = rare;
+            ogre.spawnChance = 0.3f;
+            ogre.prefab = Prefab("Ogre", typeof(ActorBehaviour));
+            Trigger(ogre.prefab, typeof(EnemyTriggerBehaviour));
             enemiesConfig = Asset<EnemiesConfig>("EnemiesConfig");
-            enemiesConfig.enemies = new List<Enemy> { slime };
+            enemiesConfig.enemies = new List<Enemy> { slime, ogre };
 
             coin = Asset<CoinPickup>("Coin");
             coin.CurrencyAmount = 1;
             coin.spawnChance = 0.3f;
             coin.prefab = Prefab("Coin", typeof(ActorBehaviour));
+            Trigger(coin.prefab, typeof(PickupTriggerBehaviour));
             extraLife = Asset<ExtraLifePickup>("ExtraLife");
             extraLife.spawnChance = 0.05f;
             extraLife.prefab = Prefab("ExtraLife", typeof(ActorBehaviour));
+            Trigger(extraLife.prefab, typeof(PickupTriggerBehaviour));
 
             coinThief = Asset<PickupDroppingNPC>("CoinThief");
             coinThief.Prefabs = new[] { Prefab("CoinThief", typeof(ActorBehaviour)) };
@@ -449,7 +465,7 @@ namespace Zalvevex.Host
             combatUIConfig.levelViewPrefab = LevelViewPrefab("LevelView");
             combatUIConfig.expGainedForKillLabelPrefab = LevelViewPrefab("ExpGainedLabel");
             combatUIConfig.coinDroppedPrefab = Prefab("CoinDropped", typeof(ActorBehaviour), typeof(DroppedCoinBehaviour));
-            Child(combatUIConfig.coinDroppedPrefab, "Image", typeof(Image));
+            Child(combatUIConfig.coinDroppedPrefab, "Image", typeof(RectTransform), typeof(Image));
 
             tutorialConfig = Asset<TutorialConfig>("TutorialConfig");
             tutorialConfig.Milestones = new List<MilestoneConfig>();
@@ -695,7 +711,7 @@ namespace Zalvevex.Host
             biome.enemySpawnChance = 0.1f;
             biome.minDefeatableEnemies = 1;
             biome.tiles = new List<Tile> { grass, grass, grass, hole };
-            biome.enemies = new List<Enemy> { slime };
+            biome.enemies = new List<Enemy> { slime, ogre };
             biome.tilesets = new List<Tileset>(tilesets);
             biome.pickups = new List<Pickup> { coin, extraLife };
             biome.pickupDroppingNPCs = new List<PickupDroppingNPC> { coinThief };

@@ -7,7 +7,7 @@ namespace Zalvevex.Host
 {
     // `dotnet run --project host`: starts the game and runs the frame loop at 60 frames a second. Lines on standard
     // input stand for the touch screen: `tap` touches the tap area, `play` presses the button that starts a run,
-    // `quit` (or the end of input) ends.
+    // `quit` (or the end of input) ends. When the game asks to restart (after a cloud-save sync), it starts again.
     public static class Program
     {
         public static int Main(string[] args)
@@ -43,6 +43,11 @@ namespace Zalvevex.Host
                 }
                 game.Frames(1);
                 frames++;
+                if (game.RestartRequested)
+                {
+                    Console.WriteLine("[Game] restart");
+                    game = Game.Start();
+                }
                 int ahead = (int)(frames * 1000 * Game.FrameTime - clock.ElapsedMilliseconds);
                 if (ahead > 0)
                 {

@@ -25,7 +25,7 @@ namespace Zalvevex
 
 namespace Zalvevex.Movement
 {
-    // One step toward MovementDestination at the entity's Speed with its MovementEase; on arrival the destination goes and TileCoords and MovementDirection follow.
+    // One step toward MovementDestination at the entity's Speed with its MovementEase, heading in its MovementDirection; on arrival the destination goes and TileCoords follow.
     public class MoveToDestinationSystem : ReactiveSystem<CoreEntity>
     {
         [Inject] private readonly TweenService _tweenService;
@@ -59,19 +59,19 @@ namespace Zalvevex.Movement
             Vector3 to = entity.movementDestination.value;
             float duration = Vector3.Distance(from, to) / entity.speed.value;
             Ease ease = entity.hasMovementEase ? entity.movementEase.value : Ease.Linear;
-            _tweenService.Play(entity, duration, ease,
-                t => entity.ReplacePosition(from + (to - from) * t),
-                () => Arrive(entity, from, to));
-        }
-
-        private void Arrive(CoreEntity entity, Vector3 from, Vector3 to)
-        {
-            entity.ReplacePosition(to);
             Vector3 step = new Vector3(to.x - from.x, 0f, to.z - from.z);
-            if (entity.hasMovementDirection && step != Vector3.zero)
+            if (entity.hasMovementDirection && step != Vector3.zero && step.normalized != entity.movementDirection.value)
             {
                 entity.ReplaceMovementDirection(step.normalized);
             }
+            _tweenService.Play(entity, duration, ease,
+                t => entity.ReplacePosition(from + (to - from) * t),
+                () => Arrive(entity, to));
+        }
+
+        private void Arrive(CoreEntity entity, Vector3 to)
+        {
+            entity.ReplacePosition(to);
             Vector2Int coords = _boardService.GetTileCoords(to);
             if (entity.hasTileCoords && (entity.tileCoords.x != coords.x || entity.tileCoords.y != coords.y))
             {

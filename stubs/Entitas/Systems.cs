@@ -103,12 +103,18 @@ namespace Entitas
             {
                 return;
             }
-            Execute(_buffer);
-            foreach (var entity in _buffer)
+            try
             {
-                entity.Release(this);
+                Execute(_buffer);
             }
-            _buffer.Clear();
+            finally
+            {
+                foreach (var entity in _buffer)
+                {
+                    entity.Release(this);
+                }
+                _buffer.Clear();
+            }
         }
     }
 
@@ -151,12 +157,18 @@ namespace Entitas
             {
                 return;
             }
-            Execute(_buffer);
-            foreach (var entity in _buffer)
+            try
             {
-                entity.Release(this);
+                Execute(_buffer);
             }
-            _buffer.Clear();
+            finally
+            {
+                foreach (var entity in _buffer)
+                {
+                    entity.Release(this);
+                }
+                _buffer.Clear();
+            }
         }
     }
 }

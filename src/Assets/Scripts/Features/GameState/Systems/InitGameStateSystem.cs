@@ -18,7 +18,7 @@ namespace Zalvevex
         
         public void Initialize()
         {
-            _contexts.meta.SetGameState(GameState.None, GameState.None);
+            _contexts.meta.SetGameState(GameState.None, GameState.Preboot);
 
             BootStrapper.BootDone += () =>
             {

@@ -19,12 +19,12 @@ public class InitTrainingRunSystem : EnterGameStateSystem {
 
         ResetPlayer(_contexts.core.playerEntity);
         ResetEnvironment(previous);
-        if (previous == GameState.None)
+        if (previous == GameState.Preboot)
             _roundService.ResetRound();
     }
 
     private void ResetEnvironment(GameState previous) {
-        if (previous != GameState.None) {
+        if (previous != GameState.Preboot) {
             ResetCamera();
 
             _contexts.requests.CreateEntity().isRebuildBoardRequest = true;

@@ -1,0 +1,37 @@
+using System.Linq;
+using Xunit;
+using Zalvevex.Common;
+using Zalvevex.Host;
+using Zalvevex.Purchases;
+
+namespace Zalvevex.Tests.Platform
+{
+    public class AnalyticsTests
+    {
+        // Job 42
+        [Fact]
+        public void EventsReachEveryProviderAndTreasureDataSendsSessionStartRunEndPurchaseAndAdEnd()
+        {
+            using var printed = new Printed();
+            // The SDK starts once per app process; this test is a new process.
+            typeof(TD.TreasureData).GetProperty("Instance").SetValue(null, null);
+            Game game = Scene.Returning();
+
+            foreach (string provider in new[] { "[Answers]", "[UnityAnalytics]", "[Facebook]", "[Firebase]" })
+            {
+                Assert.Contains(printed.Lines(provider), line => line.StartsWith(provider + " start_analytics"));
+                Assert.Contains(printed.Lines(provider), line => line.StartsWith(provider + " skin_equipped skin_id=Knight"));
+            }
+            Scene.Run(game);
+            Assert.True(game.RunUntil(() => game.State == GameState.MainMenu, 10));
+            game.Container.Resolve<PurchasesService>().TryToPurchaseItem(game.Data.magnetShopItem, null, null);
+            game.Frames(1);
+            game.Container.Resolve<IAdFlowController>().AdEnded("ad", AdProvider.AdType.Rewarded, AdProvider.AdStatus.Completed, "revive");
+            game.Frames(1);
+
+            string[] sent = printed.Lines("[TreasureData] add event").Select(line => line.Split(',')[0].Split(' ').Last()).ToArray();
+            Assert.Equal(new[] { "event_name=session_start", "event_name=run_end", "event_name=purchase", "event_name=ad_end" }, sent);
+            Assert.Empty(game.Contexts.analytics.GetGroup(AnalyticsMatcher.TDEvent).GetEntities());
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using UnityEngine;
+using Xunit;
+using Zalvevex.Host;
+
+namespace Zalvevex.Tests.Quests
+{
+    public class FirstRunTests
+    {
+        [Fact]
+        public void AFreshInstallTrainsUntilTheFirstBonfireThenStartsInTheMenu()
+        {
+            Game game = QuestsGame.Fresh();
+            var firstRun = game.Container.Resolve<FirstRunService>();
+            Assert.Equal(GameState.PreGameplay, game.State);
+            Assert.Same(game.Data.training, game.Contexts.meta.startingBiome.value);
+
+            Assert.True(game.Play());
+            game.Frames(30);
+            QuestsGame.KillPlayer(game);
+            Assert.True(game.RunUntil(() => game.State != GameState.Gameplay, 300));
+            Assert.Equal(GameState.PreGameplay, game.State);
+            Assert.True(firstRun.IsFirstRun);
+            Assert.Empty(QuestsGame.Quests(game));
+
+            Assert.True(game.Play());
+            game.Frames(30);
+            var bonfire = new GameObject("FirstBonfire");
+            bonfire.SetActive(false);
+            game.Container.Inject(GameData.Trigger(bonfire, typeof(FirstBonfireTriggerBehaviour)).GetComponent<FirstBonfireTriggerBehaviour>());
+            QuestsGame.MoveOntoPlayer(game, bonfire);
+            bonfire.SetActive(true);
+            game.Frames(2);
+            Assert.True(firstRun.BonfireVisitied);
+            QuestsGame.KillPlayer(game);
+            Assert.True(game.RunUntil(() => game.State != GameState.Gameplay, 300));
+            Assert.NotEqual(GameState.PreGameplay, game.State);
+            Assert.False(firstRun.IsFirstRun);
+
+            game = Game.Start();
+            Assert.Equal(GameState.MainMenu, game.State);
+            Assert.Same(game.Data.meadow, game.Contexts.meta.startingBiome.value);
+        }
+
+        [Fact]
+        public void TheUserIdIsCreatedOnceAndKept()
+        {
+            Game game = QuestsGame.Fresh();
+            string userId = game.Contexts.meta.userIdEntity.userId.value;
+            Assert.True(System.Guid.TryParse(userId, out _));
+
+            game = Game.Start();
+            Assert.Equal(userId, game.Contexts.meta.userIdEntity.userId.value);
+        }
+    }
+}

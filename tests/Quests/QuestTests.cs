@@ -1,0 +1,81 @@
+using System.Linq;
+using Xunit;
+using Zalvevex.Common;
+using Zalvevex.Host;
+using Zalvevex.Quests;
+
+namespace Zalvevex.Tests.Quests
+{
+    public class QuestTests
+    {
+        [Fact]
+        public void QuestsAreGrantedAfterTrainingStartingQuestFirstComeBackAfterARestartAndKeepTheirTiers()
+        {
+            Game game = QuestsGame.AfterTraining();
+            var meta = game.Contexts.meta;
+            Assert.Equal(GameState.MainMenu, game.State);
+            Assert.True(game.RunUntil(() => QuestsGame.Quests(game).Length == game.Data.questsConfig.maxActiveQuests, 60));
+            Assert.Equal(1, meta.startingQuestsProgress.value);
+            Assert.True(meta.hasFinishedStartingQuests.value);
+            Assert.Equal(3, QuestsGame.Quests(game).Select(q => q.questAsset.asset).Distinct().Count());
+            var granted = QuestsGame.Quests(game).Select(q => q.questAsset.asset.name + q.questGoal.value).OrderBy(s => s).ToArray();
+
+            game.Play();
+            game.Frames(5);
+            game = Game.Start();
+            game.Frames(5);
+            Assert.Equal(granted, QuestsGame.Quests(game).Select(q => q.questAsset.asset.name + q.questGoal.value).OrderBy(s => s).ToArray());
+            Assert.Equal(1, game.Contexts.meta.startingQuestsProgress.value);
+
+            var tiers = game.Contexts.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.QuestTier).NoneOf(MetaMatcher.Quest));
+            Assert.Equal(game.Data.questsConfig.quests.Count, tiers.count);
+            var distance = game.Data.distanceQuest;
+            distance.tierSettings = new[] { distance.tierSettings[0], new QuestTierSettings { questId = 1, reward = new QuestReward(), minGoal = 10, maxGoal = 10 } };
+            QuestsGame.Quest(game, distance).flagClaimQuestReward = true;
+            game.Frames(3);
+            Assert.Equal(1, tiers.GetEntities().Single(t => t.questAsset.asset == distance).questTier.value);
+            Assert.Contains("{\"questAssetName\":\"PassDistance\",\"tier\":1}", game.Container.Resolve<IStorageService>().GetString("tbs.meta.playerQuestsTiers"));
+        }
+
+        [Fact]
+        public void PlayAdvancesQuestsWhichCompletePayWhenClaimedAndOneRunQuestsReset()
+        {
+            Game game = QuestsGame.AfterTraining();
+            game.Data.coinsQuest.tierSettings[0].isOneRunQuest = true;
+            game.Frames(5);
+            var distance = QuestsGame.Quest(game, game.Data.distanceQuest);
+            var coins = QuestsGame.Quest(game, game.Data.coinsQuest);
+            var kills = QuestsGame.Quest(game, game.Data.killQuest);
+
+            Assert.True(game.Play());
+            Assert.True(game.RunUntil(() => game.State == GameState.Gameplay, 60));
+            int walked = distance.progress.value;
+            Assert.True(game.RunUntil(() => distance.progress.value >= walked + 2, 600));
+            QuestsGame.TouchCoin(game);
+            QuestsGame.BeatEnemy(game);
+            game.Frames(3);
+            Assert.Equal(1, coins.progress.value);
+            Assert.Equal(1, kills.progress.value);
+
+            while (kills.progress.value < kills.questGoal.value)
+            {
+                QuestsGame.BeatEnemy(game);
+                game.Frames(2);
+            }
+            Assert.True(kills.flagCompleteQuest);
+            int gold = game.Contexts.meta.currency.value;
+            kills.flagClaimQuestReward = true; // what the game-over quest card does once it has shown the reward
+            game.Frames(2);
+            Assert.Equal(gold + game.Data.killQuest.tierSettings[0].reward.gold, game.Contexts.meta.currency.value);
+            Assert.DoesNotContain(kills, QuestsGame.Quests(game));
+
+            QuestsGame.KillPlayer(game);
+            Assert.True(game.RunUntil(() => Game.IsShown(game.ContinueButton), 600));
+            Assert.True(Game.Press(game.ContinueButton));
+            Assert.True(game.RunUntil(() => game.State == GameState.MainMenu, 60));
+            game.Frames(2);
+            Assert.Equal(0, coins.progress.value);
+            Assert.True(distance.progress.value >= walked + 2);
+        }
+    }
+}
