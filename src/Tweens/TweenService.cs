@@ -16,7 +16,9 @@ namespace Zalvevex.Tweens
             TweenEntity tweenEntity = _contexts.tween.CreateEntity();
             tweenEntity.AddTweenTarget(target);
             int id = tweenEntity.creationIndex;
-            Func<bool> running = () => tweenEntity.isEnabled && tweenEntity.creationIndex == id && !tweenEntity.flagDestroy;
+            int targetId = target.creationIndex;
+            Func<bool> current = () => tweenEntity.isEnabled && tweenEntity.creationIndex == id && !tweenEntity.flagDestroy;
+            Func<bool> running = () => current() && target.isEnabled && target.creationIndex == targetId;
             float progress = 0f;
             DOTween.To(() => progress, value =>
                 {
@@ -29,9 +31,13 @@ namespace Zalvevex.Tweens
                 .SetEase(ease)
                 .OnComplete(() =>
                 {
-                    if (running())
+                    bool live = running();
+                    if (current())
                     {
                         tweenEntity.flagDestroy = true;
+                    }
+                    if (live)
+                    {
                         complete?.Invoke();
                     }
                 });
