@@ -193,7 +193,7 @@ namespace Zalvevex.Host
             bonfireTile = Asset<BasicTile>("Bonfire");
             bonfireTile.prefab = BonfirePrefab("Bonfire", typeof(BonfireTriggerBehaviour));
             firstBonfireTile = Asset<BasicTile>("FirstBonfire");
-            firstBonfireTile.prefab = BonfirePrefab("FirstBonfire", typeof(FirstBonfireTriggerBehaviour));
+            firstBonfireTile.prefab = BonfirePrefab("FirstBonfire", typeof(FirstBonfireTriggerBehaviour), typeof(BonfireTriggerBehaviour));
 
             spikeTrap = Asset<CycleTrapTile>("Spikes");
             spikeTrap.trapType = CycleTrapTile.TrapType.AlwaysDeadly;
@@ -202,6 +202,7 @@ namespace Zalvevex.Host
             spikeTrap.damageType = trapDamage;
             spikeTrap.prefab = Prefab("Spikes", typeof(ActorBehaviour), typeof(SpikeTrapBehaviour));
             spikeTrap.prefab.GetComponent<SpikeTrapBehaviour>().spikes = Child(spikeTrap.prefab, "Spikes").transform;
+            Trigger(spikeTrap.prefab, typeof(CollisionTriggerBehaviour));
 
             switchTile = Asset<SwitchTile>("Switch");
             switchTile.trapId = 0;
@@ -214,12 +215,12 @@ namespace Zalvevex.Host
             fireTotem.damageType = trapDamage;
             fireTotem.prefab = Prefab("FireTotem", typeof(ActorBehaviour), typeof(RemoteFireTotemBehaviour));
             var totem = fireTotem.prefab.GetComponent<RemoteFireTotemBehaviour>();
-            totem.colliderCache = Child(fireTotem.prefab, "Fire");
+            totem.colliderCache = Trigger(fireTotem.prefab, typeof(CollisionTriggerBehaviour));
             totem.particleSystems = new[] { Child(fireTotem.prefab, "Flames", typeof(ParticleSystem)).GetComponent<ParticleSystem>() };
 
             boulder = Asset<Projectile>("Boulder");
             GameObject boulderPrefab = Prefab("Boulder", typeof(ActorBehaviour), typeof(BoulderBehaviour), typeof(RotateBehaviour),
-                typeof(BoxCollider), typeof(CollisionTriggerBehaviour));
+                typeof(BoxCollider));
             boulderPrefab.GetComponent<BoxCollider>().size = new Vector3(0.5f, 2f, 0.5f);
             boulderPrefab.GetComponent<BoulderBehaviour>().graphics = Child(boulderPrefab, "Graphics").transform;
             boulderPrefab.GetComponent<RotateBehaviour>().target = boulderPrefab.GetComponent<BoulderBehaviour>().graphics;
@@ -719,7 +720,8 @@ namespace Zalvevex.Host
             return biome;
         }
 
-        private GameObject BonfirePrefab(string name, Type trigger)
+        // The first bonfire, past the end of the training biome, is also a bonfire of the first biome: lit, it unlocks that biome.
+        private GameObject BonfirePrefab(string name, params Type[] triggers)
         {
             GameObject prefab = Prefab(name, typeof(ActorBehaviour), typeof(ParticleSystem), typeof(BonfireBehaviour));
             var bonfire = prefab.GetComponent<BonfireBehaviour>();
@@ -728,7 +730,11 @@ namespace Zalvevex.Host
             bonfire.litColor = new Color(1f, 0.9f, 0f);
             bonfire.inaccessibleColor = Color.red;
             bonfire.litSound = new AudioClip { name = "BonfireLit" };
-            Trigger(prefab, trigger);
+            GameObject trigger = Trigger(prefab, triggers[0]);
+            for (int i = 1; i < triggers.Length; i++)
+            {
+                trigger.AddComponent(triggers[i]);
+            }
             return prefab;
         }
 

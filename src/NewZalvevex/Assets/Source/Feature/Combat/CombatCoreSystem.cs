@@ -16,6 +16,7 @@ namespace Zalvevex.Combat
             Add(new VibrateDeviceOnPlayerDamagedSystem(contexts));
             Add(new ApplyDamageSystem(contexts));
             Add(new PlayerEnemyCollisionSystem(contexts));
+            Add(new DeadlyCollisionSystem(contexts));
             Add(new IncreasePlayerLevelSystem(contexts));
             Add(new IncrementEnemiesKilledCountSystem(contexts));
             Add(new NotifyEnemyKilledListenersSystem(contexts));
