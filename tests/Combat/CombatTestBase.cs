@@ -18,12 +18,7 @@ namespace Zalvevex.Tests.Combat
 
         protected Game StartGame()
         {
-            Environment.SetEnvironmentVariable("ZALVEVEX_DATA", _folder);
-            var save = new StorageService();
-            save.SetBool("FIRST_RUN_FINISHED", false);
-            save.SetInt("tbs.startingGameState", (int)GameState.MainMenu);
-            save.SaveImmiediate();
-            return Game.Start();
+            return TestGame.ReturningPlayer(_folder);
         }
 
         // The run started and the player off the starting bonfire, whose trigger would meet what is put on the player.
@@ -73,11 +68,7 @@ namespace Zalvevex.Tests.Combat
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("ZALVEVEX_DATA", null);
-            if (Directory.Exists(_folder))
-            {
-                Directory.Delete(_folder, true);
-            }
+            TestGame.Forget(_folder);
         }
     }
 }

@@ -45,7 +45,7 @@ namespace Zalvevex.Tests.Platform
         // The modal prefab under the scene's ModalWindowRoot.
         private static ModalWindow ModalWindowScene(Game game)
         {
-            GameObject root = Scene.Root("Modals", typeof(RectTransform), typeof(ModalWindowRoot));
+            GameObject root = TestGame.Root("Modals", typeof(RectTransform), typeof(ModalWindowRoot));
             GameObject window = GameData.Child(root, "Modal", typeof(RectTransform), typeof(CanvasGroup), typeof(ModalWindow));
             var modal = window.GetComponent<ModalWindow>();
             modal.bgButton = GameData.Child(window, "Background", typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
@@ -63,7 +63,8 @@ namespace Zalvevex.Tests.Platform
             GameData.Child(modal.buttonPrefab, "Image", typeof(RectTransform), typeof(Image));
             Text(modal.buttonPrefab, "Label");
             window.GetComponent<CanvasGroup>().alpha = 0f;
-            Scene.Activate(game, root);
+            TestGame.Activate(game, root);
+            game.Frames(1);
             return modal;
         }
 

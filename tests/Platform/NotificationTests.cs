@@ -17,10 +17,11 @@ namespace Zalvevex.Tests.Platform
         {
             using var printed = new Printed();
             Game game = Scene.Returning();
-            GameObject settings = Scene.Root("Settings", typeof(RectTransform), typeof(Window));
+            GameObject settings = TestGame.Root("Settings", typeof(RectTransform), typeof(Window));
             GameObject item = GameData.Child(settings, "Notifications", typeof(RectTransform), typeof(Toggle), typeof(NotificationToggle));
             item.GetComponent<NotificationToggle>().label = GameData.Child(item, "Label", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
-            Scene.Activate(game, settings);
+            TestGame.Activate(game, settings);
+            game.Frames(1);
             var toggle = item.GetComponent<Toggle>();
             Assert.True(toggle.isOn);
 

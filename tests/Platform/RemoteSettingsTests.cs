@@ -22,7 +22,7 @@ namespace Zalvevex.Tests.Platform
                 RemoteSettings.Set("interstitials.minGamesBetween", 9);
                 Assert.Equal(9, game.Data.adConfig.minGamesBetweenIntestitials);
 
-                GameObject prefab = Scene.Root("PrewarmedTile");
+                GameObject prefab = TestGame.Root("PrewarmedTile");
                 var config = ScriptableObject.CreateInstance<PrewarmConfig>();
                 config.list = new List<Prewarm> { new Prewarm { prefab = prefab, count = 3 } };
                 game.Container.Resolve<PrewarmMapConfig>().prewarmConfigMap.Add(new PrewarmMapEntry { biome = game.Data.meadow, config = config });

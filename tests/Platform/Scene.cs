@@ -1,20 +1,15 @@
 using System;
-using UnityEngine;
 using Zalvevex.Common;
 using Zalvevex.Host;
 
 namespace Zalvevex.Tests.Platform
 {
-    // A returning player's game, and the engine's part for the scene objects a test adds.
+    // A returning player's game over the folder Printed set, and a short run.
     public static class Scene
     {
         public static Game Returning()
         {
-            var save = new StorageService();
-            save.SetBool("FIRST_RUN_FINISHED", false);
-            save.SetInt("tbs.startingGameState", (int)GameState.MainMenu);
-            save.SaveImmiediate();
-            return Game.Start();
+            return TestGame.ReturningPlayer(Environment.GetEnvironmentVariable("ZALVEVEX_DATA"));
         }
 
         // A short run that ends by a fall, and the game-over window's continue button.
@@ -32,28 +27,6 @@ namespace Zalvevex.Tests.Platform
             {
                 throw new InvalidOperationException("The run did not end in the game-over window");
             }
-            game.Frames(1);
-        }
-
-        public static GameObject Root(string name, params Type[] components)
-        {
-            var root = new GameObject(name);
-            root.SetActive(false);
-            foreach (Type type in components)
-            {
-                root.AddComponent(type);
-            }
-            return root;
-        }
-
-        // What Zenject's SceneContext does: inject the behaviours, then let them awake; their Start runs on the next frame.
-        public static void Activate(Game game, GameObject root)
-        {
-            foreach (MonoBehaviour behaviour in root.GetComponentsInChildren<MonoBehaviour>(true))
-            {
-                game.Container.Inject(behaviour);
-            }
-            root.SetActive(true);
             game.Frames(1);
         }
     }

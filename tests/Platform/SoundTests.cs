@@ -18,10 +18,11 @@ namespace Zalvevex.Tests.Platform
         {
             using var printed = new Printed();
             Game game = Scene.Returning();
-            GameObject settings = Scene.Root("Settings", typeof(RectTransform), typeof(Window));
+            GameObject settings = TestGame.Root("Settings", typeof(RectTransform), typeof(Window));
             GameObject item = GameData.Child(settings, "Sfx", typeof(RectTransform), typeof(Toggle), typeof(SFXToggle));
             item.GetComponent<SFXToggle>().label = GameData.Child(item, "Label", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
-            Scene.Activate(game, settings);
+            TestGame.Activate(game, settings);
+            game.Frames(1);
             var sounds = GameObject.Find("Sounds").GetComponent<SoundsMonoInstaller>();
             var currency = game.Container.Resolve<CurrencyService>();
 

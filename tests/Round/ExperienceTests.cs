@@ -18,7 +18,7 @@ namespace Zalvevex.Tests.Round
         {
             Game game = StartGame();
             GameOverScene scene = GameOverWindow(game);
-            GameObject root = Root("Experience");
+            GameObject root = TestGame.Root("Experience");
             root.AddComponent<RectTransform>();
             var bar = root.AddComponent<ExperienceBar>();
             bar.fill = GameData.Child(root, "Fill", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
@@ -26,7 +26,7 @@ namespace Zalvevex.Tests.Round
             bar.barTransform = root.transform;
             bar.expGainedTweenDuration = 0.1f;
             GameData.Child(root, "Label", typeof(RectTransform), typeof(TextMeshProUGUI), typeof(ExperienceLabel));
-            Activate(game, root);
+            TestGame.Activate(game, root);
             Playing(game);
             var label = root.GetComponentInChildren<TextMeshProUGUI>();
             Assert.Equal("0/100", label.text);

@@ -14,14 +14,14 @@ namespace Zalvevex.Tests.Round
         public void PauseStopsTheRoundAndResumesAfterAThreeTwoOneCountdown()
         {
             Game game = Playing(StartGame());
-            GameObject root = Root("Pause");
+            GameObject root = TestGame.Root("Pause");
             root.AddComponent<RectTransform>();
             var pause = root.AddComponent<PauseWindow>();
             pause.pauseButton = GameData.Child(root, "PauseButton", typeof(RectTransform));
             pause.countdownView = GameData.Child(root, "Countdown", typeof(RectTransform), typeof(UnpauseCountdownView)).GetComponent<UnpauseCountdownView>();
             pause.countdownView.pauseButton = pause.pauseButton;
             pause.countdownView.label = GameData.Child(pause.countdownView.gameObject, "Label", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
-            Activate(game, root);
+            TestGame.Activate(game, root);
             MetaEntity round = game.Contexts.meta.roundEntity;
 
             root.GetComponent<Window>().Open();

@@ -15,12 +15,7 @@ namespace Zalvevex.Tests.Round
         // A returning player: the save says the first run (whose deaths only restart the training) is over.
         protected Game StartGame()
         {
-            Environment.SetEnvironmentVariable("ZALVEVEX_DATA", _folder);
-            var save = new StorageService();
-            save.SetBool("FIRST_RUN_FINISHED", false);
-            save.SetInt("tbs.startingGameState", (int)GameState.MainMenu);
-            save.SaveImmiediate();
-            return Game.Start();
+            return TestGame.ReturningPlayer(_folder);
         }
 
         protected static Game Playing(Game game)
@@ -32,23 +27,6 @@ namespace Zalvevex.Tests.Round
             return game;
         }
 
-        // What Zenject's SceneContext does for a scene object: inject its behaviours, then let it awake.
-        protected static void Activate(Game game, GameObject root)
-        {
-            foreach (MonoBehaviour behaviour in root.GetComponentsInChildren<MonoBehaviour>(true))
-            {
-                game.Container.Inject(behaviour);
-            }
-            root.SetActive(true);
-        }
-
-        protected static GameObject Root(string name)
-        {
-            var root = new GameObject(name);
-            root.SetActive(false);
-            return root;
-        }
-
         // Puts the full game-over window in place of the host's bare one (which leaves GameOver at once).
         protected static GameOverScene GameOverWindow(Game game)
         {
@@ -56,7 +34,7 @@ namespace Zalvevex.Tests.Round
             game.Container.Resolve<GameStateService>().RemoveGameStateListener(bare.GetComponent<GameStateWindow>());
             Object.Destroy(bare);
             GameOverScene scene = GameOverScene.Build(game.Data);
-            Activate(game, scene.root);
+            TestGame.Activate(game, scene.root);
             return scene;
         }
 
@@ -69,11 +47,7 @@ namespace Zalvevex.Tests.Round
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("ZALVEVEX_DATA", null);
-            if (Directory.Exists(_folder))
-            {
-                Directory.Delete(_folder, true);
-            }
+            TestGame.Forget(_folder);
         }
     }
 }

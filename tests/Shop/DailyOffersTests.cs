@@ -50,7 +50,7 @@ namespace Zalvevex.Tests.Shop
         // The shop window's daily-offers panel with one skin offer panel.
         private static SkinShopItemBehaviour ShopWindow(Game game)
         {
-            GameObject shop = Root("Shop", typeof(RectTransform), typeof(CanvasGroup), typeof(Window));
+            GameObject shop = TestGame.Root("Shop", typeof(RectTransform), typeof(CanvasGroup), typeof(Window));
             GameObject offers = Child(shop, "DailyOffers", typeof(RectTransform), typeof(DailyOffersPanelBehaviour));
             GameObject item = Child(offers, "DailySkin", typeof(RectTransform), typeof(SkinShopItemBehaviour));
             var panel = item.GetComponent<SkinShopItemBehaviour>();
@@ -61,7 +61,7 @@ namespace Zalvevex.Tests.Shop
             panel.priceLabel = Child(item, "Price", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
             panel.buyButton = Child(item, "Buy", typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
             panel.ownedLabel = Child(item, "Owned", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
-            Activate(game, shop);
+            TestGame.Activate(game, shop);
             game.Frames(1);
             shop.GetComponent<Window>().Open();
             return panel;

@@ -103,7 +103,7 @@ namespace Zalvevex.Tests.Shop
                 game.Container.Inject(installer);
                 installer.InstallBindings();
             }
-            Activate(game, root);
+            TestGame.Activate(game, root);
             previous.GetComponent<Window>().Open();
             windowObject.GetComponent<Window>().Close();
             return new Scene

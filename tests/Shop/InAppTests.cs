@@ -27,7 +27,7 @@ namespace Zalvevex.Tests.Shop
             panel.AddComponent<ShopItemReference>();
             panel.GetComponent<ShopItemReference>().shopItem = coinPack;
             var price = Child(panel, "Price", typeof(RectTransform), typeof(TextMeshProUGUI), typeof(ShopItemPriceBehaviour)).GetComponent<TextMeshProUGUI>();
-            Activate(game, panel);
+            TestGame.Activate(game, panel);
             price.SetText("");
             ((IStoreListener)game.Container.Resolve<IInAppProvider>()).OnStoreReady();
             game.Frames(1);

@@ -43,10 +43,10 @@ namespace Zalvevex.Tests.Shop
         // A shop panel's buy button, as the shop window holds it.
         private static Button BuyButton(Game game, ShopItem item)
         {
-            GameObject panel = Root(item.name + "Panel", typeof(RectTransform), typeof(ShopItemReference));
+            GameObject panel = TestGame.Root(item.name + "Panel", typeof(RectTransform), typeof(ShopItemReference));
             panel.GetComponent<ShopItemReference>().shopItem = item;
             GameObject button = Child(panel, "Buy", typeof(RectTransform), typeof(Button), typeof(BuyShopItemButtonBehaviour));
-            Activate(game, panel);
+            TestGame.Activate(game, panel);
             return button.GetComponent<Button>();
         }
     }

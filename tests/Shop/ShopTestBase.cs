@@ -17,24 +17,11 @@ namespace Zalvevex.Tests.Shop
         // A returning player (first run over) with the given coins and any other saved values.
         protected Game StartGame(int coins, Action<StorageService> save = null)
         {
-            Environment.SetEnvironmentVariable("ZALVEVEX_DATA", _folder);
-            var storage = new StorageService();
-            storage.SetBool("FIRST_RUN_FINISHED", false);
-            storage.SetInt("tbs.startingGameState", (int)GameState.MainMenu);
-            storage.SetInt("tbs.meta.currency", coins);
-            save?.Invoke(storage);
-            storage.SaveImmiediate();
-            return Game.Start();
-        }
-
-        // What Zenject's SceneContext does for a scene object: inject its behaviours, then let it awake.
-        protected static void Activate(Game game, GameObject root)
-        {
-            foreach (MonoBehaviour behaviour in root.GetComponentsInChildren<MonoBehaviour>(true))
+            return TestGame.ReturningPlayer(_folder, storage =>
             {
-                game.Container.Inject(behaviour);
-            }
-            root.SetActive(true);
+                storage.SetInt("tbs.meta.currency", coins);
+                save?.Invoke(storage);
+            });
         }
 
         protected static GameObject Child(GameObject parent, string name, params Type[] components)
@@ -42,21 +29,10 @@ namespace Zalvevex.Tests.Shop
             return GameData.Child(parent, name, components);
         }
 
-        protected static GameObject Root(string name, params Type[] components)
-        {
-            var root = new GameObject(name);
-            root.SetActive(false);
-            foreach (Type type in components)
-            {
-                root.AddComponent(type);
-            }
-            return root;
-        }
-
         // The scene's modal window under its ModalWindowRoot.
         protected static ModalWindow Modal(Game game)
         {
-            GameObject root = Root("Modals", typeof(RectTransform), typeof(ModalWindowRoot));
+            GameObject root = TestGame.Root("Modals", typeof(RectTransform), typeof(ModalWindowRoot));
             GameObject window = Child(root, "Modal", typeof(RectTransform), typeof(CanvasGroup), typeof(ModalWindow));
             var modal = window.GetComponent<ModalWindow>();
             modal.bgButton = Child(window, "Background", typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
@@ -74,7 +50,7 @@ namespace Zalvevex.Tests.Shop
             Child(modal.buttonPrefab, "Image", typeof(RectTransform), typeof(Image));
             Child(modal.buttonPrefab, "Label", typeof(RectTransform), typeof(TextMeshProUGUI));
             window.GetComponent<CanvasGroup>().alpha = 0f;
-            Activate(game, root);
+            TestGame.Activate(game, root);
             return modal;
         }
 
@@ -105,11 +81,7 @@ namespace Zalvevex.Tests.Shop
 
         public void Dispose()
         {
-            Environment.SetEnvironmentVariable("ZALVEVEX_DATA", null);
-            if (Directory.Exists(_folder))
-            {
-                Directory.Delete(_folder, true);
-            }
+            TestGame.Forget(_folder);
         }
     }
 }

@@ -87,7 +87,7 @@ namespace Zalvevex.Tests.Shop
             items.skinName = Child(itemsObject, "SkinName", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
             items.skinRarity = Child(itemsObject, "SkinRarity", typeof(RectTransform), typeof(TextMeshProUGUI), typeof(TextColorTween)).GetComponent<TextMeshProUGUI>();
             items.skinImage = Child(itemsObject, "SkinImage", typeof(RectTransform), typeof(RawImage)).GetComponent<RawImage>();
-            Activate(game, shop);
+            TestGame.Activate(game, shop);
             shop.GetComponent<Window>().Open();
             game.Frames(1);
             return panel;

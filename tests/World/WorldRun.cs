@@ -15,16 +15,16 @@ namespace Zalvevex.Tests.World
 
         public WorldRun(bool firstRun, Action<StorageService> stored = null)
         {
-            Environment.SetEnvironmentVariable("ZALVEVEX_DATA", Path.Combine(Path.GetTempPath(), "zalvevex-world-" + Guid.NewGuid().ToString("N")));
-            if (!firstRun)
+            string folder = Path.Combine(Path.GetTempPath(), "zalvevex-world-" + Guid.NewGuid().ToString("N"));
+            if (firstRun)
             {
-                var storage = new StorageService();
-                storage.SetBool("FIRST_RUN_FINISHED", false);
-                storage.SetInt("tbs.startingGameState", (int)GameState.MainMenu);
-                stored?.Invoke(storage);
-                storage.Save();
+                Environment.SetEnvironmentVariable("ZALVEVEX_DATA", folder);
+                Game = Game.Start();
             }
-            Game = Game.Start();
+            else
+            {
+                Game = TestGame.ReturningPlayer(folder, stored);
+            }
         }
 
         public Contexts Contexts => Game.Contexts;
