@@ -1,4 +1,5 @@
 // Working replacement for Entitas' systems: the system interfaces, Systems, ReactiveSystem, MultiReactiveSystem and the global Feature.
+using System;
 using System.Collections.Generic;
 
 namespace Entitas
@@ -99,21 +100,31 @@ namespace Entitas
                 }
             }
             _collector.ClearCollectedEntities();
-            if (_buffer.Count == 0)
+            ReactiveBuffer.ExecuteAndRelease(_buffer, this, Execute);
+        }
+    }
+
+    static class ReactiveBuffer
+    {
+        // Executes the collected entities, then lets them go and empties the buffer, even when the system throws.
+        public static void ExecuteAndRelease<TEntity>(List<TEntity> buffer, object owner, Action<List<TEntity>> execute)
+            where TEntity : class, IEntity
+        {
+            if (buffer.Count == 0)
             {
                 return;
             }
             try
             {
-                Execute(_buffer);
+                execute(buffer);
             }
             finally
             {
-                foreach (var entity in _buffer)
+                foreach (var entity in buffer)
                 {
-                    entity.Release(this);
+                    entity.Release(owner);
                 }
-                _buffer.Clear();
+                buffer.Clear();
             }
         }
     }
@@ -153,22 +164,7 @@ namespace Entitas
                 }
                 collector.ClearCollectedEntities();
             }
-            if (_buffer.Count == 0)
-            {
-                return;
-            }
-            try
-            {
-                Execute(_buffer);
-            }
-            finally
-            {
-                foreach (var entity in _buffer)
-                {
-                    entity.Release(this);
-                }
-                _buffer.Clear();
-            }
+            ReactiveBuffer.ExecuteAndRelease(_buffer, this, Execute);
         }
     }
 }
