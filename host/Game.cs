@@ -157,7 +157,7 @@ namespace Zalvevex.Host
 
         private void BuildCoreScene()
         {
-            GameObject player = Tagged("Player", "Player", typeof(ActorBehaviour), typeof(SkinBehaviour), typeof(PlayerAnimationBehaviour), typeof(BoxCollider));
+            GameObject player = Tagged("Player", "Player", typeof(ActorBehaviour), typeof(SkinBehaviour), typeof(PlayerAnimationBehaviour), typeof(BoxCollider), typeof(Rigidbody));
             player.GetComponent<BoxCollider>().size = new Vector3(0.5f, 2f, 0.5f);
             player.GetComponent<SkinBehaviour>().skinParent = GameData.Child(player, "Skin").transform;
             Tagged("CameraTarget", "CameraTarget", typeof(ActorBehaviour));

@@ -220,7 +220,7 @@ namespace Zalvevex.Host
 
             boulder = Asset<Projectile>("Boulder");
             GameObject boulderPrefab = Prefab("Boulder", typeof(ActorBehaviour), typeof(BoulderBehaviour), typeof(RotateBehaviour),
-                typeof(BoxCollider));
+                typeof(BoxCollider), typeof(Rigidbody));
             boulderPrefab.GetComponent<BoxCollider>().size = new Vector3(0.5f, 2f, 0.5f);
             boulderPrefab.GetComponent<BoulderBehaviour>().graphics = Child(boulderPrefab, "Graphics").transform;
             boulderPrefab.GetComponent<RotateBehaviour>().target = boulderPrefab.GetComponent<BoulderBehaviour>().graphics;

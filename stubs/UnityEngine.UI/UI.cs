@@ -65,7 +65,7 @@ namespace UnityEngine.UI
 
     public class Toggle : Selectable, IPointerClickHandler
     {
-        public class ToggleEvent
+        public class ToggleEvent : ICopiedEvent
         {
             private readonly List<Action<bool>> listeners = new List<Action<bool>>();
 
@@ -80,6 +80,13 @@ namespace UnityEngine.UI
                 {
                     call(value);
                 }
+            }
+
+            object ICopiedEvent.Copy()
+            {
+                var copy = new ToggleEvent();
+                copy.listeners.AddRange(listeners);
+                return copy;
             }
         }
 

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine's Collider, BoxCollider and SphereCollider: world-space box bounds and OnTriggerEnter/OnTriggerExit on overlap changes.
+// Stand-in for UnityEngine's Collider, BoxCollider, SphereCollider and Rigidbody: world-space box bounds and OnTriggerEnter/OnTriggerExit
+// on overlap changes of a pair where at least one side has a Rigidbody (on its object or a parent), as in Unity.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -33,12 +34,13 @@ namespace UnityEngine
         {
             all.RemoveAll(c => c.destroyed);
             Collider[] live = all.Where(c => c.Live).ToArray();
+            bool[] moved = live.Select(c => (bool)c.GetComponentInParent<Rigidbody>()).ToArray();
             var now = new HashSet<(Collider, Collider)>();
             for (int i = 0; i < live.Length; i++)
             {
                 for (int j = i + 1; j < live.Length; j++)
                 {
-                    if (live[i].gameObject != live[j].gameObject && live[i].Overlaps(live[j]))
+                    if (live[i].gameObject != live[j].gameObject && (moved[i] || moved[j]) && live[i].Overlaps(live[j]))
                     {
                         now.Add((live[i], live[j]));
                     }
@@ -67,6 +69,10 @@ namespace UnityEngine
                 mb.Send(message, pair.a);
             }
         }
+    }
+
+    public class Rigidbody : Component
+    {
     }
 
     public class BoxCollider : Collider

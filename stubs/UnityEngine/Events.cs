@@ -1,11 +1,18 @@
 // Stand-in for UnityEngine.Events (UnityAction, UnityEvent: a plain listener list) and the namespaces the game only imports.
+using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
 
-    public class UnityEvent
+    // An event field that Instantiate gives each copy as an event of its own, holding the original's listeners.
+    internal interface ICopiedEvent
+    {
+        object Copy();
+    }
+
+    public class UnityEvent : ICopiedEvent
     {
         private readonly List<UnityAction> listeners = new List<UnityAction>();
 
@@ -30,6 +37,13 @@ namespace UnityEngine.Events
             {
                 call();
             }
+        }
+
+        object ICopiedEvent.Copy()
+        {
+            var copy = (UnityEvent)Activator.CreateInstance(GetType(), true);
+            copy.listeners.AddRange(listeners);
+            return copy;
         }
     }
 }

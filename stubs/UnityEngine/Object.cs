@@ -1,9 +1,10 @@
-// Stand-in for UnityEngine.Object: names, destroyed-object null semantics, Instantiate (deep hierarchy clone), Destroy, Find.
+// Stand-in for UnityEngine.Object: names, destroyed-object null semantics, Instantiate (deep hierarchy clone, each event field its own), Destroy, Find.
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using UnityEngine.Events;
 
 namespace UnityEngine
 {
@@ -191,6 +192,10 @@ namespace UnityEngine
             if (value is Object obj)
             {
                 return map.TryGetValue(obj, out Object mapped) ? mapped : value;
+            }
+            if (value is ICopiedEvent copied)
+            {
+                return copied.Copy();
             }
             if (value is Array array && typeof(Object).IsAssignableFrom(array.GetType().GetElementType()))
             {

@@ -10,7 +10,7 @@ namespace Zalvevex.Tests.Platform
 {
     public class ModalTests
     {
-        // Job 49; the question is asked once (job 43).
+        // Job 49: each of the modal's buttons runs its own action ("Yes" enables notifications); the question is asked once (job 43).
         [Fact]
         public void TheNotificationQuestionOpensAModalThatItsButtonsAnswerAndClose()
         {
@@ -25,10 +25,10 @@ namespace Zalvevex.Tests.Platform
             Assert.Equal(1f, shown.alpha);
             Button[] buttons = modal.buttonsPanel.GetComponentsInChildren<Button>();
             Assert.Equal(2, buttons.Length);
-            Assert.True(Game.Press(buttons[1]));
+            Assert.True(Game.Press(buttons[0]));
             Assert.Equal(0f, shown.alpha);
             game.Frames(1);
-            Assert.False(game.Contexts.meta.notificationState.notificationsEnabled);
+            Assert.True(game.Contexts.meta.notificationState.notificationsEnabled);
             Assert.True(notifications.IsAsked);
 
             game.Contexts.ui.isNotificationQuestion = false;

@@ -77,6 +77,21 @@ namespace Zalvevex.Tests.World
             var bonfire = run.Tile((int)bonfireAt.x, (int)bonfireAt.z).actor.instance.GetGameObject().GetComponent<BonfireBehaviour>();
             Assert.Equal(message, bonfire.label.text);
         }
+
+        // Job 10: only the player, which has a Rigidbody, lights a bonfire; a coin left on it does not.
+        [Fact]
+        public void ACoinOnABonfireDoesNotLightIt()
+        {
+            using var run = new WorldRun(firstRun: false);
+            int visits = 0;
+            run.Contexts.meta.GetGroup(MetaMatcher.BonfireVisited).OnEntityAdded += (group, entity, index, component) => visits++;
+            var pool = run.Game.Container.Resolve<ObjectPoolService>();
+            var far = new Vector3(20f, 0f, 20f);
+            pool.Create(run.Data.bonfireTile.prefab, far, Quaternion.identity);
+            pool.Create(run.Data.coin.prefab, far, Quaternion.identity);
+            run.Game.Frames(3);
+            Assert.Equal(0, visits);
+        }
     
         // Job 10, a bonfire lit in slow motion
         [Fact]
