@@ -72,6 +72,7 @@ namespace Zalvevex.Host
         public PickupDroppingNPC coinThief;
 
         public MinDistanceSpawnCondition bonfireDistance;
+        public CompositeSpawnCondition firstBonfireCondition;
         public Tileset bonfireTileset, openTileset, spikeTileset, switchTileset, boulderTileset, firstBonfireTileset;
         public Biome meadow, desert, training;
         public BoardConfig boardConfig;
@@ -189,6 +190,7 @@ namespace Zalvevex.Host
             hole = Asset<DeadlyTile>("Hole");
             hole.damageType = fallDamage;
             hole.prefab = Prefab("Hole", typeof(ActorBehaviour));
+            Trigger(hole.prefab, typeof(CollisionTriggerBehaviour));
 
             bonfireTile = Asset<BasicTile>("Bonfire");
             bonfireTile.prefab = BonfirePrefab("Bonfire", typeof(BonfireTriggerBehaviour));
@@ -202,6 +204,7 @@ namespace Zalvevex.Host
             spikeTrap.damageType = trapDamage;
             spikeTrap.prefab = Prefab("Spikes", typeof(ActorBehaviour), typeof(SpikeTrapBehaviour));
             spikeTrap.prefab.GetComponent<SpikeTrapBehaviour>().spikes = Child(spikeTrap.prefab, "Spikes").transform;
+            spikeTrap.prefab.GetComponent<SpikeTrapBehaviour>().spikes.localPosition = new Vector3(0f, -0.5f, 0f);
             Trigger(spikeTrap.prefab, typeof(CollisionTriggerBehaviour));
 
             switchTile = Asset<SwitchTile>("Switch");
@@ -290,8 +293,16 @@ namespace Zalvevex.Host
             spikeTileset = Tileset("SpikeTileset", 0.2f, grass, grass, grass, grass, spikeTrap, grass, grass, grass, grass);
             switchTileset = Tileset("SwitchTileset", 0.2f, grass, grass, grass, switchTile, grass, fireTotem, grass, grass, grass);
             boulderTileset = Tileset("BoulderTileset", 0.2f, grass, grass, grass, boulderLauncher, grass, grass, grass, grass, grass);
-            firstBonfireTileset = Tileset("FirstBonfireTileset", 0.05f, grass, grass, grass, grass, firstBonfireTile, grass, grass, grass, grass);
-            firstBonfireTileset.spawnCondition = bonfireDistance;
+            // The first bonfire comes once in each training run, past its first tiles and beside the valid path.
+            var firstBonfireDistance = Asset<MinDistanceSpawnCondition>("FirstBonfireDistance");
+            firstBonfireDistance.minDistance = 10;
+            firstBonfireDistance.fromBiomeStart = true;
+            var oncePerBiome = Asset<CountInBiomeSpawnCondition>("OncePerBiome");
+            oncePerBiome.countLimit = 1;
+            firstBonfireCondition = Asset<CompositeSpawnCondition>("FirstBonfireCondition");
+            firstBonfireCondition.conditions = new List<SpawnCondition> { firstBonfireDistance, Asset<ReachableSpawnCondition>("Reachable"), oncePerBiome };
+            firstBonfireTileset = Tileset("FirstBonfireTileset", 1f, grass, grass, grass, grass, firstBonfireTile, grass, grass, grass, grass);
+            firstBonfireTileset.spawnCondition = firstBonfireCondition;
 
             meadow = Biome("Meadow", 1, bonfireTileset, openTileset, spikeTileset, switchTileset, boulderTileset);
             desert = Biome("Desert", 3, bonfireTileset, openTileset, spikeTileset, switchTileset, boulderTileset);
@@ -516,7 +527,7 @@ namespace Zalvevex.Host
             board.tileAnimationParams = Asset<TileAnimationParams>("TileAnimationParams");
             board.tileAnimationParams.appearY = -2f;
             board.defaultTerrainGenerator = null;
-            Add<SpawnConditionInstaller>().conditions = new List<SpawnCondition> { bonfireDistance };
+            Add<SpawnConditionInstaller>().conditions = new List<SpawnCondition>(firstBonfireCondition.conditions) { bonfireDistance, firstBonfireCondition };
             var combat = Add<CombatInstaller>();
             combat.combatUIConfig = combatUIConfig;
             combat.defaultDamageType = enemyDamage;

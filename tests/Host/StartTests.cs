@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using Zalvevex.Common;
@@ -20,22 +21,29 @@ namespace Zalvevex.Tests.Host
             Environment.SetEnvironmentVariable("ZALVEVEX_DATA", null);
         }
 
+        // Jobs 1 to 4: the first run is played to its first bonfire, which ends it; the next death leads through game over
+        // to the menu, and the next start opens there.
         [Fact]
-        public void ARunBeginsAndEndsInTheMenuAndTheNextStartReadsWhatWasSaved()
+        public void TheFirstRunIsPlayedToItsBonfireThenEndsInTheMenuAndTheNextStartOpensThere()
         {
             Game game = Game.Start();
             Assert.Equal(GameState.PreGameplay, game.State);
             Assert.True(Game.IsShown(game.StartButton));
 
             Assert.True(game.Play());
-            Assert.True(game.RunUntil(() => game.Contexts.core.playerEntity.position.value.z >= 1f, 120));
+            var pilot = new Pilot(game);
+            TilesEntity bonfire = null;
+            Assert.True(pilot.Run(() => (bonfire = game.Contexts.tiles.GetEntities().FirstOrDefault(t =>
+                t.hasTilesetInstance && t.tilesetInstance.tileset == game.Data.firstBonfireTileset)) != null, 1200));
+            Assert.Same(game.Data.training, game.Contexts.meta.currentBiome.value);
+            Vector3 at = bonfire.tilesetInstance.origin + new Vector3(1f, 0f, 1f);
+            Assert.True(pilot.WalkTo((int)at.x, (int)at.z, 1200));
+            game.Frames(2);
+            Assert.True(game.Container.Resolve<FirstRunService>().BonfireVisitied);
 
-            GameObject bonfire = game.Container.Resolve<ObjectPoolService>().Create(game.Data.firstBonfireTile.prefab);
-            bonfire.transform.position = game.Contexts.core.playerEntity.position.value;
-            game.Frames(1);
-            Assert.True(game.RunUntil(() => game.State == GameState.GameOver, 3600));
-            Assert.True(game.RunUntil(() => Game.Press(game.ContinueButton), 60));
-            Assert.True(game.RunUntil(() => Game.IsShown(game.PlayButton), 10));
+            Assert.True(game.RunUntil(() => game.State == GameState.GameOver, 7200));
+            Assert.True(game.RunUntil(() => Game.Press(game.ContinueButton), 120));
+            Assert.True(game.RunUntil(() => Game.IsShown(game.PlayButton), 120));
 
             CloudSaveManager.CompleteSyncFromCloud();
             game.Frames(1);

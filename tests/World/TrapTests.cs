@@ -82,7 +82,7 @@ namespace Zalvevex.Tests.World
             Assert.True(boulder.position.value.x < origin.x);
             Assert.NotEqual(turned, graphics.rotation);
 
-            Assert.True(run.Game.RunUntil(() => !boulder.isEnabled, 600));
+            Assert.True(run.Run(() => !boulder.isEnabled, 600));
             Assert.False(view.activeSelf);
             Assert.False(run.Player.hasKilled);
         }

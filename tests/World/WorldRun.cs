@@ -51,46 +51,16 @@ namespace Zalvevex.Tests.World
             }
         }
 
-        // Runs, turning every `turnEvery` frames, until the condition holds.
-        public bool Run(Func<bool> condition, int maxFrames, int turnEvery = 40)
+        // Runs, steering clear of what kills, until the condition holds.
+        public bool Run(Func<bool> condition, int maxFrames)
         {
-            int frame = 0;
-            return Game.RunUntil(() =>
-            {
-                if (++frame % turnEvery == 0)
-                {
-                    Game.Tap();
-                }
-                return condition();
-            }, maxFrames);
+            return new Pilot(Game).Run(condition, maxFrames);
         }
 
-        // Runs onto the tile (x, z) ahead, tapping during a step when the next one should turn: at the target's column or
-        // row, or (alongRow) up to the target's row first and then along it.
+        // Runs onto the tile (x, z) ahead (see Pilot.WalkTo).
         public bool WalkTo(int x, int z, int maxFrames, bool alongRow = false)
         {
-            Vector3 tapped = Vector3.one * float.NaN;
-            return Game.RunUntil(() =>
-            {
-                CoreEntity p = Player;
-                if (p.tileCoords.x == x && p.tileCoords.y == z)
-                {
-                    return true;
-                }
-                if (p.hasMovementDestination && p.movementDestination.value != tapped && Contexts.requests.directionChangeQueue.value.Count == 0)
-                {
-                    Vector3 to = p.movementDestination.value;
-                    bool alongX = p.movementDirection.value.x > 0.5f;
-                    int toX = Mathf.RoundToInt(to.x), toZ = Mathf.RoundToInt(to.z);
-                    bool nextAlongX = alongRow ? toZ >= z : alongX ? toX < x || toZ >= z : toZ >= z && toX < x;
-                    if (nextAlongX != alongX)
-                    {
-                        tapped = to;
-                        Game.Tap();
-                    }
-                }
-                return false;
-            }, maxFrames);
+            return new Pilot(Game).WalkTo(x, z, maxFrames, alongRow);
         }
 
         public static void Near(Vector3 expected, Vector3 actual, float tolerance = 1e-4f)

@@ -59,7 +59,7 @@ namespace Zalvevex.Board
         private bool IsRoundStart()
         {
             Vector3 playerPos = _contexts.core.playerEntity.position.value;
-            return playerPos.x + playerPos.y < 1f;
+            return playerPos.x + playerPos.z < 1f;
         }
 
         private void CheckTile(Biome biome, TilesEntity tileEntity)
