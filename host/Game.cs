@@ -13,6 +13,7 @@ using Zalvevex.GameOverNotifications.UI;
 using Zalvevex.GameOverWindow;
 using Zalvevex.Player;
 using Zalvevex.Revive;
+using Zalvevex.Tutorial;
 using Zalvevex.UI;
 using Zenject;
 
@@ -31,7 +32,14 @@ namespace Zalvevex.Host
         public GameStateButton PlayButton { get; private set; }
         public GameStateButton StartButton { get; private set; }
         public TapButton TapArea { get; private set; }
-        public Button ContinueButton { get; private set; }
+        public GameOverScene GameOver { get; private set; }
+        public ModalWindow Modal { get; private set; }
+        public DialogWindow Dialog { get; private set; }
+
+        public Button ContinueButton
+        {
+            get { return GameOver.notifications.continueButton; }
+        }
 
         private static Game _current;
         private GameObject _boot;
@@ -48,11 +56,13 @@ namespace Zalvevex.Host
         // Unity runs the Start of every object of the first frame in scene order: the GameController comes first, so the
         // root Initialize (meta state None, the BootStrapper.BootDone subscription) precedes the windows' Start and the
         // boot, which raises BootDone 0.1 s later.
-        public static Game Start()
+        // A test may shape the data (`shape`) before the game installs it.
+        public static Game Start(Action<GameData> shape = null)
         {
             Engine.Reset();
             Contexts.sharedInstance = new Contexts();
             var game = new Game { Contexts = Contexts.sharedInstance, Container = new DiContainer(), Data = GameData.Create() };
+            shape?.Invoke(game.Data);
             if (_current != null)
             {
                 GameRestartService.GameRestart.Remove(_current.OnRestart);
@@ -99,9 +109,14 @@ namespace Zalvevex.Host
             return condition();
         }
 
-        // A touch on the tap area, which only the open gameplay screen shows.
+        // A touch: on the tutorial dialog when it shows, else on the tap area, which only the open gameplay screen shows.
         public bool Tap()
         {
+            if (Dialog.GetComponent<CanvasGroup>().alpha > 0f)
+            {
+                Dialog.tapButton.OnPointerClick(new PointerEventData());
+                return true;
+            }
             if (!IsShown(TapArea))
             {
                 return false;
@@ -111,11 +126,11 @@ namespace Zalvevex.Host
         }
 
         // The main menu's play button (to PreGameplay), then the start button of the screen it opens (to Gameplay);
-        // on the PreGameplay screen (the first run starts there) only the start button; on the game-over screen
-        // its continue button first, back to the main menu.
+        // on the PreGameplay screen (the first run starts there) only the start button; on the game-over screen it
+        // first continues to the main menu.
         public bool Play()
         {
-            if (Press(ContinueButton) && !RunUntil(() => IsShown(PlayButton), 120))
+            if (State == GameState.GameOver && !ContinueToMenu())
             {
                 return false;
             }
@@ -124,6 +139,25 @@ namespace Zalvevex.Host
                 return false;
             }
             return Press(StartButton);
+        }
+
+        // Goes on through the game-over panels to the main menu, taking no offer: each panel's continue button once it
+        // has popped in, and "later" on the rate-us prompt.
+        public bool ContinueToMenu()
+        {
+            return RunUntil(() =>
+            {
+                if (GameOver.rateUs.GetComponent<Window>().IsActive)
+                {
+                    AndroidRateUsPopUp.Press(MessageState.REMIND);
+                }
+                Button next = GameOver.ContinueButtons.FirstOrDefault(b => b.interactable && b.transform.localScale.x >= 1f && IsShown(b));
+                if (next != null)
+                {
+                    Press(next);
+                }
+                return IsShown(PlayButton);
+            }, 3600);
         }
 
         public static bool Press(Component button)
@@ -185,53 +219,35 @@ namespace Zalvevex.Host
             progress.GetComponent<ReviveBiomeProgressView>().fill = GameData.Child(progress, "Fill", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
             revive.GetComponent<ReviveStateWindow>().progress = progress.GetComponent<ReviveBiomeProgressView>();
 
-            GameObject gameOver = StateWindow("GameOver", GameState.GameOver);
-            var flow = gameOver.AddComponent<GameOverWindowBehaviour>();
-            flow.panelsFlow = new System.Collections.Generic.List<GameOverPanelBehaviour> { GameOverPanel(gameOver) };
-            flow.onExitDestinationState = GameState.MainMenu;
+            GameOver = GameOverScene.Build(Data);
+            BuildModal();
+            GameObject dialog = Data.SceneObject("TutorialDialog", typeof(DialogWindow));
+            Dialog = dialog.GetComponent<DialogWindow>();
+            Dialog.text = Text(dialog, "Text");
+            Dialog.tapButton = GameData.Child(dialog, "TapButton", typeof(RectTransform), typeof(Button)).GetComponent<Button>();
         }
 
-        // The game-over screen's first panel: the run's score and its quest cards, left by the continue button.
-        private NotificationsPanelBehaviour GameOverPanel(GameObject gameOver)
+        // The modal window under its ModalWindowRoot, with a prefab for its buttons.
+        private void BuildModal()
         {
-            GameObject go = GameData.Child(gameOver, "Notifications", typeof(RectTransform), typeof(Window), typeof(NotificationsPanelBehaviour));
-            go.GetComponent<CanvasGroup>().alpha = 0f;
-            var panel = go.GetComponent<NotificationsPanelBehaviour>();
-            panel.tweensInterval = 0.2f;
-            panel.buttonTweenDelay = 0.3f;
-            ContinueButton = GameData.Child(go, "ContinueButton", typeof(RectTransform), typeof(Button), typeof(PoppingTween)).GetComponent<Button>();
-            panel.continueButton = ContinueButton;
-
-            var score = GameData.Child(go, "Score", typeof(RectTransform), typeof(GameOverScoreView)).GetComponent<GameOverScoreView>();
-            score.backgroundTransform = GameData.Child(score.gameObject, "Background", typeof(RectTransform)).transform;
-            score.score = ScoreLabel(score.gameObject, "Score");
-            score.highScore = ScoreLabel(score.gameObject, "HighScore");
-            score.rawExpGained = ScoreLabel(score.gameObject, "Exp");
-            score.bonusExpGained = ScoreLabel(score.gameObject, "BonusExp");
-            score.sound = new AudioClip { name = "Score" };
-
-            panel.panelsContainer = GameData.Child(go, "Cards", typeof(RectTransform)).transform;
-            for (int i = 0; i < 3; i++)
-            {
-                GameObject card = GameData.Child(panel.panelsContainer.gameObject, "QuestCard", typeof(RectTransform), typeof(GameOverQuestNotificationBehaviour));
-                var quest = card.GetComponent<GameOverQuestNotificationBehaviour>();
-                quest.content = GameData.Child(card, "Content", typeof(RectTransform)).transform;
-                quest.questDescriptionLabel = Text(card, "Description");
-                quest.expRewardLabel = Text(card, "Exp");
-                quest.expRewardLabel.gameObject.AddComponent<PoppingTween>();
-                quest.goldRewardLabel = Text(card, "Gold");
-                quest.goldRewardLabel.gameObject.AddComponent<PoppingTween>();
-                quest.progressBar = GameData.Child(card, "Progress", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
-                quest.progressText = Text(card, "ProgressText");
-            }
-            return panel;
-        }
-
-        private static TextMeshProUGUI ScoreLabel(GameObject parent, string name)
-        {
-            TextMeshProUGUI label = Text(GameData.Child(parent, name + "Row", typeof(RectTransform)), name);
-            GameData.Child(label.gameObject, "Particles", typeof(ParticleSystem));
-            return label;
+            GameObject root = Data.SceneObject("Modals", typeof(RectTransform), typeof(ModalWindowRoot));
+            GameObject window = GameData.Child(root, "Modal", typeof(RectTransform), typeof(CanvasGroup), typeof(ModalWindow));
+            Modal = window.GetComponent<ModalWindow>();
+            Modal.bgButton = GameData.Child(window, "Background", typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
+            GameObject panel = GameData.Child(window, "Panel", typeof(RectTransform));
+            Modal.icon = GameData.Child(panel, "Icon", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+            Modal.headerText = Text(panel, "Header");
+            Modal.closeButton = GameData.Child(panel, "Close", typeof(RectTransform), typeof(CanvasGroup), typeof(Image), typeof(Button), typeof(HardwareButton)).GetComponent<CanvasGroup>();
+            Modal.imageLayout = GameData.Child(panel, "ImageLayout", typeof(RectTransform), typeof(HorizontalLayoutGroup));
+            Modal.image = GameData.Child(Modal.imageLayout, "Image", typeof(RectTransform), typeof(Image));
+            Modal.rawImage = GameData.Child(Modal.imageLayout, "RawImage", typeof(RectTransform), typeof(RawImage));
+            Modal.textRight = Text(Modal.imageLayout, "TextRight").gameObject;
+            Modal.textBottom = Text(panel, "TextBottom").gameObject;
+            Modal.buttonsPanel = GameData.Child(panel, "Buttons", typeof(RectTransform));
+            Modal.buttonPrefab = Data.Prefab("ModalButton", typeof(RectTransform), typeof(Image), typeof(Button), typeof(HardwareButton), typeof(UIButtonSound));
+            GameData.Child(Modal.buttonPrefab, "Image", typeof(RectTransform), typeof(Image));
+            Text(Modal.buttonPrefab, "Label");
+            window.GetComponent<CanvasGroup>().alpha = 0f;
         }
 
         // The boot scene: BootStrapper with its loading bar and tip; it "loads" the core scene and raises BootDone.

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Cinemachine;
 using DG.Tweening;
 using TMPro;
@@ -387,7 +388,9 @@ namespace Zalvevex.Host
             gacha.descriptionLocalizationKey = "gacha_desc";
             var bundle = Item<BundleItem>("StarterBundle");
             bundle.items = new List<Item> { bigCoinsItem, SkinItemOf(ranger) };
-            starterOffer = Shop<InitialOfferShopItem>("StarterOffer", inAppCurrency, 1, bundle, ShopItem.ContentType.initialOffer);
+            var starterOfferProduct = Asset<InAppCurrency>("StarterOfferProduct");
+            starterOfferProduct.definition = new InAppDefinition { name = "Starter offer", suggestedPrice = 1, productId = "com.zalvevex.starteroffer", isConsumable = true };
+            starterOffer = Shop<InitialOfferShopItem>("StarterOffer", starterOfferProduct, 1, bundle, ShopItem.ContentType.initialOffer);
             starterOffer.localizationKey = "starter_offer";
             starterOffer.durationMinutes = 60f;
             starterOffer.roundsFinishedRequired = 2;
@@ -403,7 +406,7 @@ namespace Zalvevex.Host
             purchasesConfig = Asset<PurchasesConfig>("PurchasesConfig");
             purchasesConfig.permanentShopItemsConfig = permanentShopItems;
             purchasesConfig.currencyShopItemsConfig = currencyShopItems;
-            purchasesConfig.currencies = new List<Currency> { coins, adCurrency, inAppCurrency };
+            purchasesConfig.currencies = new List<Currency> { coins, adCurrency, inAppCurrency, starterOfferProduct };
             purchasesConfig.shopItems = new List<ShopItem>
             {
                 freeCoins, coinsMultiplierShopItem, magnetShopItem, knightShopItem, rangerShopItem, wizardShopItem, gacha, starterOffer,
@@ -435,7 +438,30 @@ namespace Zalvevex.Host
             questsConfig = Asset<QuestsConfig>("QuestsConfig");
             questsConfig.claimQuestInterval = 3600;
             questsConfig.maxActiveQuests = 3;
-            questsConfig.quests = new List<Quest> { distanceQuest, coinsQuest, killQuest };
+            var biomeDistance = Quest<PassDistanceInBiomeQuest>("PassDistanceInBiome");
+            biomeDistance.tierSettings = new[] { Tier(new PassDistanceInBiomeQuestTierSettings(), 0, 30, reward) };
+            biomeDistance.tierSettings[0].biome = meadow;
+            var hearts = Quest<CollectHeartsQuest>("CollectHearts");
+            hearts.tierSettings = new[] { Tier(new CollectHeartsQuestTierSettings(), 0, 1, reward) };
+            var unlockBiome = Quest<UnlockBiomeQuest>("UnlockBiome");
+            unlockBiome.tierSettings = new[] { Tier(new UnlockBiomeQuestTierSettings(), 0, 1, reward) };
+            var visitBiomes = Quest<VisitBiomesQuest>("VisitBiomes");
+            visitBiomes.tierSettings = new[] { Tier(new QuestTierSettings(), 0, 2, reward) };
+            var destructibles = Quest<DestructibleQuest>("Destructibles");
+            destructibles.questDesc = "quest_destructibles";
+            destructibles.tierSettings = new[] { Tier(new DestructibleQuestTierSettings(), 0, 3, reward) };
+            destructibles.tierSettings[0].type = Asset<BasicDestructible>("Crate");
+            destructibles.tierSettings[0].type.locString = "crate";
+            var trapKills = Quest<TrapKillsQuest>("TrapKills");
+            trapKills.tierSettings = new[] { Tier(new QuestTierSettings(), 0, 2, reward) };
+            var catchNpc = Quest<CatchPickupDroppingNPCQuest>("CatchNPC");
+            catchNpc.tierSettings = new[] { Tier(new QuestTierSettings(), 0, 1, reward) };
+            var avoidTraps = Quest<AvoidTrapsQuest>("AvoidTraps");
+            avoidTraps.tierSettings = new[] { Tier(new QuestTierSettings(), 0, 5, reward) };
+            questsConfig.quests = new List<Quest>
+            {
+                distanceQuest, coinsQuest, killQuest, biomeDistance, hearts, unlockBiome, visitBiomes, destructibles, trapKills, catchNpc, avoidTraps,
+            };
             questsConfig.startingQuests = new List<QuestWithId> { new QuestWithId(distanceQuest, 0) };
             questsConfig.unlimitedQuestsItem = unlimitedQuests;
 
@@ -480,7 +506,7 @@ namespace Zalvevex.Host
             Child(combatUIConfig.coinDroppedPrefab, "Image", typeof(RectTransform), typeof(Image));
 
             tutorialConfig = Asset<TutorialConfig>("TutorialConfig");
-            tutorialConfig.Milestones = new List<MilestoneConfig>();
+            tutorialConfig.Milestones = new List<MilestoneConfig> { FirstRunMilestone() };
 
             notificationConfig = Asset<NotificationConfig>("NotificationConfig");
             notificationConfig.safeHoursStartTime = 22;
@@ -572,7 +598,7 @@ namespace Zalvevex.Host
             gameCenter.leaderboardConfig.leaderboards.Add(new LeaderboardConfig.Definition { id = "Highest Score", iosId = "score", androidId = "score", devAndroidId = "score" });
             var prewarm = Add<PrewarmAssetsInstaller>();
             prewarm.prewarmMapConfig = Asset<PrewarmMapConfig>("PrewarmMapConfig");
-            prewarm.prewarmMapConfig.prewarmConfigMap = new List<PrewarmMapEntry>();
+            prewarm.prewarmMapConfig.prewarmConfigMap = new List<PrewarmMapEntry> { Prewarmed(training), Prewarmed(meadow), Prewarmed(desert) };
             var treasureData = Add<TreasureDataInstaller>();
             treasureData.liveTableName = "events";
             treasureData.devTableName = "events_dev";
@@ -683,6 +709,34 @@ namespace Zalvevex.Host
             return tier;
         }
 
+        // The first run's milestone: on its first entry to gameplay the run pauses for two dialog steps, then goes on.
+        private static MilestoneConfig FirstRunMilestone()
+        {
+            var milestone = Asset<MilestoneConfig>("FirstRun");
+            milestone.MilestoneId = 1;
+            milestone.MilestoneName = "first_run";
+            var onGameplay = Asset<GameStateTrigger>("OnGameplay");
+            onGameplay.TriggerOnEnter = GameState.Gameplay;
+            milestone.Trigger = onGameplay;
+            var inGameplay = Asset<GameStateCondition>("InGameplay");
+            inGameplay.GameStateRequired = GameState.Gameplay;
+            milestone.Conditions = new List<Condition> { inGameplay };
+            milestone.Steps = new List<TutorialStep> { Asset<DialogStep>("TapStep"), Asset<DialogStep>("BonfireStep") };
+            ((DialogStep)milestone.Steps[0]).DialogTextCode = "tutorial_tap";
+            ((DialogStep)milestone.Steps[1]).DialogTextCode = "tutorial_bonfire";
+            milestone.NeedsToPauseGame = true;
+            return milestone;
+        }
+
+        private static T Quest<T>(string name) where T : Quest
+        {
+            T quest = Asset<T>(name);
+            quest.localizationKey = "quest_" + name;
+            quest.goalMultiple = 1;
+            quest.notifyProgressInterval = 1;
+            return quest;
+        }
+
         private BasicEffectConfig Effect(string name)
         {
             BasicEffectConfig effect = Asset<BasicEffectConfig>(name);
@@ -700,6 +754,18 @@ namespace Zalvevex.Host
             skin.prefab = Prefab(name);
             Child(skin.prefab, "Model", typeof(Animator));
             return skin;
+        }
+
+        // The biome's tiles and pickups, five of each, made before its runs.
+        private static PrewarmMapEntry Prewarmed(Biome biome)
+        {
+            var config = Asset<PrewarmConfig>(biome.name + "Prewarm");
+            config.list = new List<Prewarm>();
+            foreach (GameObject prefab in biome.tiles.Select(t => t.prefab).Concat(biome.pickups.OfType<BasicPickup>().Select(p => p.prefab)).Distinct())
+            {
+                config.list.Add(new Prewarm { prefab = prefab, count = 5 });
+            }
+            return new PrewarmMapEntry { biome = biome, config = config };
         }
 
         private Tileset Tileset(string name, float spawnChance, params Tile[] tiles)

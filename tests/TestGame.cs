@@ -9,16 +9,26 @@ namespace Zalvevex.Tests
     // Setup shared by the test areas: a started game over a save folder, and the engine's part for scene objects.
     public static class TestGame
     {
-        // A returning player over the save folder: the first run is over and the game opens on the main menu.
+        // A returning player over the save folder: the first run and its tutorial are over and the game opens on the main menu.
         public static Game ReturningPlayer(string folder, Action<StorageService> stored = null)
         {
             Environment.SetEnvironmentVariable("ZALVEVEX_DATA", folder);
             var storage = new StorageService();
             storage.SetBool("FIRST_RUN_FINISHED", false);
             storage.SetInt("tbs.startingGameState", (int)GameState.MainMenu);
+            storage.SetBool("first_run_finished", true);
             stored?.Invoke(storage);
             storage.SaveImmiediate();
             return Game.Start();
+        }
+
+        // The first run's tutorial pauses it on a dialog, a tap a step.
+        public static void TapThroughTutorial(Game game)
+        {
+            while (game.Contexts.core.isRoundPaused && game.Tap())
+            {
+                game.Frames(1);
+            }
         }
 
         // Forgets the save folder and deletes it.

@@ -31,6 +31,8 @@ namespace Zalvevex.Tests.Host
             Assert.True(Game.IsShown(game.StartButton));
 
             Assert.True(game.Play());
+            game.Frames(1);
+            TestGame.TapThroughTutorial(game);
             var pilot = new Pilot(game);
             TilesEntity bonfire = null;
             Assert.True(pilot.Run(() => (bonfire = game.Contexts.tiles.GetEntities().FirstOrDefault(t =>
@@ -42,8 +44,7 @@ namespace Zalvevex.Tests.Host
             Assert.True(game.Container.Resolve<FirstRunService>().BonfireVisitied);
 
             Assert.True(game.RunUntil(() => game.State == GameState.GameOver, 7200));
-            Assert.True(game.RunUntil(() => Game.Press(game.ContinueButton), 120));
-            Assert.True(game.RunUntil(() => Game.IsShown(game.PlayButton), 120));
+            Assert.True(game.ContinueToMenu());
 
             CloudSaveManager.CompleteSyncFromCloud();
             game.Frames(1);

@@ -1,4 +1,3 @@
-using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -16,7 +15,7 @@ namespace Zalvevex.Tests.Platform
         {
             using var printed = new Printed();
             Game game = Scene.Returning();
-            ModalWindow modal = ModalWindowScene(game);
+            ModalWindow modal = game.Modal;
             var shown = modal.GetComponent<CanvasGroup>();
             var notifications = game.Container.Resolve<NotificationService>();
 
@@ -40,37 +39,6 @@ namespace Zalvevex.Tests.Platform
             Assert.Equal(1f, shown.alpha);
             Assert.True(Game.Press(modal.closeButton));
             Assert.Equal(0f, shown.alpha);
-        }
-
-        // The modal prefab under the scene's ModalWindowRoot.
-        private static ModalWindow ModalWindowScene(Game game)
-        {
-            GameObject root = TestGame.Root("Modals", typeof(RectTransform), typeof(ModalWindowRoot));
-            GameObject window = GameData.Child(root, "Modal", typeof(RectTransform), typeof(CanvasGroup), typeof(ModalWindow));
-            var modal = window.GetComponent<ModalWindow>();
-            modal.bgButton = GameData.Child(window, "Background", typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
-            GameObject panel = GameData.Child(window, "Panel", typeof(RectTransform));
-            modal.icon = GameData.Child(panel, "Icon", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
-            modal.headerText = Text(panel, "Header").GetComponent<TextMeshProUGUI>();
-            modal.closeButton = GameData.Child(panel, "Close", typeof(RectTransform), typeof(CanvasGroup), typeof(Image), typeof(Button), typeof(HardwareButton)).GetComponent<CanvasGroup>();
-            modal.imageLayout = GameData.Child(panel, "ImageLayout", typeof(RectTransform), typeof(HorizontalLayoutGroup));
-            modal.image = GameData.Child(modal.imageLayout, "Image", typeof(RectTransform), typeof(Image));
-            modal.rawImage = GameData.Child(modal.imageLayout, "RawImage", typeof(RectTransform), typeof(RawImage));
-            modal.textRight = Text(modal.imageLayout, "TextRight");
-            modal.textBottom = Text(panel, "TextBottom");
-            modal.buttonsPanel = GameData.Child(panel, "Buttons", typeof(RectTransform));
-            modal.buttonPrefab = GameData.Child(game.Data.prefabs, "ModalButton", typeof(RectTransform), typeof(Image), typeof(Button), typeof(HardwareButton), typeof(UIButtonSound));
-            GameData.Child(modal.buttonPrefab, "Image", typeof(RectTransform), typeof(Image));
-            Text(modal.buttonPrefab, "Label");
-            window.GetComponent<CanvasGroup>().alpha = 0f;
-            TestGame.Activate(game, root);
-            game.Frames(1);
-            return modal;
-        }
-
-        private static GameObject Text(GameObject parent, string name)
-        {
-            return GameData.Child(parent, name, typeof(RectTransform), typeof(TextMeshProUGUI));
         }
     }
 }

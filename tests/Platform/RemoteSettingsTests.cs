@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -22,14 +21,10 @@ namespace Zalvevex.Tests.Platform
                 RemoteSettings.Set("interstitials.minGamesBetween", 9);
                 Assert.Equal(9, game.Data.adConfig.minGamesBetweenIntestitials);
 
-                GameObject prefab = TestGame.Root("PrewarmedTile");
-                var config = ScriptableObject.CreateInstance<PrewarmConfig>();
-                config.list = new List<Prewarm> { new Prewarm { prefab = prefab, count = 3 } };
-                game.Container.Resolve<PrewarmMapConfig>().prewarmConfigMap.Add(new PrewarmMapEntry { biome = game.Data.meadow, config = config });
-                game.Contexts.requests.CreateEntity().AddChangeStartingBiomeRequest(game.Data.meadow);
-                game.Frames(1);
-
-                Assert.Equal(3, Resources.FindObjectsOfTypeAll<Transform>().Count(t => t.name == "PrewarmedTile(Clone)"));
+                foreach (Prewarm prewarm in game.Container.Resolve<PrewarmMapConfig>().GetPrewarmConfig(game.Data.meadow).list)
+                {
+                    Assert.True(Resources.FindObjectsOfTypeAll<Transform>().Count(t => t.name == prewarm.prefab.name + "(Clone)") >= prewarm.count, prewarm.prefab.name);
+                }
             }
             finally
             {

@@ -15,6 +15,8 @@ namespace Zalvevex.Tests.Quests
             Assert.Same(game.Data.training, game.Contexts.meta.startingBiome.value);
 
             Assert.True(game.Play());
+            game.Frames(1);
+            TestGame.TapThroughTutorial(game);
             game.Frames(30);
             QuestsGame.KillPlayer(game);
             Assert.True(game.RunUntil(() => game.State != GameState.Gameplay, 300));

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Xunit;
 using Zalvevex.Common;
@@ -37,10 +38,11 @@ namespace Zalvevex.Tests.Quests
             Assert.Contains("{\"questAssetName\":\"PassDistance\",\"tier\":1}", game.Container.Resolve<IStorageService>().GetString("tbs.meta.playerQuestsTiers"));
         }
 
+        // Jobs 26 and 29: a quest completed in a run is claimed by the game-over window's quest panel, and paid and saved.
         [Fact]
-        public void PlayAdvancesQuestsWhichCompletePayWhenClaimedAndOneRunQuestsReset()
+        public void PlayAdvancesQuestsWhichAreClaimedAtGameOverAndOneRunQuestsReset()
         {
-            Game game = QuestsGame.AfterTraining();
+            Game game = QuestsGame.AfterTraining(data => data.questsConfig.quests = new List<Quest> { data.distanceQuest, data.coinsQuest, data.killQuest });
             game.Data.coinsQuest.tierSettings[0].isOneRunQuest = true;
             game.Frames(5);
             var distance = QuestsGame.Quest(game, game.Data.distanceQuest);
@@ -64,16 +66,15 @@ namespace Zalvevex.Tests.Quests
             }
             Assert.True(kills.flagCompleteQuest);
             int gold = game.Contexts.meta.currency.value;
-            kills.flagClaimQuestReward = true; // what the game-over quest card does once it has shown the reward
-            game.Frames(2);
-            Assert.Equal(gold + game.Data.killQuest.tierSettings[0].reward.gold, game.Contexts.meta.currency.value);
-            Assert.DoesNotContain(kills, QuestsGame.Quests(game));
 
             QuestsGame.KillPlayer(game);
-            Assert.True(game.RunUntil(() => Game.IsShown(game.ContinueButton), 600));
-            Assert.True(Game.Press(game.ContinueButton));
-            Assert.True(game.RunUntil(() => game.State == GameState.MainMenu, 60));
+            Assert.True(game.RunUntil(() => game.State == GameState.GameOver, 600));
+            Assert.True(game.ContinueToMenu());
             game.Frames(2);
+            int paid = gold + game.Data.killQuest.tierSettings[0].reward.gold;
+            Assert.Equal(paid, game.Contexts.meta.currency.value);
+            Assert.DoesNotContain(kills, QuestsGame.Quests(game));
+            Assert.Equal(paid, new StorageService().GetInt("tbs.meta.currency"));
             Assert.Equal(0, coins.progress.value);
             Assert.True(distance.progress.value >= walked + 2);
         }

@@ -16,13 +16,16 @@ namespace Zalvevex.Tests.Quests
             return Game.Start();
         }
 
-        public static Game AfterTraining()
+        public static Game AfterTraining(Action<GameData> shape = null)
         {
             Game game = Fresh();
             game.Container.Resolve<FirstRunService>().FirstBonfireUnlocked(null);
             game.Play();
+            game.Frames(1);
+            TestGame.TapThroughTutorial(game);
+            game.Contexts.meta.flagSaveRequest = true;
             game.Frames(5);
-            return Game.Start();
+            return Game.Start(shape);
         }
 
         public static MetaEntity[] Quests(Game game)

@@ -1,11 +1,5 @@
-using System.Collections.Generic;
-using TMPro;
-using UnityEngine;
-using UnityEngine.EventSystems;
-using UnityEngine.UI;
 using Xunit;
 using Zalvevex.Common;
-using Zalvevex.Conditions;
 using Zalvevex.Host;
 using Zalvevex.Tutorial;
 
@@ -13,70 +7,32 @@ namespace Zalvevex.Tests.Quests
 {
     public class TutorialTests
     {
+        // Job 31: on its first entry to gameplay the first run pauses for its milestone's dialog steps, a tap each; the
+        // finished milestone is remembered and does not come back.
         [Fact]
-        public void AMilestonePausesTheRunShowsItsDialogAndIsRememberedOnceTapped()
+        public void TheFirstRunsMilestonePausesItForItsDialogStepsAndIsRemembered()
         {
-            Game game = QuestsGame.AfterTraining();
-            DialogWindow dialog = CreateDialogWindow(game);
-            MilestoneConfig milestone = OnEnteringGameplay(game, "first_gameplay");
-
+            Game game = QuestsGame.Fresh();
+            var localization = game.Container.Resolve<LocalizationService>();
             Assert.True(game.Play());
             game.Frames(3);
             Assert.True(game.Contexts.core.isRoundPaused);
-            Assert.Equal(1f, dialog.GetComponent<CanvasGroup>().alpha);
-            Assert.Equal(game.Container.Resolve<LocalizationService>().GetLocalizedText("tutorial_tap"), dialog.text.text);
-
-            dialog.tapButton.OnPointerClick(new PointerEventData());
+            Assert.Equal(localization.GetLocalizedText("tutorial_tap"), game.Dialog.text.text);
+            Assert.True(game.Tap());
+            Assert.True(game.Contexts.core.isRoundPaused);
+            Assert.Equal(localization.GetLocalizedText("tutorial_bonfire"), game.Dialog.text.text);
+            Assert.True(game.Tap());
             Assert.False(game.Contexts.core.isRoundPaused);
-            Assert.Equal(0f, dialog.GetComponent<CanvasGroup>().alpha);
-            Assert.True(game.Container.Resolve<IStorageService>().GetBool("first_gameplay_finished"));
-            Assert.True(game.Container.Resolve<TutorialService>().IsMilestoneFinished(milestone.MilestoneId));
+            Assert.Equal(0f, game.Dialog.GetComponent<UnityEngine.CanvasGroup>().alpha);
+            Assert.True(game.Container.Resolve<TutorialService>().IsMilestoneFinished(game.Data.tutorialConfig.Milestones[0].MilestoneId));
 
             QuestsGame.KillPlayer(game);
-            Assert.True(game.RunUntil(() => Game.IsShown(game.ContinueButton), 600));
+            Assert.True(game.RunUntil(() => game.State == GameState.PreGameplay, 300));
             game = Game.Start();
-            dialog = CreateDialogWindow(game);
-            OnEnteringGameplay(game, "first_gameplay");
             Assert.True(game.Play());
             game.Frames(3);
             Assert.False(game.Contexts.core.isRoundPaused);
-            Assert.Equal(0f, dialog.GetComponent<CanvasGroup>().alpha);
-        }
-
-        // The engine's part: the dialog window of the core scene, with its text and tap button, injected.
-        private static DialogWindow CreateDialogWindow(Game game)
-        {
-            var go = new GameObject("TutorialDialog");
-            go.SetActive(false);
-            var window = go.AddComponent<DialogWindow>();
-            window.text = GameData.Child(go, "Text", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
-            window.tapButton = GameData.Child(go, "TapButton", typeof(RectTransform), typeof(Button)).GetComponent<Button>();
-            game.Container.Inject(window);
-            go.SetActive(true);
-            return window;
-        }
-
-        // A milestone of the tutorial config, injected and started as TutorialInstaller and InitializeTutorialSystem do.
-        private static MilestoneConfig OnEnteringGameplay(Game game, string name)
-        {
-            var trigger = ScriptableObject.CreateInstance<GameStateTrigger>();
-            trigger.TriggerOnEnter = GameState.Gameplay;
-            var condition = ScriptableObject.CreateInstance<GameStateCondition>();
-            condition.GameStateRequired = GameState.Gameplay;
-            var step = ScriptableObject.CreateInstance<DialogStep>();
-            step.DialogTextCode = "tutorial_tap";
-            var milestone = ScriptableObject.CreateInstance<MilestoneConfig>();
-            milestone.MilestoneId = 1;
-            milestone.MilestoneName = name;
-            milestone.Trigger = trigger;
-            milestone.Conditions = new List<Condition> { condition };
-            milestone.Steps = new List<TutorialStep> { step };
-            milestone.NeedsToPauseGame = true;
-            game.Data.tutorialConfig.Milestones.Add(milestone);
-            game.Container.QueueForInject(step);
-            game.Container.QueueForInject(condition);
-            game.Container.Resolve<TutorialService>().InitializeTutorialState();
-            return milestone;
+            Assert.Equal(0f, game.Dialog.GetComponent<UnityEngine.CanvasGroup>().alpha);
         }
     }
 }

@@ -17,7 +17,7 @@ namespace Zalvevex.Tests.Round
         public void GameOverAddsTheRunsExperienceAndTheLevelUpRequestRaisesTheMetaLevel()
         {
             Game game = StartGame();
-            GameOverScene scene = GameOverWindow(game);
+            GameOverScene scene = game.GameOver;
             GameObject root = TestGame.Root("Experience");
             root.AddComponent<RectTransform>();
             var bar = root.AddComponent<ExperienceBar>();
@@ -61,7 +61,7 @@ namespace Zalvevex.Tests.Round
         public void AQuestClaimedAtGameOverAddsItsRewardExperience()
         {
             Game game = StartGame();
-            GameOverScene scene = GameOverWindow(game);
+            GameOverScene scene = game.GameOver;
             Playing(game);
             MetaEntity quest = game.Contexts.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.Quest, MetaMatcher.QuestGoal)).GetEntities()[0];
             quest.ReplaceProgress(quest.questGoal.value);

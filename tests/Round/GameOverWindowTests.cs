@@ -16,7 +16,7 @@ namespace Zalvevex.Tests.Round
         public void TheGameOverPanelsRunInOrderAndLeadBackToTheMenu()
         {
             Game game = StartGame();
-            GameOverScene scene = GameOverWindow(game);
+            GameOverScene scene = game.GameOver;
             var opened = new List<string>();
             foreach (GameOverPanelBehaviour panel in scene.root.GetComponent<GameOverWindowBehaviour>().panelsFlow)
             {

@@ -1,7 +1,11 @@
+using System;
+using System.IO;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using Zalvevex.Host;
 using Zalvevex.Inventory.Currency;
+using Zalvevex.Purchases;
 using Zalvevex.Revive;
 
 namespace Zalvevex.Tests.Round
@@ -52,7 +56,6 @@ namespace Zalvevex.Tests.Round
         public void AnUnansweredReviveCountsDownIntoGameOver()
         {
             Game game = Playing(StartGame());
-            GameOverWindow(game);
             game.Container.Resolve<CurrencyService>().AddCurrency(150);
 
             DieFarAway(game);
@@ -63,12 +66,12 @@ namespace Zalvevex.Tests.Round
             Assert.Equal(150, (int)game.Contexts.meta.currency.value);
         }
 
-        // Too few coins: the countdown pauses for the offer to buy coins instead of spending.
+        // Too few coins: the countdown pauses for the offer to buy coins, whose "Yes" sends the store request (answered
+        // unpaid) and whose "No", offered again, rejects the revive.
         [Fact]
-        public void ACoinReviveWithTooFewCoinsPausesTheCountdownForTheCoinsOffer()
+        public void ACoinReviveWithTooFewCoinsOffersCoinsWhoseYesGoesToTheStoreAndNoRejects()
         {
             Game game = Playing(StartGame());
-
             DieFarAway(game);
             Assert.True(game.RunUntil(() => game.Contexts.meta.reviveState.current == ReviveState.ModalDisplayed, 180));
             game.Frames(40);
@@ -76,10 +79,30 @@ namespace Zalvevex.Tests.Round
             game.Frames(1);
             float left = game.Contexts.meta.reviveCountdown.timeLeft;
             game.Frames(120);
-
             Assert.Equal(ReviveState.CountdownPaused, game.Contexts.meta.reviveState.current);
             Assert.Equal(left, game.Contexts.meta.reviveCountdown.timeLeft);
+
+            var printed = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(printed);
+            try
+            {
+                Assert.True(Game.Press(game.Modal.buttonsPanel.GetComponentsInChildren<Button>()[0]));
+                game.Frames(2);
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            string productId = ((InAppCurrency)game.Data.coinPack.price.currency).definition.productId;
+            Assert.Contains("[InAppStore] purchase " + productId, printed.ToString());
             Assert.Equal(GameState.Revive, game.State);
+
+            Assert.True(Game.Press(GameObject.Find("PayButton").transform));
+            game.Frames(1);
+            Assert.True(Game.Press(game.Modal.buttonsPanel.GetComponentsInChildren<Button>()[1]));
+            Assert.Equal(ReviveState.Rejected, game.Contexts.meta.reviveState.current);
+            Assert.True(game.RunUntil(() => game.State == GameState.GameOver, 120));
         }
 
         // Past the revive distance (x + z over the config's 10) when the player dies.

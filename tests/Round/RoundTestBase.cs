@@ -27,17 +27,6 @@ namespace Zalvevex.Tests.Round
             return game;
         }
 
-        // Puts the full game-over window in place of the host's bare one (which leaves GameOver at once).
-        protected static GameOverScene GameOverWindow(Game game)
-        {
-            GameObject bare = GameObject.Find("GameOver");
-            game.Container.Resolve<GameStateService>().RemoveGameStateListener(bare.GetComponent<GameStateWindow>());
-            Object.Destroy(bare);
-            GameOverScene scene = GameOverScene.Build(game.Data);
-            TestGame.Activate(game, scene.root);
-            return scene;
-        }
-
         protected static void Die(Game game, int level)
         {
             CoreEntity player = game.Contexts.core.playerEntity;

@@ -13,7 +13,7 @@ namespace Zalvevex.Tests.Round
         public void ARunIsCountedAndItsEndSavesTopScoreAndRoundsFinished()
         {
             Game game = StartGame();
-            GameOverScene scene = GameOverWindow(game);
+            GameOverScene scene = game.GameOver;
             Playing(game);
             MetaEntity round = game.Contexts.meta.roundEntity;
             int number = game.Contexts.meta.round.number;

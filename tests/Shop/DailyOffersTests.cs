@@ -22,7 +22,7 @@ namespace Zalvevex.Tests.Shop
         {
             var game = StartGame(600);
             var data = game.Data;
-            var modal = Modal(game);
+            var modal = game.Modal;
             var skinPanel = ShopWindow(game);
             var storage = game.Container.Resolve<IStorageService>();
             var daily = DateTime.Today.DayOfWeek == DayOfWeek.Sunday ? data.wizardShopItem : data.rangerShopItem;

@@ -44,6 +44,7 @@ namespace Zalvevex.Tests.Shop
             purchases.TryToPurchaseItem(coinPack, () => bought++, null);
             game.Frames(2);
             Assert.Equal((1, 500, true), (bought, Coins(game), inApp.IsPayingUser));
+            Assert.Same(coinPack, game.Container.Resolve<InAppConfig>().GetItemById(productId));
 
             inApp.RestorePurchases();
             game.Frames(2);

@@ -17,7 +17,7 @@ namespace Zalvevex.Tests.Shop
         public void ABuyButtonConfirmsThenPaysOrShowsNotEnoughCoins()
         {
             var game = StartGame(300);
-            var modal = Modal(game);
+            var modal = game.Modal;
             var localization = game.Container.Resolve<LocalizationService>();
             var magnet = BuyButton(game, game.Data.magnetShopItem);
             var wizard = BuyButton(game, game.Data.wizardShopItem);

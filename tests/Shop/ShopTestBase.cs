@@ -29,31 +29,6 @@ namespace Zalvevex.Tests.Shop
             return GameData.Child(parent, name, components);
         }
 
-        // The scene's modal window under its ModalWindowRoot.
-        protected static ModalWindow Modal(Game game)
-        {
-            GameObject root = TestGame.Root("Modals", typeof(RectTransform), typeof(ModalWindowRoot));
-            GameObject window = Child(root, "Modal", typeof(RectTransform), typeof(CanvasGroup), typeof(ModalWindow));
-            var modal = window.GetComponent<ModalWindow>();
-            modal.bgButton = Child(window, "Background", typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
-            GameObject panel = Child(window, "Panel", typeof(RectTransform));
-            modal.icon = Child(panel, "Icon", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
-            modal.headerText = Child(panel, "Header", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
-            modal.closeButton = Child(panel, "Close", typeof(RectTransform), typeof(CanvasGroup), typeof(Image), typeof(Button), typeof(HardwareButton)).GetComponent<CanvasGroup>();
-            modal.imageLayout = Child(panel, "ImageLayout", typeof(RectTransform), typeof(HorizontalLayoutGroup));
-            modal.image = Child(modal.imageLayout, "Image", typeof(RectTransform), typeof(Image));
-            modal.rawImage = Child(modal.imageLayout, "RawImage", typeof(RectTransform), typeof(RawImage));
-            modal.textRight = Child(modal.imageLayout, "TextRight", typeof(RectTransform), typeof(TextMeshProUGUI));
-            modal.textBottom = Child(panel, "TextBottom", typeof(RectTransform), typeof(TextMeshProUGUI));
-            modal.buttonsPanel = Child(panel, "Buttons", typeof(RectTransform));
-            modal.buttonPrefab = game.Data.Prefab("ModalButton", typeof(RectTransform), typeof(Image), typeof(Button), typeof(HardwareButton), typeof(UIButtonSound));
-            Child(modal.buttonPrefab, "Image", typeof(RectTransform), typeof(Image));
-            Child(modal.buttonPrefab, "Label", typeof(RectTransform), typeof(TextMeshProUGUI));
-            window.GetComponent<CanvasGroup>().alpha = 0f;
-            TestGame.Activate(game, root);
-            return modal;
-        }
-
         protected static bool IsOpen(ModalWindow modal)
         {
             return modal.GetComponent<CanvasGroup>().alpha > 0f;

@@ -6,14 +6,13 @@ using UnityEngine.UI;
 using Zalvevex.GameOverNotifications;
 using Zalvevex.GameOverNotifications.UI;
 using Zalvevex.GameOverWindow;
-using Zalvevex.Host;
 using Zalvevex.Purchases;
 using Zalvevex.UI;
 
-namespace Zalvevex.Tests.Round
+namespace Zalvevex.Host
 {
-    // The core scene's game-over window as the scene holds it: the flow, its five panels and their cards, each with
-    // the fields its behaviour reads. Built under an inactive root; the test injects and activates it.
+    // The core scene's game-over window: the flow, its five panels in order and their cards, each with the fields its
+    // behaviour reads.
     public class GameOverScene
     {
         public GameObject root;
@@ -27,24 +26,31 @@ namespace Zalvevex.Tests.Round
         public GameOverFreeCoinsNotificationBehaviour freeCoins;
         public GameOverGachaNotificationBehaviour gacha;
 
+        // The buttons that leave a panel for the next one.
+        public Button[] ContinueButtons
+        {
+            get { return new[] { notifications.continueButton, quests.continueButton, levelUp.continueButton }; }
+        }
+
         public static GameOverScene Build(GameData data)
         {
-            var scene = new GameOverScene { root = new GameObject("GameOverWindow") };
-            scene.root.SetActive(false);
-            scene.root.AddComponent<RectTransform>();
-            scene.root.AddComponent<GameStateWindow>().openOnState = GameState.GameOver;
+            var scene = new GameOverScene { root = data.SceneObject("GameOver", typeof(RectTransform), typeof(GameStateWindow)) };
+            scene.root.GetComponent<GameStateWindow>().openOnState = GameState.GameOver;
             var flow = scene.root.AddComponent<GameOverWindowBehaviour>();
             flow.onExitDestinationState = GameState.MainMenu;
 
             scene.notifications = Panel<NotificationsPanelBehaviour>(scene.root, "Notifications");
             scene.notifications.continueButton = Button(scene.notifications.gameObject, "Continue", typeof(PoppingTween));
             scene.notifications.panelsContainer = GameData.Child(scene.notifications.gameObject, "Cards", typeof(RectTransform)).transform;
+            scene.notifications.tweensInterval = 0.2f;
+            scene.notifications.buttonTweenDelay = 0.3f;
             scene.score = GameData.Child(scene.notifications.gameObject, "Score", typeof(RectTransform), typeof(GameOverScoreView)).GetComponent<GameOverScoreView>();
             scene.score.backgroundTransform = GameData.Child(scene.score.gameObject, "Background", typeof(RectTransform)).transform;
             scene.score.score = Scored(scene.score.gameObject, "Score");
             scene.score.highScore = Scored(scene.score.gameObject, "HighScore");
             scene.score.rawExpGained = Scored(scene.score.gameObject, "RawExp");
             scene.score.bonusExpGained = Scored(scene.score.gameObject, "BonusExp");
+            scene.score.sound = new AudioClip { name = "Score" };
             GameObject cards = scene.notifications.panelsContainer.gameObject;
             QuestCards(cards);
             scene.coins = CoinsCard(cards);
@@ -53,10 +59,14 @@ namespace Zalvevex.Tests.Round
             scene.freeCoins.GetComponent<ShopItemReference>().shopItem = data.freeCoins;
             scene.gacha = Card<GameOverGachaNotificationBehaviour>(cards, "Gacha");
             scene.gacha.collectButton = Button(scene.gacha.gameObject, "Collect");
+            Card<NextQuestNotification>(cards, "NextQuest");
+            Card<GameOverRateUsNotificationBehaviour>(cards, "RateUs").rateUsButton = Button(cards.transform.Find("RateUs").gameObject, "Rate");
 
             scene.quests = Panel<QuestsNotificationsPanelBehaviour>(scene.root, "Quests");
             scene.quests.continueButton = Button(scene.quests.gameObject, "Continue", typeof(PoppingTween));
             scene.quests.panelsContainer = GameData.Child(scene.quests.gameObject, "Cards", typeof(RectTransform)).transform;
+            scene.quests.tweensInterval = 0.2f;
+            scene.quests.buttonTweenDelay = 0.3f;
             QuestCards(scene.quests.panelsContainer.gameObject);
             CoinsCard(scene.quests.panelsContainer.gameObject);
             scene.quests.doubleRewardsButton = Card<GameOverQuestDoubleRewardsBehaviour>(scene.quests.gameObject, "DoubleRewards");
@@ -76,6 +86,9 @@ namespace Zalvevex.Tests.Round
             scene.levelUp._sparksBurst = GameData.Child(scene.levelUp.gameObject, "Sparks", typeof(ParticleSystem)).GetComponent<ParticleSystem>();
             scene.levelUp._starsBurst = GameData.Child(scene.levelUp.gameObject, "Stars", typeof(ParticleSystem)).GetComponent<ParticleSystem>();
             scene.levelUp._bounce = new AnimationCurve(new Keyframe(0, 0), new Keyframe(1, 1));
+            scene.levelUp.delay = 0.2f;
+            scene.levelUp.longSound = new AudioClip { name = "LevelUp" };
+            scene.levelUp.shortSound = new AudioClip { name = "LevelUpShort" };
 
             scene.rateUs = Panel<RateUsPanelBehaviour>(scene.root, "RateUs");
 
@@ -106,6 +119,8 @@ namespace Zalvevex.Tests.Round
                 card.questDescriptionLabel = Text(card.gameObject, "Description");
                 card.expRewardLabel = Text(card.gameObject, "Exp", typeof(PoppingTween));
                 card.goldRewardLabel = Text(card.gameObject, "Gold", typeof(PoppingTween));
+                card.progressBar = GameData.Child(card.gameObject, "Progress", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+                card.progressText = Text(card.gameObject, "ProgressText");
             }
         }
 
