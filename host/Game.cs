@@ -199,6 +199,9 @@ namespace Zalvevex.Host
             level.GetComponent<LevelBehaviour>().label = Text(level, "Label");
             Tagged("MainCamera", "MainCamera", typeof(Camera), typeof(CombatCameraBehaviour));
             Data.SceneObject("UIParticlesCamera", typeof(Camera));
+            var neutralizeFall = Data.SceneObject("NeutralizeFall", typeof(NeutralizeDamageBehaviour)).GetComponent<NeutralizeDamageBehaviour>();
+            neutralizeFall._damageType = Data.fallDamage;
+            neutralizeFall._neutralizationObjectPrefab = Data.Prefab("FallNeutralizer", typeof(FallDamageNeutralizer));
 
             GameObject menu = StateWindow("MainMenu", GameState.MainMenu);
             PlayButton = StateButton(menu, "PlayButton", GameState.PreGameplay);

@@ -41,11 +41,11 @@ namespace Zalvevex.Tests
 
         private CoreEntity Player => _game.Contexts.core.playerEntity;
 
-        // True once the runner stands on the target.
+        // True once the runner stands on the target (within a quarter tile of its middle).
         private bool Steer(Vector2Int? target, bool alongRow)
         {
             CoreEntity p = Player;
-            if (target.HasValue && p.tileCoords.x == target.Value.x && p.tileCoords.y == target.Value.y)
+            if (target.HasValue && Mathf.Abs(p.position.value.x - target.Value.x) + Mathf.Abs(p.position.value.z - target.Value.y) < 0.25f)
             {
                 return true;
             }

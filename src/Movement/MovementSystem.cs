@@ -25,7 +25,8 @@ namespace Zalvevex
 
 namespace Zalvevex.Movement
 {
-    // One step toward MovementDestination at the entity's Speed with its MovementEase, heading in its MovementDirection; on arrival the destination goes and TileCoords follow.
+    // One step toward MovementDestination at the entity's Speed with its MovementEase, heading in its MovementDirection; TileCoords
+    // name the destination's tile from the step's start (walk cycles count steps begun), and on arrival the destination goes.
     public class MoveToDestinationSystem : ReactiveSystem<CoreEntity>
     {
         [Inject] private readonly TweenService _tweenService;
@@ -64,6 +65,11 @@ namespace Zalvevex.Movement
             {
                 entity.ReplaceMovementDirection(step.normalized);
             }
+            Vector2Int coords = _boardService.GetTileCoords(to);
+            if (entity.hasTileCoords && (entity.tileCoords.x != coords.x || entity.tileCoords.y != coords.y))
+            {
+                entity.ReplaceTileCoords(coords.x, coords.y);
+            }
             _tweenService.Play(entity, duration, ease,
                 t => entity.ReplacePosition(from + (to - from) * t),
                 () => Arrive(entity, to));
@@ -72,11 +78,6 @@ namespace Zalvevex.Movement
         private void Arrive(CoreEntity entity, Vector3 to)
         {
             entity.ReplacePosition(to);
-            Vector2Int coords = _boardService.GetTileCoords(to);
-            if (entity.hasTileCoords && (entity.tileCoords.x != coords.x || entity.tileCoords.y != coords.y))
-            {
-                entity.ReplaceTileCoords(coords.x, coords.y);
-            }
             entity.RemoveMovementDestination();
         }
     }

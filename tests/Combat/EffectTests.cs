@@ -1,6 +1,8 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using Zalvevex.Combat;
 using Zalvevex.Common;
 using Zalvevex.Effect;
 using Zalvevex.Effect.ExtraLifes;
@@ -13,7 +15,7 @@ namespace Zalvevex.Tests.Combat
     public class EffectTests : CombatTestBase
     {
         // Job 21: an extra life absorbs a hit, its icon plays out and leaves the panel, and the short immortality that
-        // follows absorbs the next hit until it times out.
+        // follows absorbs the next hit, costing no other life, until it times out.
         [Fact]
         public void AnExtraLifeAbsorbsAHitThenImmortalityTimesOut()
         {
@@ -21,24 +23,44 @@ namespace Zalvevex.Tests.Combat
             ExtraLifesPanelBehaviour panel = LifesPanel(game);
             game.Container.Resolve<SkinsService>().ChangeSkin(game.Data.ranger);
             Playing(game);
+            game.Container.Resolve<EffectService>().SendExtraLifesForPlayerRequest(1);
+            game.Frames(1);
             CoreEntity player = game.Contexts.core.playerEntity;
             int level = (int)player.level.value;
-            GameObject icon = panel.transform.GetChild(0).gameObject;
+            GameObject icon = panel.transform.GetChild(1).gameObject;
             Assert.True(icon.activeSelf);
 
             Touch(game, Enemy(game, level + 1));
             Assert.True(game.RunUntil(() => game.Contexts.core.isImmortalityActive, 10));
-            Assert.Equal(0, player.extraLifes.amount);
+            Assert.Equal(1, player.extraLifes.amount);
             Assert.True(icon.GetComponent<ExtraLifesPanelElement>()._animationIcon.gameObject.activeSelf);
             Assert.True(game.RunUntil(() => !icon.activeSelf, 30));
 
             Touch(game, Enemy(game, level + 1));
             game.Frames(5);
             Assert.False(player.hasKilled);
+            Assert.Equal(1, player.extraLifes.amount);
 
             Assert.True(game.RunUntil(() => !game.Contexts.core.isImmortalityActive, 70));
             Touch(game, Enemy(game, level + 1));
-            Assert.True(game.RunUntil(() => player.hasKilled, 10));
+            Assert.True(game.RunUntil(() => player.extraLifes.amount == 0, 10));
+        }
+
+        // Jobs 18 and 21: an immortal runner who falls into a hole survives, and the fall's neutralizer shows.
+        [Fact]
+        public void AFallWhileImmortalIsNeutralizedAndItsEffectShows()
+        {
+            Game game = Playing(StartGame());
+            CoreEntity player = game.Contexts.core.playerEntity;
+            game.Container.Resolve<EffectService>().SendImmortalityRequest(30f);
+            TilesEntity hole = null;
+            Assert.True(game.RunUntil(() => (hole = game.Contexts.tiles.GetEntities().Where(t => t.isTile && t.hasTileType && t.tileType.value == game.Data.hole &&
+                t.tileCoords.x > player.tileCoords.x && t.tileCoords.y > player.tileCoords.y + 1).OrderBy(t => t.tileCoords.x + t.tileCoords.y).FirstOrDefault()) != null, 600));
+
+            Assert.True(new Pilot(game).WalkTo(hole.tileCoords.x, hole.tileCoords.y, 600));
+            game.Frames(2);
+            Assert.False(player.hasKilled);
+            Assert.Contains(Object.FindObjectsOfType<FallDamageNeutralizer>(), neutralizer => neutralizer.gameObject.activeInHierarchy);
         }
 
         // Job 21: with a loot-coin chance, a killed enemy drops a coin: the balance grows, the kill still counts, and
@@ -61,7 +83,7 @@ namespace Zalvevex.Tests.Combat
             Assert.Single(Object.FindObjectsOfType<DroppedCoinBehaviour>());
         }
 
-        // Job 21: game over ends the timed effects and resets extra lives, speed and exp bonus.
+        // Job 21: game over ends the timed effects and resets extra lives, speed, exp bonus and loot-coin chance.
         [Fact]
         public void EffectsEndAtGameOver()
         {
@@ -74,6 +96,7 @@ namespace Zalvevex.Tests.Combat
             effects.SendExtraLifesForPlayerRequest(2);
             effects.SendVelocityModifierRequest(0.5f);
             effects.SendExpBonusRequest(0.25f);
+            effects.SendLootCoinRequest(0.5f);
             game.Frames(1);
             Assert.True(core.isImmortalityActive && core.isInvincibilityActive);
             Assert.Equal((2, 0.5f, 0.25f), (player.extraLifes.amount, player.speedModifier.value, core.expBonus.value));
@@ -85,7 +108,7 @@ namespace Zalvevex.Tests.Combat
             Assert.Empty(core.GetGroup(CoreMatcher.Timer).GetEntities());
             Assert.Empty(core.GetGroup(CoreMatcher.CyclesTimer).GetEntities());
             Assert.False(player.hasExtraLifes);
-            Assert.Equal((0f, 0f), (player.speedModifier.value, core.expBonus.value));
+            Assert.Equal((0f, 0f, 0f), (player.speedModifier.value, core.expBonus.value, core.lootCoinChance.value));
         }
 
         // The lives panel of the gameplay screen, with a life icon whose loss plays a two-frame sprite animation.

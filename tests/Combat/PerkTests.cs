@@ -1,22 +1,39 @@
+using UnityEngine;
 using Xunit;
 using Zalvevex.Host;
+using Zalvevex.Inventory.Currency;
 using Zalvevex.Inventory.Skins;
+using Zalvevex.Revive;
 
 namespace Zalvevex.Tests.Combat
 {
     public class PerkTests : CombatTestBase
     {
-        // Job 20: the equipped skin's perks take effect when a run starts.
+        // Job 20: the equipped skin's perk takes effect when a run starts, and a revive does not apply it again.
         [Fact]
-        public void TheEquippedSkinsPerkAppliesWhenARunStarts()
+        public void TheEquippedSkinsPerkAppliesWhenARunStartsAndNotAgainOnARevive()
         {
             Game game = StartGame();
-            game.Container.Resolve<SkinsService>().ChangeSkin(game.Data.ranger);
+            game.Container.Resolve<SkinsService>().ChangeSkin(game.Data.wizard);
+            game.Container.Resolve<CurrencyService>().AddCurrency(game.Data.reviveConfig.price);
             game.Frames(1);
-            Assert.False(game.Contexts.core.playerEntity.hasExtraLifes);
+            Assert.False(game.Contexts.core.hasLootCoinChance);
 
             Playing(game);
-            Assert.Equal(1, game.Contexts.core.playerEntity.extraLifes.amount);
+            Assert.Equal(0.5f, game.Contexts.core.lootCoinChance.value);
+
+            game.Data.reviveConfig.distanceTreshold = 0;
+            game.Contexts.core.playerEntity.ReplaceKilled(game.Data.fallDamage);
+            Assert.True(game.RunUntil(() => game.Contexts.meta.reviveState.current == ReviveState.ModalDisplayed, 180));
+            game.Frames(40);
+            Assert.True(Game.Press(GameObject.Find("PayButton").transform));
+            Assert.True(game.RunUntil(() => game.Contexts.meta.reviveState.current == ReviveState.WaitingForInput, 180));
+            Input.SetMouseButton(0, true);
+            game.Frames(1);
+            Input.SetMouseButton(0, false);
+            Assert.True(game.RunUntil(() => game.State == GameState.Gameplay, 60));
+            game.Frames(1);
+            Assert.Equal(0.5f, game.Contexts.core.lootCoinChance.value);
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Zalvevex.Tests.World
 {
     public class TrapTests
     {
-        // Job 14
+        // Job 14: the spikes rise to their alert height, up to deadly and back down to rest as the walk cycles go.
         [Fact]
         public void ACycleTrapTurnsDeadlyAndSafeByWalkCyclesWithAnAlertBefore()
         {
@@ -19,20 +19,42 @@ namespace Zalvevex.Tests.World
 
             TilesEntity trap = null;
             Assert.True(run.Run(() => (trap = run.Tiles.FirstOrDefault(t => t.hasCycleTrapTile && t.hasActor && t.hasTimer)) != null, 2000));
-            Transform spikes = trap.actor.instance.GetGameObject().GetComponent<SpikeTrapBehaviour>().spikes;
+            var behaviour = trap.actor.instance.GetGameObject().GetComponent<SpikeTrapBehaviour>();
             bool deadly = trap.isDeadly;
             int changes = 0;
-            bool alerted = false;
+            bool alerted = false, raised = false;
             Assert.True(run.Run(() =>
             {
-                alerted |= !trap.isDeadly && spikes.localPosition.y < -0.05f;
+                float y = behaviour.spikes.localPosition.y;
+                alerted |= !trap.isDeadly && Mathf.Abs(y - behaviour.alertYPos) < 0.01f;
+                raised |= trap.isDeadly && Mathf.Abs(y - behaviour.enabledYPos) < 0.01f;
                 if (trap.isDeadly != deadly)
                 {
                     deadly = trap.isDeadly;
                     changes++;
                 }
-                return changes >= 3 && alerted;
+                return changes >= 3 && alerted && raised;
             }, 300));
+        }
+
+        // Job 14: a spike trap set always deadly is deadly when the runner steps on it; one set always safe is not.
+        [Theory]
+        [InlineData(CycleTrapTile.TrapType.AlwaysDeadly, true)]
+        [InlineData(CycleTrapTile.TrapType.AlwaysSafe, false)]
+        public void ASpikeTrapSetAlwaysDeadlyKillsTheRunnerAndOneSetAlwaysSafeLetsItThrough(CycleTrapTile.TrapType type, bool kills)
+        {
+            using var run = new WorldRun(firstRun: false);
+            run.Data.meadow.enemySpawnChance = 0f;
+            run.Data.spikeTrap.trapType = type;
+            run.OnlyTileset(run.Data.meadow, run.Data.spikeTileset);
+            Assert.True(run.Game.Play());
+            Assert.True(run.Run(() => run.Tilesets.Any(t => t.tilesetInstance.origin.x + t.tilesetInstance.origin.z > 0), 2000));
+            run.Data.spikeTileset.spawnChance = 0f;
+            Vector3 origin = Ahead(run);
+
+            Assert.True(run.WalkTo((int)origin.x + 1, (int)origin.z + 1, 2000));
+            run.Game.Frames(30);
+            Assert.Equal(kills, run.Player.hasKilled);
         }
 
         // Job 15

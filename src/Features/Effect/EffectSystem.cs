@@ -11,8 +11,8 @@ namespace Zalvevex
             Add(new PerkSystem(contexts));
             
             Add(new InvincibilitySystem(contexts));
-            Add(new ExtraLifesSystem(contexts));
             Add(new ImmortalitySystem(contexts));
+            Add(new ExtraLifesSystem(contexts));
             Add(new LevelModifierSystem(contexts));
             Add(new VelocityModifierSystem(contexts));
             Add(new ResetCoreTimersSystem(contexts));

@@ -14,6 +14,9 @@ namespace Zalvevex.Effect.Perk
 
         protected override void OnEnter(GameState previous)
         {
+            if (previous == GameState.Revive)
+                return;
+
             var skinPerks = _contexts.core.playerEntity.currentEquippedSkin.value.skinPerks;
             foreach (var skinPerkConfig in skinPerks)
             {

@@ -11,6 +11,7 @@ namespace Zalvevex.Effect
             Add(new DrawLootCoinSystem(contexts));
             Add(new AddDroppedCoinSystem(contexts));
             Add(new UpdateLootDropViewSystem(contexts));
+            Add(new ResetLootCoinChanceSystem(contexts));
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Zalvevex.Combat
 
         protected override ICollector<CoreEntity> GetTrigger(IContext<CoreEntity> context)
         {
-            return context.CreateCollector(CoreMatcher.Damage);
+            return context.CreateCollector(CoreMatcher.AllOf(CoreMatcher.Damage, CoreMatcher.DamageNeutralized));
         }
 
         protected override bool Filter(CoreEntity entity)

@@ -17,7 +17,6 @@ namespace Zalvevex.Traps
             Add(new CycleTrap.ResetCycleTrapSystem(contexts));
             Add(new CycleTrap.InitOnGameplayStartSystem(contexts));
             Add(new CycleTrap.InitOnSpawnSystem(contexts));
-            Add(new CycleTrap.InitializeCycleTrapBehaviourSystem(contexts));
         }
     }
 }
