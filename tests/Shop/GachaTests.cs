@@ -9,6 +9,7 @@ using Zalvevex.Gacha;
 using Zalvevex.Gacha.Ui;
 using Zalvevex.GameOverNotifications.UI;
 using Zalvevex.Host;
+using Zalvevex.Inventory.Currency;
 using Zalvevex.Inventory.Skins;
 using Zalvevex.Purchases;
 using Zalvevex.UI;
@@ -18,9 +19,10 @@ namespace Zalvevex.Tests.Shop
     public class GachaTests : ShopTestBase
     {
         // Job 38: the gacha reminder opens the gacha window, which buys a gacha with coins; a skin is drawn and unlocked,
-        // the window shows it, opens the box on a tap and on the next tap closes and reopens the window it came from.
+        // the window shows it, opens the box on a tap and on the next tap closes and reopens the window it came from;
+        // then the claim button buys a second one.
         [Fact]
-        public void TheReminderBuysAGachaWhoseSkinIsShownAndUnlocked()
+        public void TwoGachasAreBoughtInOneSessionEachForItsPriceAndTheirSkinsShown()
         {
             var game = StartGame(80);
             Assert.Equal(GachaState.Ready, game.Contexts.meta.gachaState.value);
@@ -39,6 +41,17 @@ namespace Zalvevex.Tests.Shop
             Game.Press(scene.open);
             Assert.False(scene.window.IsActive);
             Assert.True(scene.previous.IsActive);
+
+            // A second gacha in the same session: short of its price the claim button stays off; with enough coins it
+            // charges the price and draws again.
+            game.Frames(1);
+            Assert.Equal(GachaState.NotReady, game.Contexts.meta.gachaState.value);
+            Assert.False(scene.claim.interactable);
+            game.Container.Resolve<CurrencyService>().AddCurrency(40);
+            game.Frames(1);
+            Assert.True(Game.Press(scene.claim));
+            Assert.True(game.RunUntil(() => scene.window.IsActive, 10));
+            Assert.Equal(20, Coins(game));
         }
 
         // Job 38: draws follow the rarities' weights (Common 10, Rare 4, Epic 1).
@@ -57,6 +70,7 @@ namespace Zalvevex.Tests.Shop
         private class Scene
         {
             public Component collect, open;
+            public Button claim;
             public Window window, previous;
             public TextMeshProUGUI skinName;
             public Transform skinPosition;
@@ -97,6 +111,8 @@ namespace Zalvevex.Tests.Shop
             notification.content = Child(reminder, "Content", typeof(RectTransform)).transform;
             notification.collectButton = Child(notification.content.gameObject, "Collect", typeof(RectTransform), typeof(Button), typeof(SetWindowToShowOnGachaCloseButton)).GetComponent<Button>();
             notification.collectButton.GetComponent<SetWindowToShowOnGachaCloseButton>().window = previous.GetComponent<Window>();
+            var claim = Child(previous, "Claim", typeof(RectTransform), typeof(Button), typeof(ClaimGachaButtonBehaviour)).GetComponent<ClaimGachaButtonBehaviour>();
+            claim._priceLabel = Child(claim.gameObject, "Price", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
 
             foreach (var installer in root.GetComponentsInChildren<Zenject.MonoInstaller>(true))
             {
@@ -110,6 +126,7 @@ namespace Zalvevex.Tests.Shop
             {
                 collect = notification.collectButton, open = gachaWindow.openButton, window = windowObject.GetComponent<Window>(),
                 previous = previous.GetComponent<Window>(), skinName = skinInfo.nameLabel, skinPosition = renderer.skinPosition,
+                claim = claim.GetComponent<Button>(),
             };
         }
     }

@@ -72,6 +72,8 @@ namespace Zalvevex.Gacha.Ui
 			}
 			else if (CanBeClosed)
 			{
+				_contexts.meta.ReplaceGachaState(GachaState.None);
+				_contexts.meta.gachaStateEntity.RemoveGachaReward();
 				_window.Close();
 				_gachaUiService.OpenPreviousWindow();	
 			}

@@ -8,6 +8,7 @@ namespace Zalvevex.Gacha.Ui {
 public class ClaimGachaButtonBehaviour : MonoBehaviour, IGachaReadyView {
     [Inject] private Contexts _contexts;
     [Inject] private GachaConfig _gachaConfig;
+    [Inject] private Purchases.PurchasesService _purchasesService;
     public TextMeshProUGUI _priceLabel;
     private Button _button;
 
@@ -23,7 +24,7 @@ public class ClaimGachaButtonBehaviour : MonoBehaviour, IGachaReadyView {
     }
 
     private void ButtonClicked() {
-        _contexts.meta.ReplaceGachaState(GachaState.ClaimRequested);
+        _purchasesService.TryToPurchaseItem(_gachaConfig.gachaShopItem, null, null);
     }
 
     public void UpdateView(bool isGachaReady) {
