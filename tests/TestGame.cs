@@ -31,6 +31,23 @@ namespace Zalvevex.Tests
             }
         }
 
+        // What the game and the stand-ins print while the action runs.
+        public static string Printed(Action action)
+        {
+            var printed = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(printed);
+            try
+            {
+                action();
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            return printed.ToString();
+        }
+
         // Forgets the save folder and deletes it.
         public static void Forget(string folder)
         {

@@ -11,6 +11,8 @@ namespace Zalvevex.Tests.Combat
         public void TheMagnetPullsANearbyCoinToThePlayer()
         {
             Game game = StartGame();
+            game.Data.coin.spawnChance = 0f;
+            game.Data.openTileset.pickups.Clear();
             game.Data.magnet.Receive();
             Playing(game);
             CoreEntity player = game.Contexts.core.playerEntity;

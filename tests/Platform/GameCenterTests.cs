@@ -32,6 +32,7 @@ namespace Zalvevex.Tests.Platform
             Assert.Contains("[Social] report progress ach_level_2 100", rig.Printed("[Social]"));
             Assert.Contains("[Social] report score lb_level 2", rig.Printed("[Social]"));
             Assert.Contains("[Social] report score lb_score 7", rig.Printed("[Social]"));
+            Assert.DoesNotContain(rig.Printed("[Social] report score"), line => line.Contains("Player Level") || line.Contains("Highest Score"));
         }
     }
 }

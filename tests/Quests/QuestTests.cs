@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Xunit;
@@ -9,16 +10,27 @@ namespace Zalvevex.Tests.Quests
 {
     public class QuestTests
     {
+        // Job 28: after training the starting quest comes first and the next one an interval after it (extra quests for
+        // an ad come at once); the quests and that date come back after a restart, and tiers rise and are saved.
         [Fact]
         public void QuestsAreGrantedAfterTrainingStartingQuestFirstComeBackAfterARestartAndKeepTheirTiers()
         {
             Game game = QuestsGame.AfterTraining();
             var meta = game.Contexts.meta;
             Assert.Equal(GameState.MainMenu, game.State);
-            Assert.True(game.RunUntil(() => QuestsGame.Quests(game).Length == game.Data.questsConfig.maxActiveQuests, 60));
+            Assert.True(game.RunUntil(() => QuestsGame.Quests(game).Length == 1, 60));
             Assert.Equal(1, meta.startingQuestsProgress.value);
             Assert.True(meta.hasFinishedStartingQuests.value);
+            MetaEntity starting = QuestsGame.Quest(game, game.Data.distanceQuest);
+            Assert.Equal(0, starting.progress.value);
+            DateTime next = starting.claimedTime.value.AddSeconds(game.Data.questsConfig.claimQuestInterval);
+            Assert.Equal(next, meta.nextQuestAvailableDate.value);
+            game.Frames(60);
+            Assert.Single(QuestsGame.Quests(game));
+
+            QuestsGame.ForceQuests(game, 2);
             Assert.Equal(3, QuestsGame.Quests(game).Select(q => q.questAsset.asset).Distinct().Count());
+            Assert.Equal(next, meta.nextQuestAvailableDate.value);
             var granted = QuestsGame.Quests(game).Select(q => q.questAsset.asset.name + q.questGoal.value).OrderBy(s => s).ToArray();
 
             game.Play();
@@ -27,6 +39,8 @@ namespace Zalvevex.Tests.Quests
             game.Frames(5);
             Assert.Equal(granted, QuestsGame.Quests(game).Select(q => q.questAsset.asset.name + q.questGoal.value).OrderBy(s => s).ToArray());
             Assert.Equal(1, game.Contexts.meta.startingQuestsProgress.value);
+            Assert.Equal(QuestsGame.Quests(game).Max(q => q.claimedTime.value).AddSeconds(game.Data.questsConfig.claimQuestInterval),
+                game.Contexts.meta.nextQuestAvailableDate.value);
 
             var tiers = game.Contexts.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.QuestTier).NoneOf(MetaMatcher.Quest));
             Assert.Equal(game.Data.questsConfig.quests.Count, tiers.count);
@@ -45,6 +59,7 @@ namespace Zalvevex.Tests.Quests
             Game game = QuestsGame.AfterTraining(data => data.questsConfig.quests = new List<Quest> { data.distanceQuest, data.coinsQuest, data.killQuest });
             game.Data.coinsQuest.tierSettings[0].isOneRunQuest = true;
             game.Frames(5);
+            QuestsGame.ForceQuests(game, 2);
             var distance = QuestsGame.Quest(game, game.Data.distanceQuest);
             var coins = QuestsGame.Quest(game, game.Data.coinsQuest);
             var kills = QuestsGame.Quest(game, game.Data.killQuest);

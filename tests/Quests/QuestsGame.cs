@@ -28,6 +28,16 @@ namespace Zalvevex.Tests.Quests
             return Game.Start(shape);
         }
 
+        // Extra quests, as the quest window's ad grants them.
+        public static void ForceQuests(Game game, int count)
+        {
+            for (int i = 0; i < count; i++)
+            {
+                game.Contexts.meta.isNewQuestForced = true;
+                game.Frames(2);
+            }
+        }
+
         public static MetaEntity[] Quests(Game game)
         {
             return game.Contexts.meta.GetGroup(MetaMatcher.Quest).GetEntities().Where(q => !q.flagDestroy).ToArray();

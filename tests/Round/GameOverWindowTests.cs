@@ -10,7 +10,7 @@ namespace Zalvevex.Tests.Round
 {
     public class GameOverWindowTests : RoundTestBase
     {
-        // Job 26: the game-over panels run in order (score with quest, coins and gacha cards, the coins doubled for an
+        // Job 26: the game-over panels run in order (score, its new record highlighted, with quest, coins and gacha cards, the coins doubled for an
         // ad; level-up; rate-us), each closing into the next, and the last one leads back to the menu.
         [Fact]
         public void TheGameOverPanelsRunInOrderAndLeadBackToTheMenu()
@@ -32,6 +32,7 @@ namespace Zalvevex.Tests.Round
 
             Assert.Equal("Score: 7", scene.score.score.text);
             Assert.Equal("Best: 7", scene.score.highScore.text);
+            Assert.True(game.RunUntil(() => scene.score.highScore.transform.parent.localScale != UnityEngine.Vector3.one, 60));
             Assert.True(scene.notifications.panelsContainer.GetChild(0).gameObject.activeSelf);
             Assert.Equal("Coins collected: 120", scene.coins.coinsText.text);
             Assert.True(scene.gacha.gameObject.activeSelf);

@@ -1,5 +1,3 @@
-using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -49,6 +47,14 @@ namespace Zalvevex.Tests.Round
             Assert.False(game.Contexts.core.playerEntity.hasKilled);
             Assert.Equal(1, board.rebuilds);
             Assert.Equal(1, game.Contexts.meta.revivesForCurrencyCount.value);
+
+            // Job 42: the run's end, after the game-over window, reports the continue it bought; the next run starts from none.
+            DieFarAway(game);
+            Assert.True(game.RunUntil(() => game.State == GameState.GameOver, 600));
+            string printed = TestGame.Printed(() => Assert.True(game.ContinueToMenu()));
+            Assert.Contains("event_name=run_end", printed);
+            Assert.Contains("continue_sc_count=1,", printed);
+            Assert.Equal(0, game.Contexts.meta.revivesForCurrencyCount.value);
         }
 
         // The modal's countdown runs out into game over; nothing is spent.
@@ -67,7 +73,7 @@ namespace Zalvevex.Tests.Round
         }
 
         // Too few coins: the countdown pauses for the offer to buy coins, whose "Yes" sends the store request (answered
-        // unpaid) and whose "No", offered again, rejects the revive.
+        // unpaid, so the countdown goes on) and whose "No", offered again, rejects the revive.
         [Fact]
         public void ACoinReviveWithTooFewCoinsOffersCoinsWhoseYesGoesToTheStoreAndNoRejects()
         {
@@ -82,21 +88,14 @@ namespace Zalvevex.Tests.Round
             Assert.Equal(ReviveState.CountdownPaused, game.Contexts.meta.reviveState.current);
             Assert.Equal(left, game.Contexts.meta.reviveCountdown.timeLeft);
 
-            var printed = new StringWriter();
-            TextWriter console = Console.Out;
-            Console.SetOut(printed);
-            try
+            string printed = TestGame.Printed(() =>
             {
                 Assert.True(Game.Press(game.Modal.buttonsPanel.GetComponentsInChildren<Button>()[0]));
                 game.Frames(2);
-            }
-            finally
-            {
-                Console.SetOut(console);
-            }
+            });
             string productId = ((InAppCurrency)game.Data.coinPack.price.currency).definition.productId;
-            Assert.Contains("[InAppStore] purchase " + productId, printed.ToString());
-            Assert.Equal(GameState.Revive, game.State);
+            Assert.Contains("[InAppStore] purchase " + productId, printed);
+            Assert.Equal(ReviveState.ModalDisplayed, game.Contexts.meta.reviveState.current);
 
             Assert.True(Game.Press(GameObject.Find("PayButton").transform));
             game.Frames(1);

@@ -45,18 +45,26 @@ namespace Zalvevex.Tests.Shop
             Assert.Equal(0, offers.count);
         }
 
-        // Job 36: bought (the store paid by the test), the offer grants its coins and skin and ends.
+        // Job 36: bought once (the store paid by the test) after the menu showed it twice, the offer grants its coins and
+        // skin and ends.
         [Fact]
         public void ABoughtStarterOfferGrantsItsBundleAndEnds()
         {
             var game = StartGame(0, s => s.SetInt("tbs.meta.roundsFinished", 2));
             var panel = OfferPanel(game);
             EnterMainMenu(game);
+            EnterMainMenu(game);
             Assert.True(panel.gameObject.activeSelf);
 
-            Store.Pay(((InAppCurrency)game.Data.starterOffer.price.currency).definition.productId);
-            Game.Press(panel.button);
-            game.Frames(3);
+            string productId = ((InAppCurrency)game.Data.starterOffer.price.currency).definition.productId;
+            Store.Pay(productId);
+            string printed = TestGame.Printed(() =>
+            {
+                Game.Press(panel.button);
+                game.Frames(3);
+            });
+
+            Assert.Single(printed.Split('\n'), line => line.Trim() == "[InAppStore] purchase " + productId);
 
             Assert.Equal(500, Coins(game));
             Assert.True(game.Container.Resolve<SkinsService>().IsUnlocked(game.Data.ranger));

@@ -39,13 +39,13 @@ namespace Zalvevex.Tests.World
             Assert.True(run.Game.RunUntil(() => run.Game.State == GameState.Gameplay, 10));
             float speed = run.Player.speed.value;
 
-            run.Game.Frames(300);
-            float z = run.Player.position.value.z;
-            Assert.InRange(z, 5f * speed, 5f * run.Player.speed.value + 1f);
+            Assert.False(run.Run(() => run.Player.hasKilled, 300));
+            Vector3 at = run.Player.position.value;
+            Assert.InRange(at.x + at.z, 5f * speed, 5f * run.Player.speed.value + 1f);
             Assert.True(run.Player.speed.value > speed);
-            Assert.InRange(run.Contexts.meta.roundEntity.distance.value, z - 1f, z + 1f);
+            Assert.InRange(run.Contexts.meta.roundEntity.distance.value, at.x + at.z - 1f, at.x + at.z + 1f);
             CoreEntity camera = run.Contexts.core.cameraTargetEntity;
-            Assert.InRange(camera.position.value.z, z - 0.5f, z + 0.5f);
+            Assert.InRange(Vector3.Distance(camera.position.value, at), 0f, 0.5f);
             WorldRun.Near(camera.position.value, GameObject.FindGameObjectWithTag("CameraTarget").transform.position, 0.1f);
         }
 

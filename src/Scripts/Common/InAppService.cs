@@ -93,6 +93,7 @@ namespace Zalvevex.Common {
         public void FailPurchase(ShopItem product) {
             InAppCurrency currency = (InAppCurrency)product.price.currency;
             string id = currency.definition.productId;
+            currency.FailPurchase();
             _modalService.CloseLastModal();
 
             OnPurchaseFailed.Invoke(id);

@@ -22,7 +22,7 @@ namespace Zalvevex
             playerEntity.ReplaceRotationTarget(Vector3.back);
             playerEntity.ReplaceLevel(_contexts.meta.metaLevel.value);
             playerEntity.ReplacePosition(zero);
-            playerEntity.ReplaceTileCoords(1,1);
+            playerEntity.ReplaceTileCoords(0,0);
             playerEntity.ReplaceSpeed(_playerConfig.parameters.speed);
             playerEntity.ReplaceEnemiesKilledCount(0);
             playerEntity.ReplaceRotationSpeed(_playerConfig.parameters.rotationSpeed);

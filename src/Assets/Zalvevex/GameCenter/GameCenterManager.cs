@@ -111,7 +111,7 @@ namespace Zalvevex.GameCenter
 		{
 			foreach (var def in _leaderboardConfig.leaderboards)
 			{
-				ReportScore(_storage.GetLong(LEADERBOARD_STORE_KEY + def.id), def.id);
+				ReportScore(_storage.GetLong(LEADERBOARD_STORE_KEY + def.id), _leaderboardConfig.GetPlatformDependentId(def.id));
 			}
 		}
 

@@ -133,7 +133,7 @@ namespace Zalvevex.GameOverNotifications.UI
             string scoreLabel = _localization.GetLocalizedText("score_label");
             score.text = string.Format(scoreLabel, _contexts.core.playerEntity.level.value);
 
-            _isHighScore = topLevel == _contexts.core.playerEntity.level.value;
+            _isHighScore = topLevel <= _contexts.core.playerEntity.level.value;
             string highScoreLabel = _localization.GetLocalizedText("highscore_label");
             highScore.text = string.Format(highScoreLabel, Mathf.Max(_contexts.core.playerEntity.level.value, topLevel));
 

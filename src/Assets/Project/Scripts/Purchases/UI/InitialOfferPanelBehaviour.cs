@@ -89,6 +89,7 @@ namespace Zalvevex.Purchases.UI
 
 			itemsBehaviour.SetItems(_currencyItem, _skinItem);
 			
+			button.onClick.RemoveListener(OnClick);
 			button.onClick.AddListener(OnClick);
 
 			_gameObject.SetActive(true);

@@ -16,7 +16,7 @@ namespace Zalvevex.Revive {
     }
 
     protected override bool Filter(MetaEntity entity) {
-      return entity.hasGameState && entity.gameState.current == GameState.GameOver;
+      return entity.hasGameState && entity.gameState.previous == GameState.GameOver && entity.gameState.current != GameState.GameOver;
     }
 
     protected override void Execute(List<MetaEntity> entities) {

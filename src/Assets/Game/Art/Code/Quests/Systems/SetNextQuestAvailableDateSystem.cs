@@ -39,7 +39,7 @@ namespace Zalvevex.Quests
                 //Set next quest available flag if longer than current one
                 if (e.claimedTime.value.AddSeconds(_questsConfig.claimQuestInterval) > _contexts.meta.nextQuestAvailableDate.value)
                 {
-                    _contexts.meta.ReplaceNextQuestAvailableDate(_contexts.meta.nextQuestAvailableDate.value.AddSeconds(_questsConfig.claimQuestInterval));
+                    _contexts.meta.ReplaceNextQuestAvailableDate(e.claimedTime.value.AddSeconds(_questsConfig.claimQuestInterval));
                 }
             }
         }
