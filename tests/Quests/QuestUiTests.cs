@@ -31,6 +31,36 @@ namespace Zalvevex.Tests.Quests
             Assert.False(drawer.questsBG.gameObject.activeSelf);
         }
 
+        // Job 30: a quest rerolled for an ad (the button on its list element, then the modal's ad button) is replaced at
+        // once by a quest of another kind.
+        [Fact]
+        public void ARerollForAnAdReplacesTheQuestByAnotherKind()
+        {
+            Game game = QuestsGame.AfterTraining();
+            QuestsGame.ForceQuests(game, 2);
+            MetaEntity rerolled = QuestsGame.Quest(game, game.Data.distanceQuest);
+
+            GameObject go = TestGame.Root("QuestElement", typeof(RectTransform), typeof(QuestListElementBehaviour));
+            var element = go.GetComponent<QuestListElementBehaviour>();
+            element.descriptionLabel = Text(go, "Description");
+            element.progressText = Text(go, "Progress");
+            element.progressBarCanvasGroup = GameData.Child(go, "Bar", typeof(RectTransform), typeof(CanvasGroup)).GetComponent<CanvasGroup>();
+            element.progressBarFillImage = GameData.Child(go, "Fill", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+            element.goldRewardTransform = Text(GameData.Child(go, "Gold", typeof(RectTransform)), "Label").transform.parent;
+            element.expRewardTransform = Text(GameData.Child(go, "Exp", typeof(RectTransform)), "Label").transform.parent;
+            element.cancelButton = GameData.Child(go, "Reroll", typeof(RectTransform), typeof(CanvasGroup), typeof(Button)).GetComponent<Button>();
+            element.indicator = GameData.Child(go, "Badge", typeof(RectTransform)).transform;
+            TestGame.Activate(game, go);
+            element.Refresh(rerolled);
+
+            Assert.True(Game.Press(element.cancelButton));
+            Assert.True(Game.Press(game.Modal.buttonsPanel.GetComponentsInChildren<Button>()[0]));
+            game.Frames(3);
+            Assert.False(rerolled.isEnabled);
+            Assert.Equal(3, QuestsGame.Quests(game).Length);
+            Assert.DoesNotContain(QuestsGame.Quests(game), q => q.questAsset.asset == game.Data.distanceQuest);
+        }
+
         // The engine's part: the drawer of the main menu window, with its quest list and a list element prefab, injected.
         private static MainMenuQuestsBehaviour CreateDrawer(Game game)
         {
