@@ -31,6 +31,19 @@ namespace Zalvevex.Tests
             }
         }
 
+        // A confirmed revive waits for a touch of the screen, then the run resumes.
+        public static bool TouchToResume(Game game)
+        {
+            if (!game.RunUntil(() => game.Contexts.meta.reviveState.current == Revive.ReviveState.WaitingForInput, 180))
+            {
+                return false;
+            }
+            Input.SetMouseButton(0, true);
+            game.Frames(1);
+            Input.SetMouseButton(0, false);
+            return game.RunUntil(() => game.State == GameState.Gameplay, 60);
+        }
+
         // What the game and the stand-ins print while the action runs.
         public static string Printed(Action action)
         {

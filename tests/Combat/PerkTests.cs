@@ -27,11 +27,7 @@ namespace Zalvevex.Tests.Combat
             Assert.True(game.RunUntil(() => game.Contexts.meta.reviveState.current == ReviveState.ModalDisplayed, 180));
             game.Frames(40);
             Assert.True(Game.Press(GameObject.Find("PayButton").transform));
-            Assert.True(game.RunUntil(() => game.Contexts.meta.reviveState.current == ReviveState.WaitingForInput, 180));
-            Input.SetMouseButton(0, true);
-            game.Frames(1);
-            Input.SetMouseButton(0, false);
-            Assert.True(game.RunUntil(() => game.State == GameState.Gameplay, 60));
+            Assert.True(TestGame.TouchToResume(game));
             game.Frames(1);
             Assert.Equal(0.5f, game.Contexts.core.lootCoinChance.value);
         }

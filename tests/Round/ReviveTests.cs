@@ -38,11 +38,7 @@ namespace Zalvevex.Tests.Round
             game.Frames(1);
             Assert.Equal(50, (int)game.Contexts.meta.currency.value);
 
-            Assert.True(game.RunUntil(() => game.Contexts.meta.reviveState.current == ReviveState.WaitingForInput, 180));
-            Input.SetMouseButton(0, true);
-            game.Frames(1);
-            Input.SetMouseButton(0, false);
-            Assert.True(game.RunUntil(() => game.State == GameState.Gameplay, 60));
+            Assert.True(TestGame.TouchToResume(game));
             game.Frames(1);
             Assert.False(game.Contexts.core.playerEntity.hasKilled);
             Assert.Equal(1, board.rebuilds);
