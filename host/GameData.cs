@@ -294,7 +294,7 @@ namespace Zalvevex.Host
             spikeTileset = Tileset("SpikeTileset", 0.2f, grass, grass, grass, grass, spikeTrap, grass, grass, grass, grass);
             switchTileset = Tileset("SwitchTileset", 0.2f, grass, grass, grass, switchTile, grass, fireTotem, grass, grass, grass);
             boulderTileset = Tileset("BoulderTileset", 0.2f, grass, grass, grass, boulderLauncher, grass, grass, grass, grass, grass);
-            // The first bonfire comes once in each training run, past its first tiles and beside the valid path.
+            // The first bonfire comes once in each training run, past its first tiles (where Training ends) and beside the valid path.
             var firstBonfireDistance = Asset<MinDistanceSpawnCondition>("FirstBonfireDistance");
             firstBonfireDistance.minDistance = 10;
             firstBonfireDistance.fromBiomeStart = true;
@@ -309,6 +309,7 @@ namespace Zalvevex.Host
             desert = Biome("Desert", 3, bonfireTileset, openTileset, spikeTileset, switchTileset, boulderTileset);
             training = Biome("Training", 0, bonfireTileset, openTileset, firstBonfireTileset);
             training.pickupDroppingNPCs.Clear();
+            training.minDistanceInBiome = firstBonfireDistance.minDistance;
 
             boardConfig = Asset<BoardConfig>("BoardConfig");
             boardConfig.boardSize = 10;

@@ -35,7 +35,7 @@ namespace Zalvevex.Board
 
         protected override void Execute(List<TilesEntity> entities)
         {
-            if (IsRoundStart() || IsAfterRevive())
+            if (IsRoundStart() || IsAfterRevive() || _contexts.core.playerEntity.hasKilled)
             {
                 return;
             }
