@@ -29,7 +29,7 @@ namespace Zalvevex.Host
         // The buttons that leave a panel for the next one.
         public Button[] ContinueButtons
         {
-            get { return new[] { notifications.continueButton, quests.continueButton, levelUp.continueButton }; }
+            get { return new[] { quests.continueButton, notifications.continueButton, levelUp.continueButton }; }
         }
 
         public static GameOverScene Build(GameData data)
@@ -92,7 +92,7 @@ namespace Zalvevex.Host
 
             scene.rateUs = Panel<RateUsPanelBehaviour>(scene.root, "RateUs");
 
-            flow.panelsFlow = new List<GameOverPanelBehaviour> { scene.notifications, scene.quests, scene.interstitial, scene.levelUp, scene.rateUs };
+            flow.panelsFlow = new List<GameOverPanelBehaviour> { scene.quests, scene.notifications, scene.interstitial, scene.levelUp, scene.rateUs };
             return scene;
         }
 

@@ -46,21 +46,31 @@ namespace Zalvevex.Tests.Combat
             Assert.True(game.RunUntil(() => player.extraLifes.amount == 0, 10));
         }
 
-        // Jobs 18 and 21: an immortal runner who falls into a hole survives, and the fall's neutralizer shows.
+        // Jobs 18 and 21: an immortal runner who falls into a hole survives, and the fall's neutralizer shows, then hides;
+        // so at a second fall.
         [Fact]
         public void AFallWhileImmortalIsNeutralizedAndItsEffectShows()
         {
             Game game = Playing(StartGame());
             CoreEntity player = game.Contexts.core.playerEntity;
             game.Container.Resolve<EffectService>().SendImmortalityRequest(30f);
-            TilesEntity hole = null;
-            Assert.True(game.RunUntil(() => (hole = game.Contexts.tiles.GetEntities().Where(t => t.isTile && t.hasTileType && t.tileType.value == game.Data.hole &&
-                t.tileCoords.x > player.tileCoords.x && t.tileCoords.y > player.tileCoords.y + 1).OrderBy(t => t.tileCoords.x + t.tileCoords.y).FirstOrDefault()) != null, 600));
+            for (int fall = 0; fall < 2; fall++)
+            {
+                TilesEntity hole = null;
+                Assert.True(game.RunUntil(() => (hole = game.Contexts.tiles.GetEntities().Where(t => t.isTile && t.hasTileType && t.tileType.value == game.Data.hole &&
+                    t.tileCoords.x > player.tileCoords.x && t.tileCoords.y > player.tileCoords.y + 1).OrderBy(t => t.tileCoords.x + t.tileCoords.y).FirstOrDefault()) != null, 600));
 
-            Assert.True(new Pilot(game).WalkTo(hole.tileCoords.x, hole.tileCoords.y, 600));
-            game.Frames(2);
-            Assert.False(player.hasKilled);
-            Assert.Contains(Object.FindObjectsOfType<FallDamageNeutralizer>(), neutralizer => neutralizer.gameObject.activeInHierarchy);
+                Assert.True(new Pilot(game).WalkTo(hole.tileCoords.x, hole.tileCoords.y, 600));
+                game.Frames(2);
+                Assert.False(player.hasKilled);
+                Assert.True(NeutralizerShown());
+                Assert.True(game.RunUntil(() => !NeutralizerShown(), 240));
+            }
+        }
+
+        private static bool NeutralizerShown()
+        {
+            return Object.FindObjectsOfType<FallDamageNeutralizer>().Any(neutralizer => neutralizer.gameObject.activeInHierarchy);
         }
 
         // Job 21: with a loot-coin chance, a killed enemy drops a coin: the balance grows, the kill still counts, and

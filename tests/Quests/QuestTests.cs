@@ -11,9 +11,26 @@ namespace Zalvevex.Tests.Quests
     public class QuestTests
     {
         // Job 28: after training the starting quest comes first and the next one an interval after it (extra quests for
-        // an ad come at once); the quests and that date come back after a restart, and tiers rise and are saved.
+        // an ad come at once); the quests, their claim times and that date come back after a restart (in a time zone
+        // away from UTC), and tiers rise and are saved.
         [Fact]
         public void QuestsAreGrantedAfterTrainingStartingQuestFirstComeBackAfterARestartAndKeepTheirTiers()
+        {
+            string zone = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", "America/New_York");
+            TimeZoneInfo.ClearCachedData();
+            try
+            {
+                Restarted();
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", zone);
+                TimeZoneInfo.ClearCachedData();
+            }
+        }
+
+        private static void Restarted()
         {
             Game game = QuestsGame.AfterTraining();
             var meta = game.Contexts.meta;
@@ -32,12 +49,14 @@ namespace Zalvevex.Tests.Quests
             Assert.Equal(3, QuestsGame.Quests(game).Select(q => q.questAsset.asset).Distinct().Count());
             Assert.Equal(next, meta.nextQuestAvailableDate.value);
             var granted = QuestsGame.Quests(game).Select(q => q.questAsset.asset.name + q.questGoal.value).OrderBy(s => s).ToArray();
+            var claimed = QuestsGame.Quests(game).Select(q => q.claimedTime.value).OrderBy(t => t).ToArray();
 
             game.Play();
             game.Frames(5);
             game = Game.Start();
             game.Frames(5);
             Assert.Equal(granted, QuestsGame.Quests(game).Select(q => q.questAsset.asset.name + q.questGoal.value).OrderBy(s => s).ToArray());
+            Assert.Equal(claimed, QuestsGame.Quests(game).Select(q => q.claimedTime.value).OrderBy(t => t).ToArray());
             Assert.Equal(1, game.Contexts.meta.startingQuestsProgress.value);
             Assert.Equal(QuestsGame.Quests(game).Max(q => q.claimedTime.value).AddSeconds(game.Data.questsConfig.claimQuestInterval),
                 game.Contexts.meta.nextQuestAvailableDate.value);

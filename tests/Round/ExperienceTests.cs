@@ -56,22 +56,17 @@ namespace Zalvevex.Tests.Round
             Assert.Equal(0.1f, bar.fill.fillAmount, 3);
         }
 
-        // A completed quest claimed on the game-over quests panel adds its reward's experience too.
+        // A completed quest claimed on the game-over quests panel, the first one, adds its reward's experience too.
         [Fact]
         public void AQuestClaimedAtGameOverAddsItsRewardExperience()
         {
             Game game = StartGame();
-            GameOverScene scene = game.GameOver;
             Playing(game);
             MetaEntity quest = game.Contexts.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.Quest, MetaMatcher.QuestGoal)).GetEntities()[0];
             quest.ReplaceProgress(quest.questGoal.value);
             game.Frames(1);
             Die(game, 2);
             Assert.True(game.RunUntil(() => game.State == GameState.GameOver, 120));
-            game.Frames(60);
-            Assert.Equal(0, (int)game.Contexts.meta.experience.value);
-
-            Assert.True(Game.Press(scene.notifications.continueButton));
             game.Frames(60);
             Assert.Equal(10, (int)game.Contexts.meta.experience.value);
             Assert.Equal(10, game.Contexts.meta.experienceChanged.newValue);

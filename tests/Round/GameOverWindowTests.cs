@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using UnityEngine.UI;
 using Xunit;
 using Zalvevex.Common;
 using Zalvevex.Common.GUI;
@@ -10,7 +11,7 @@ namespace Zalvevex.Tests.Round
 {
     public class GameOverWindowTests : RoundTestBase
     {
-        // Job 26: the game-over panels run in order (score, its new record highlighted, with quest, coins and gacha cards, the coins doubled for an
+        // Job 26: the game-over panels run in order (no quest completed: score, its new record highlighted, with quest, coins and gacha cards, the coins doubled for an
         // ad; level-up; rate-us), each closing into the next, and the last one leads back to the menu.
         [Fact]
         public void TheGameOverPanelsRunInOrderAndLeadBackToTheMenu()
@@ -51,6 +52,33 @@ namespace Zalvevex.Tests.Round
             Assert.True(game.RunUntil(() => game.State == GameState.MainMenu, 60));
 
             Assert.Equal(new[] { "Notifications", "LevelUp", "RateUs" }, opened);
+        }
+
+        // Job 26: with a completed quest the quests panel comes first; its ad doubles the rewards, the run's coins with
+        // them, and the score panel's coins card then offers no second doubling.
+        [Fact]
+        public void AfterTheQuestsPanelsAdTheRunsCoinsAreNotDoubledAgain()
+        {
+            Game game = StartGame();
+            GameOverScene scene = game.GameOver;
+            Playing(game);
+            MetaEntity quest = game.Contexts.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.Quest, MetaMatcher.QuestGoal)).GetEntities()[0];
+            quest.ReplaceProgress(quest.questGoal.value);
+            game.Container.Resolve<CurrencyService>().AddCurrency(120);
+            game.Frames(1);
+            Die(game, 2);
+            Button doubleRewards = scene.quests.doubleRewardsButton.doubleRewardsButton;
+            Assert.True(game.RunUntil(() => Game.IsShown(doubleRewards), 240));
+            int coins = (int)game.Contexts.meta.currency.value;
+            Assert.True(Game.Press(doubleRewards));
+            game.Frames(1);
+            int doubled = (int)game.Contexts.meta.currency.value;
+            Assert.True(doubled >= coins + 120);
+
+            Assert.True(Game.Press(scene.quests.continueButton));
+            Assert.True(game.RunUntil(() => Game.IsShown(scene.notifications.continueButton), 240));
+            Assert.False(Game.IsShown(scene.coins.doubleCoinsButton));
+            Assert.Equal(doubled, (int)game.Contexts.meta.currency.value);
         }
     }
 }

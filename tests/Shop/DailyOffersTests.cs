@@ -47,24 +47,29 @@ namespace Zalvevex.Tests.Shop
             Assert.Equal(new ShopItem[] { data.coinPack, data.coinPack, data.coinPack }, game.Contexts.meta.currentDailyOffer.offers);
         }
 
-        // The shop window's daily-offers panel with one skin offer panel.
+        // The shop window's daily-offers panel with two skin offer panels; the day's one skin takes the first.
         private static SkinShopItemBehaviour ShopWindow(Game game)
         {
             GameObject shop = TestGame.Root("Shop", typeof(RectTransform), typeof(CanvasGroup), typeof(Window));
             GameObject offers = Child(shop, "DailyOffers", typeof(RectTransform), typeof(DailyOffersPanelBehaviour));
-            GameObject item = Child(offers, "DailySkin", typeof(RectTransform), typeof(SkinShopItemBehaviour));
-            var panel = item.GetComponent<SkinShopItemBehaviour>();
-            panel.bgImage = Child(item, "Background", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
-            panel.skinImage = Child(item, "Skin", typeof(RectTransform), typeof(RawImage)).GetComponent<RawImage>();
-            panel.perksBehaviour = Child(item, "Perks", typeof(RectTransform), typeof(ShopSkinPerksBehaviour)).GetComponent<ShopSkinPerksBehaviour>();
-            panel.nameLabel = Child(item, "Name", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
-            panel.priceLabel = Child(item, "Price", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
-            panel.buyButton = Child(item, "Buy", typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
-            panel.ownedLabel = Child(item, "Owned", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
+            SkinShopItemBehaviour first = null;
+            for (int i = 0; i < 2; i++)
+            {
+                GameObject item = Child(offers, "DailySkin" + i, typeof(RectTransform), typeof(SkinShopItemBehaviour));
+                var panel = item.GetComponent<SkinShopItemBehaviour>();
+                panel.bgImage = Child(item, "Background", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
+                panel.skinImage = Child(item, "Skin", typeof(RectTransform), typeof(RawImage)).GetComponent<RawImage>();
+                panel.perksBehaviour = Child(item, "Perks", typeof(RectTransform), typeof(ShopSkinPerksBehaviour)).GetComponent<ShopSkinPerksBehaviour>();
+                panel.nameLabel = Child(item, "Name", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
+                panel.priceLabel = Child(item, "Price", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
+                panel.buyButton = Child(item, "Buy", typeof(RectTransform), typeof(Image), typeof(Button)).GetComponent<Button>();
+                panel.ownedLabel = Child(item, "Owned", typeof(RectTransform), typeof(TextMeshProUGUI)).GetComponent<TextMeshProUGUI>();
+                first = first ?? panel;
+            }
             TestGame.Activate(game, shop);
             game.Frames(1);
             shop.GetComponent<Window>().Open();
-            return panel;
+            return first;
         }
     }
 }

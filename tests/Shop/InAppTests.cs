@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using InAppStore;
 using TMPro;
 using UnityEngine;
+using UnityEngine.UI;
 using Xunit;
 using Zalvevex.Common;
 using Zalvevex.Purchases;
@@ -11,7 +12,7 @@ namespace Zalvevex.Tests.Shop
     public class InAppTests : ShopTestBase
     {
         // Job 34: the store becomes ready and the price labels show its price; a purchase is answered unpaid and changes
-        // nothing until the test itself pays it; a restore does not hand out a consumable again.
+        // nothing until the test itself pays it; a restore, by its button, does not hand out a consumable again.
         [Fact]
         public void InAppPurchasesGoThroughTheStoreWhichAnswersUnpaid()
         {
@@ -46,7 +47,10 @@ namespace Zalvevex.Tests.Shop
             Assert.Equal((1, 500, true), (bought, Coins(game), inApp.IsPayingUser));
             Assert.Same(coinPack, game.Container.Resolve<InAppConfig>().GetItemById(productId));
 
-            inApp.RestorePurchases();
+            GameObject restore = TestGame.Root("Restore", typeof(RectTransform), typeof(RestorePurchasesBehaviour));
+            Button button = restore.GetComponent<RestorePurchasesBehaviour>().btn = Child(restore, "Button", typeof(RectTransform), typeof(Button)).GetComponent<Button>();
+            TestGame.Activate(game, restore);
+            Assert.Contains("[InAppStore] restore purchases", TestGame.Printed(() => button.onClick.Invoke()));
             game.Frames(2);
             Assert.Equal(new[] { productId }, delivered);
             Assert.Equal(500, Coins(game));

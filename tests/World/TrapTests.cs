@@ -37,15 +37,18 @@ namespace Zalvevex.Tests.World
             }, 300));
         }
 
-        // Job 14: a spike trap set always deadly is deadly when the runner steps on it; one set always safe is not.
+        // Job 14: a spike trap set always deadly is deadly when the runner steps on it, also when its safe period lasts
+        // longer (5 walk cycles, its first one counted to the end of the whole cycle); one set always safe is not.
         [Theory]
-        [InlineData(CycleTrapTile.TrapType.AlwaysDeadly, true)]
-        [InlineData(CycleTrapTile.TrapType.AlwaysSafe, false)]
-        public void ASpikeTrapSetAlwaysDeadlyKillsTheRunnerAndOneSetAlwaysSafeLetsItThrough(CycleTrapTile.TrapType type, bool kills)
+        [InlineData(CycleTrapTile.TrapType.AlwaysDeadly, 1, 5, true)]
+        [InlineData(CycleTrapTile.TrapType.AlwaysSafe, 1, 1, false)]
+        public void ASpikeTrapSetAlwaysDeadlyKillsTheRunnerAndOneSetAlwaysSafeLetsItThrough(CycleTrapTile.TrapType type, int on, int off, bool kills)
         {
             using var run = new WorldRun(firstRun: false);
             run.Data.meadow.enemySpawnChance = 0f;
             run.Data.spikeTrap.trapType = type;
+            run.Data.spikeTrap.onCycles = on;
+            run.Data.spikeTrap.offCycles = off;
             run.OnlyTileset(run.Data.meadow, run.Data.spikeTileset);
             Assert.True(run.Game.Play());
             Assert.True(run.Run(() => run.Tilesets.Any(t => t.tilesetInstance.origin.x + t.tilesetInstance.origin.z > 0), 2000));

@@ -34,7 +34,7 @@ namespace Zalvevex.Quests
         {
             if (_claimedTime == null)
             {
-                _claimedTime = DateTime.FromFileTimeUtc(_savedClaimedTime);
+                _claimedTime = DateTime.FromFileTime(_savedClaimedTime);
             }
             return _claimedTime;
         }

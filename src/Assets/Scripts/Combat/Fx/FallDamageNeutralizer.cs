@@ -17,6 +17,7 @@ namespace Zalvevex.Combat
 				.Append(transform.DOLocalMoveY(-0.4f, 0.4f).SetEase(Ease.OutBack).From())
 				.AppendInterval(1)
 				.AppendCallback(HideSequence)
+				.SetAutoKill(false)
 				.Pause();
 		}
 

@@ -54,7 +54,7 @@ namespace Zalvevex.Purchases.UI
 
         private void SetRenderTextureCamerasActive(bool active)
         {
-            foreach (SkinShopItemBehaviour skinShopItem in _itemsPanels)
+            foreach (SkinShopItemBehaviour skinShopItem in _itemsPanels.Take(_dailyOffers.Count))
             {
                 skinShopItem.SetRenderTextureActive(active);
             }

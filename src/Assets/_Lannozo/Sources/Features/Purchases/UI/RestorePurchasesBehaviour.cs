@@ -11,6 +11,7 @@ namespace Zalvevex {
 
         [Inject]
         private void Inject() {
+            btn.onClick.AddListener(Restore);
             gameObject.SetActive(false);
         }
 

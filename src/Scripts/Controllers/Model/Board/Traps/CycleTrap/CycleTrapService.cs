@@ -117,7 +117,7 @@ namespace Zalvevex.Traps
             }
             else
             {
-                start = tile.offCycles + 1 - cycle;
+                start = tile.onCycles + tile.offCycles + 1 - cycle;
             }
 
             return Mathf.Max(1, start);
