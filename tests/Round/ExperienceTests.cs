@@ -62,8 +62,7 @@ namespace Zalvevex.Tests.Round
         {
             Game game = StartGame();
             Playing(game);
-            MetaEntity quest = game.Contexts.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.Quest, MetaMatcher.QuestGoal)).GetEntities()[0];
-            quest.ReplaceProgress(quest.questGoal.value);
+            CompleteAQuest(game);
             game.Frames(1);
             Die(game, 2);
             Assert.True(game.RunUntil(() => game.State == GameState.GameOver, 120));

@@ -62,8 +62,7 @@ namespace Zalvevex.Tests.Round
             Game game = StartGame();
             GameOverScene scene = game.GameOver;
             Playing(game);
-            MetaEntity quest = game.Contexts.meta.GetGroup(MetaMatcher.AllOf(MetaMatcher.Quest, MetaMatcher.QuestGoal)).GetEntities()[0];
-            quest.ReplaceProgress(quest.questGoal.value);
+            CompleteAQuest(game);
             game.Container.Resolve<CurrencyService>().AddCurrency(120);
             game.Frames(1);
             Die(game, 2);

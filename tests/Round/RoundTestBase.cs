@@ -34,6 +34,13 @@ namespace Zalvevex.Tests.Round
             player.ReplaceKilled(game.Data.fallDamage);
         }
 
+        // The first granted quest reaches its goal, as if played.
+        protected static void CompleteAQuest(Game game)
+        {
+            MetaEntity quest = Quests.QuestsGame.Quests(game)[0];
+            quest.ReplaceProgress(quest.questGoal.value);
+        }
+
         public void Dispose()
         {
             TestGame.Forget(_folder);
