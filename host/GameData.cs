@@ -308,6 +308,7 @@ namespace Zalvevex.Host
             meadow = Biome("Meadow", 1, bonfireTileset, openTileset, spikeTileset, switchTileset, boulderTileset);
             desert = Biome("Desert", 3, bonfireTileset, openTileset, spikeTileset, switchTileset, boulderTileset);
             training = Biome("Training", 0, bonfireTileset, openTileset, firstBonfireTileset);
+            training.tiles = new List<Tile> { grass }; // no holes cut the valid path before its first bonfire's place
             training.pickupDroppingNPCs.Clear();
             training.minDistanceInBiome = firstBonfireDistance.minDistance;
 

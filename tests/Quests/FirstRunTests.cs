@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 using Zalvevex.Host;
@@ -41,6 +42,25 @@ namespace Zalvevex.Tests.Quests
             game = Game.Start();
             Assert.Equal(GameState.MainMenu, game.State);
             Assert.Same(game.Data.meadow, game.Contexts.meta.startingBiome.value);
+        }
+
+        // The dead attempt's board is cleared, not left falling under the new one: none of its enemies stay.
+        [Fact]
+        public void ATrainingAttemptAfterADeathStartsWithNoneOfTheOldBoardsEnemies()
+        {
+            Game game = QuestsGame.Fresh();
+            Assert.True(game.Play());
+            game.Frames(1);
+            TestGame.TapThroughTutorial(game);
+            game.Frames(30);
+            var enemies = game.Contexts.core.GetEntities().Where(e => e.isEnemy).Select(e => (e, e.creationIndex)).ToList();
+            Assert.NotEmpty(enemies);
+
+            QuestsGame.KillPlayer(game);
+            Assert.True(game.RunUntil(() => game.State == GameState.PreGameplay, 300));
+            Assert.True(game.Play());
+            game.Frames(2);
+            Assert.DoesNotContain(enemies, old => old.e.isEnabled && old.e.creationIndex == old.creationIndex);
         }
 
         [Fact]

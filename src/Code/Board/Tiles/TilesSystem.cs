@@ -147,7 +147,8 @@ namespace Zalvevex.Board
         }
     }
 
-    // The board drops away when a run stops (death, revive, first-run restart); a revive or the menu builds it again.
+    // The board drops away when a run stops (death, revive); a revive or the menu builds it again. A first-run restart
+    // clears it at once, as the menu does, so the new board at the same coordinates holds nothing of it.
     public class SetBoardFallingSystem : ExitGameStateSystem
     {
         [Inject] private readonly BoardService _boardService;
@@ -158,7 +159,14 @@ namespace Zalvevex.Board
 
         protected override void OnExit(GameState current)
         {
-            _boardService.SetBoardFalling();
+            if (current == GameState.PreGameplay)
+            {
+                _boardService.ClearBoard();
+            }
+            else
+            {
+                _boardService.SetBoardFalling();
+            }
         }
     }
 
