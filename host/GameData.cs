@@ -120,6 +120,8 @@ namespace Zalvevex.Host
         public CinemachineVirtualCamera homeCamera, gameplayCamera, bonfireCamera;
 
         public List<IInstaller> Installers = new List<IInstaller>();
+        // The skin items of the shop, the daily offers and the starter offer: they unlock their skin through SkinsService.
+        private readonly List<SkinItem> _skinItems = new List<SkinItem>();
 
         public static GameData Create()
         {
@@ -129,7 +131,7 @@ namespace Zalvevex.Host
         }
 
         // Installs every installer into the container (each injected first, as Zenject does), binds the two assets
-        // that no installer binds and queues the scene-context objects for injection; the caller calls ResolveRoots
+        // that no installer binds and queues the scene-context objects and the skin items for injection; the caller calls ResolveRoots
         // (and activates `scene` to wake them).
         public void Install(DiContainer container)
         {
@@ -143,6 +145,10 @@ namespace Zalvevex.Host
             foreach (MonoBehaviour behaviour in scene.GetComponentsInChildren<MonoBehaviour>(true))
             {
                 container.QueueForInject(behaviour);
+            }
+            foreach (SkinItem item in _skinItems)
+            {
+                container.QueueForInject(item);
             }
         }
 
@@ -676,10 +682,11 @@ namespace Zalvevex.Host
             return item;
         }
 
-        private static SkinItem SkinItemOf(PlayerSkin skin)
+        private SkinItem SkinItemOf(PlayerSkin skin)
         {
             SkinItem item = Item<SkinItem>(skin.name + "Item");
             item.skin = skin;
+            _skinItems.Add(item);
             return item;
         }
 

@@ -72,6 +72,26 @@ namespace Zalvevex.Tests.Shop
             Assert.False(panel.gameObject.activeSelf);
         }
 
+        // Bought by a player who owns its skin, the offer unlocks the skin no second time.
+        [Fact]
+        public void AStarterOfferWhoseSkinIsOwnedLeavesItListedOnce()
+        {
+            var game = StartGame(0, s =>
+            {
+                s.SetInt("tbs.meta.roundsFinished", 2);
+                s.SetStringList("tbs.meta.unlockedSkins", new System.Collections.Generic.List<string> { "Knight", "Ranger" });
+            });
+            var panel = OfferPanel(game);
+            EnterMainMenu(game);
+            Store.Pay(((InAppCurrency)game.Data.starterOffer.price.currency).definition.productId);
+            Game.Press(panel.button);
+            game.Frames(3);
+
+            Assert.Equal(500, Coins(game));
+            Assert.Equal(2, game.Container.Resolve<SkinsService>().UnlockedSkinsCount());
+            Assert.Equal(new[] { "Knight", "Ranger" }, game.Container.Resolve<IStorageService>().GetStringList("tbs.meta.unlockedSkins"));
+        }
+
         // The shop window's starter-offer panel, as the scene holds it.
         private static InitialOfferPanelBehaviour OfferPanel(Game game)
         {

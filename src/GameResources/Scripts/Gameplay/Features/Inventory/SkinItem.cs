@@ -12,8 +12,7 @@ namespace Zalvevex.Inventory
 
         public override void Receive()
         {
-	        var request = Contexts.sharedInstance.requests.CreateEntity();
-	        request.AddUnlockSkinRequest(skin);
+	        _service.UnlockSkin(skin);
         }
     }
 }
