@@ -1,4 +1,5 @@
 using System.Linq;
+using InAppStore;
 using Xunit;
 using Zalvevex.Common;
 using Zalvevex.Host;
@@ -32,6 +33,23 @@ namespace Zalvevex.Tests.Platform
             string[] sent = printed.Lines("[TreasureData] add event").Select(line => line.Split(',')[0].Split(' ').Last()).ToArray();
             Assert.Equal(new[] { "event_name=session_start", "event_name=run_end", "event_name=purchase", "event_name=ad_end" }, sent);
             Assert.Empty(game.Contexts.analytics.GetGroup(AnalyticsMatcher.TDEvent).GetEntities());
+        }
+
+        // Job 42: an in-app purchase is recorded by the shop and by the store in one frame; each record keeps its own content.
+        [Fact]
+        public void TwoPurchaseRecordsOfOneFrameKeepTheirOwnContent()
+        {
+            using var printed = new Printed();
+            Game game = Scene.Returning();
+            CurrencyShopItem coinPack = game.Data.coinPack;
+            string productId = ((InAppCurrency)coinPack.price.currency).definition.productId;
+            Store.Pay(productId);
+            game.Container.Resolve<PurchasesService>().TryToPurchaseItem(coinPack, null, null);
+            game.Frames(2);
+
+            string[] bundles = printed.Lines("[TreasureData] add event zalvevex.events event_name=purchase")
+                .Select(line => line.Split(", ").Single(column => column.StartsWith("bundle_id="))).ToArray();
+            Assert.Equal(new[] { "bundle_id=" + coinPack.item.name, "bundle_id=" + productId }, bundles);
         }
     }
 }

@@ -37,7 +37,7 @@ namespace Zalvevex.Analytics.TreasureData
 
 		public Dictionary<string, object> BuildEvent(TDPurchaseComponent component, string screen)
 		{
-			this._purchaseColumns.Clear();
+			this._purchaseColumns = new Dictionary<string, object>(14);
 			string value = TreasureDataEventNames.purchase;
 			this._purchaseColumns.Add(TreasureDataEventKeys.eventName, value);
 			string value2 = this._contexts.meta.userId.value;
