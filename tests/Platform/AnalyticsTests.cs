@@ -51,5 +51,26 @@ namespace Zalvevex.Tests.Platform
                 .Select(line => line.Split(", ").Single(column => column.StartsWith("bundle_id="))).ToArray();
             Assert.Equal(new[] { "bundle_id=" + coinPack.item.name, "bundle_id=" + productId }, bundles);
         }
+
+        // Job 42: the store's purchase reaches every analytics provider as an in-app purchase.
+        [Fact]
+        public void APaidStorePurchaseReachesEveryProviderAsAnInAppPurchase()
+        {
+            using var printed = new Printed();
+            Game game = Scene.Returning();
+            CurrencyShopItem coinPack = game.Data.coinPack;
+            InAppCurrency currency = (InAppCurrency)coinPack.price.currency;
+            string productId = currency.definition.productId;
+            float price = game.Container.Resolve<InAppService>().GetPrice(currency);
+            Store.Pay(productId);
+            game.Container.Resolve<PurchasesService>().TryToPurchaseItem(coinPack, null, null);
+            game.Frames(2);
+
+            foreach (string provider in new[] { "[Answers]", "[UnityAnalytics]", "[Facebook]", "[Firebase]" })
+            {
+                string line = Assert.Single(printed.Lines(provider + " inapp_purchase_success"));
+                Assert.Contains("product_id=" + productId + ", price=" + price, line);
+            }
+        }
     }
 }

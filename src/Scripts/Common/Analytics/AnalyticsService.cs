@@ -110,7 +110,9 @@ namespace Zalvevex.Common
 		public void CreatePurchase(string productId, string priceCode, float price, PurchaseStatus status)
 		{
 			foreach (var provider in _providers)
-			{ }
+			{
+				provider.LogInAppPurchase("inapp_purchase_" + status.ToString().ToLower(), null, productId, price, priceCode, null, null);
+			}
 		}
 	}
 }
