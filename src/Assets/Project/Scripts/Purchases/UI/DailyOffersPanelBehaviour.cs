@@ -19,7 +19,7 @@ namespace Zalvevex.Purchases.UI
         
         public GameObject prefab;
 
-        private List<ShopItem> _dailyOffers;
+        private List<ShopItem> _dailyOffers = new List<ShopItem>();
         private Window _shopWindow;
         
         private List<SkinShopItemBehaviour> _itemsPanels = new List<SkinShopItemBehaviour>();
