@@ -70,7 +70,8 @@ namespace Zalvevex.Common.GUI {
         }
 
         void OnBGClick() {
-            Close();
+            if (closeButton.interactable)
+                Close();
         }
 
         public void Open(ModalWindowParams settings) {
