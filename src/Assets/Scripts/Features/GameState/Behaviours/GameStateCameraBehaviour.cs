@@ -9,6 +9,7 @@ namespace Zalvevex
     {
         public List<GameState> activeStates;
         private CinemachineVirtualCamera _camera;
+        private MetaEntity _listenerEntity;
 
         private void Awake()
         {
@@ -18,8 +19,18 @@ namespace Zalvevex
         [Inject]
         protected void Init(Contexts contexts)
         {
-            contexts.meta.CreateEntity().AddGameStateListener(this);
+            _listenerEntity = contexts.meta.CreateEntity();
+            _listenerEntity.AddGameStateListener(this);
 
+        }
+
+        private void OnDestroy()
+        {
+            if (_listenerEntity != null)
+            {
+                _listenerEntity.Destroy();
+                _listenerEntity = null;
+            }
         }
         
         public void StateChanged(GameState prev, GameState current)
