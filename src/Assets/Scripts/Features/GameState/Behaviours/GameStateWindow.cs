@@ -12,6 +12,7 @@ namespace Zalvevex
         private Window _window;
 
         private Contexts _contexts;
+        private MetaEntity _listenerEntity;
 
         private void Awake()
         {
@@ -21,9 +22,19 @@ namespace Zalvevex
         [Inject]
         protected void Init(Contexts contexts)
         {
-            contexts.meta.CreateEntity().AddGameStateListener(this);
+            _listenerEntity = contexts.meta.CreateEntity();
+            _listenerEntity.AddGameStateListener(this);
             _contexts = contexts;
 
+        }
+
+        private void OnDestroy()
+        {
+            if (_listenerEntity != null)
+            {
+                _listenerEntity.Destroy();
+                _listenerEntity = null;
+            }
         }
 
         private void Start()
