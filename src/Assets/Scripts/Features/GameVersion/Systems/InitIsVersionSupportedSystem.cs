@@ -33,7 +33,7 @@ namespace Zalvevex.GameVersion
             var newestVersionDigits = newestVersion.Split('.');
             var previousVersionDigits = previousVersion.Split('.');
 
-            for(var i = 0; i < currentVersionDigits.Length; i++)
+            for(var i = 0; i < currentVersionDigits.Length && i < previousVersionDigits.Length; i++)
             {
                 if (currentVersionDigits.Length != newestVersionDigits.Length)
                 {
