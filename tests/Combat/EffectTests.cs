@@ -93,7 +93,8 @@ namespace Zalvevex.Tests.Combat
             Assert.Single(Object.FindObjectsOfType<DroppedCoinBehaviour>());
         }
 
-        // Job 21: game over ends the timed effects and resets extra lives, speed, exp bonus and loot-coin chance.
+        // Job 21: the player's death ends invincibility; game over ends the timed effects and resets extra lives, speed,
+        // exp bonus and loot-coin chance.
         [Fact]
         public void EffectsEndAtGameOver()
         {
@@ -112,6 +113,8 @@ namespace Zalvevex.Tests.Combat
             Assert.Equal((2, 0.5f, 0.25f), (player.extraLifes.amount, player.speedModifier.value, core.expBonus.value));
 
             player.ReplaceKilled(game.Data.fallDamage);
+            game.Frames(1);
+            Assert.False(core.isInvincibilityActive);
             Assert.True(game.RunUntil(() => game.State == GameState.GameOver, 300));
             game.Frames(1);
             Assert.False(core.isImmortalityActive || core.isInvincibilityActive);

@@ -7,10 +7,12 @@ namespace Zalvevex.Effect.Invincibility
     public class RemoveInvincibilityEffect : MultiReactiveSystem<CoreEntity, Contexts>
     {
         private readonly IGroup<CoreEntity> _views;
+        private readonly CoreContext _core;
 
         public RemoveInvincibilityEffect(Contexts contexts) : base(contexts)
         {
             _views = contexts.core.GetGroup(CoreMatcher.InvincibilityView);
+            _core = contexts.core;
         }
 
         protected override ICollector[] GetTrigger(Contexts contexts)
@@ -33,7 +35,10 @@ namespace Zalvevex.Effect.Invincibility
 
             if (latestTimerEntity.flagDestroy || latestTimerEntity.hasCyclesTimer) return;
             
-            latestTimerEntity.isInvincibilityActive = false;
+            var invincibilityEntity = _core.invincibilityActiveEntity;
+            if (invincibilityEntity == null) return;
+            if (invincibilityEntity.hasCyclesTimer) invincibilityEntity.RemoveCyclesTimer();
+            invincibilityEntity.isInvincibilityActive = false;
             foreach (var entity in _views)
                 entity.invincibilityView.instance.UpdateIndicator(0);
         }
