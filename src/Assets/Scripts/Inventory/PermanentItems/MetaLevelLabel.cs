@@ -13,15 +13,26 @@ namespace Zalvevex.Inventory.MetaLevel
 
         TextMeshProUGUI _label;
 
+        MetaEntity _listenerEntity;
+
         void Start()
         {
             _label = GetComponent<TextMeshProUGUI>();
 
             // Выглядит странно, но компоненты можно вешать только на entity, поэтому создаём entity, как контейнер.
-            var entity = _contexts.meta.CreateEntity();
-            entity.AddMetaLevelListener(this);
+            _listenerEntity = _contexts.meta.CreateEntity();
+            _listenerEntity.AddMetaLevelListener(this);
 
             OnMetaLevelChanged((int)_contexts.meta.metaLevel.value, (int)_contexts.meta.metaLevel.value);
+        }
+
+        void OnDestroy()
+        {
+            if (_listenerEntity != null)
+            {
+                _listenerEntity.Destroy();
+                _listenerEntity = null;
+            }
         }
 
         public void OnMetaLevelChanged(int oldLevel, int newLevel)
