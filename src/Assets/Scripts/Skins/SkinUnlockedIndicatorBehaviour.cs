@@ -9,10 +9,13 @@ namespace Zalvevex.Inventory.Skins
     {
         public Window _skinsWindow;
 
+        MetaEntity _listenerEntity;
+
         [Inject]
         public void Inject(Contexts contexts)
         {
-            contexts.meta.CreateEntity().AddNewUnlockedSkinListener(this);
+            _listenerEntity = contexts.meta.CreateEntity();
+            _listenerEntity.AddNewUnlockedSkinListener(this);
             _skinsWindow.Opened.Add(Hide);
             Hide();
         }
@@ -25,6 +28,15 @@ namespace Zalvevex.Inventory.Skins
         void Hide()
         {
             gameObject.SetActive(false);
+        }
+
+        void OnDestroy()
+        {
+            if (_listenerEntity != null && _listenerEntity.isEnabled)
+            {
+                _listenerEntity.Destroy();
+            }
+            _listenerEntity = null;
         }
     }
 }
