@@ -37,7 +37,11 @@ public class AchievementConfig : ScriptableObject
 		Definition achDef;
 		if (achievementConfigMap.TryGetValue(achievementId, out achDef))
 		{
+#if UNITY_IOS
+			return achDef.iosId;
+#else
 			return achDef.androidId;
+#endif
 		}
 		Debug.LogError("Achievement: " + achievementId + " not found in definition!");
 		return null;
