@@ -31,7 +31,11 @@ namespace Zalvevex.Common
 		{
 			base.Initialize();
 
+#if UNITY_IOS
+			_appId = ios_appId;
+#else
 			_appId = android_appId;
+#endif
 
 			var settings = new UserSettings();
 			var age = _storage.GetInt(userAgeKey);
