@@ -37,7 +37,11 @@ public class LeaderboardConfig : ScriptableObject
 		Definition lbDef;
 		if (leaderboardConfigMap.TryGetValue(leaderboardId, out lbDef))
 		{
+#if UNITY_IOS
+			return lbDef.iosId;
+#else
 			return lbDef.androidId;
+#endif
 		}
 		Debug.LogError("Leaderboard: " + leaderboardId + " not found in definition!");
 		return null;
