@@ -39,7 +39,7 @@ namespace Zalvevex.Effect.Pickup
             var marker = _contexts.core.GetEntityWithActor(collisionEntity.pickupCollision.pickupActor);
             var targetedEntity = _contexts.core.GetEntityWithActor(collisionEntity.pickupCollision.target);
 
-            if (marker == null || !marker.isEnabled || marker.flagDestroy)
+            if (marker == null || !marker.isEnabled || marker.flagDestroy || marker.hasPicked)
             {
                 // Collision was chosen to be ignored by the layout, just let the entity with the component pass through
                 return;
