@@ -88,6 +88,11 @@ namespace DG.Tweening
 
     public static class TweenExtensions
     {
+        public static void Kill(this Tween t)
+        {
+            t.Kill();
+        }
+
         public static T Pause<T>(this T t) where T : Tween
         {
             if (t.active && t.playing)

@@ -23,8 +23,15 @@ namespace Zalvevex.Effect.LootCoin
             _sequence = DOTween.Sequence()
                 .Append(_coinImage.rectTransform.DOAnchorPosY(_coinImage.rectTransform.anchoredPosition.y + 1.5f, 0.75f).SetEase(Ease.OutBack))
                 .Insert(0.5f, _coinImage.DOFade(0.0f, 0.25f))
-                .AppendCallback(OnSequenceFinish);
+                .AppendCallback(OnSequenceFinish)
+                .SetAutoKill(false)
+                .Pause();
             
+        }
+
+        private void OnDestroy()
+        {
+            _sequence?.Kill();
         }
 
         public void Play(Action destroy)
