@@ -48,6 +48,9 @@ namespace Zalvevex {
         }
 
         private void SpawnShopItemsPanels() {
+            foreach (ShopItemPanelBehaviour oldPanel in _itemsPanels) {
+                _objectPoolService.Destroy(oldPanel.gameObject);
+            }
             _itemsPanels.Clear();
             for (int i = 0; i < _shopItems.Count; i++) {
                 GameObject itemPanel = _objectPoolService.Create(_prefabToShopItemMap.GetPrefab(typeof(PermanentShopItem)));
