@@ -10,12 +10,24 @@ namespace Zalvevex.Round
 
         private TextMeshProUGUI _label;
 
+        private MetaEntity _listenerEntity;
+
         private void Awake()
         {
             _label = GetComponentInChildren<TextMeshProUGUI>( true );
-            MetaEntity entity = _contexts.meta.CreateEntity();
+            MetaEntity entity = _listenerEntity = _contexts.meta.CreateEntity();
             entity.AddGameStateListener( this );
             UpdateExperienceGained( 0 );
+        }
+
+        private void OnDestroy()
+        {
+            if ( _listenerEntity != null && _listenerEntity.isEnabled )
+            {
+                _listenerEntity.Destroy();
+            }
+
+            _listenerEntity = null;
         }
 
         public void UpdateExperienceGained( int expGained )
