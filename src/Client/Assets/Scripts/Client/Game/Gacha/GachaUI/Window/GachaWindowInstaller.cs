@@ -5,7 +5,6 @@ public class GachaWindowInstaller : MonoInstaller {
     public GachaWindowBehaviour gachaWindow;
 
     public override void InstallBindings() {
-        base.InstallBindings();
         Container.BindInstance(gachaWindow);
     }
 }
