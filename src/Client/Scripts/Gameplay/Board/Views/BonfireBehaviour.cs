@@ -28,6 +28,7 @@ namespace Zalvevex.Board
         private BonfireCameraBehaviour _slowMotionBehaviour;
         [Inject] private readonly Contexts _contexts;
         [Inject] private readonly SfxService _sfxService;
+        private UiEntity _viewEntity;
 
         private void Awake()
         {
@@ -39,7 +40,8 @@ namespace Zalvevex.Board
         {
             SetupSequence();
 
-            Contexts.sharedInstance.ui.CreateEntity().AddBonfireView(this);
+            _viewEntity = Contexts.sharedInstance.ui.CreateEntity();
+            _viewEntity.AddBonfireView(this);
             label.alpha = 0;
 
             _initialAnchoredPos = label.rectTransform.anchoredPosition;
@@ -55,6 +57,13 @@ namespace Zalvevex.Board
         private void OnEnable()
         {
             RefreshParticle();
+        }
+
+        private void OnDestroy()
+        {
+            if (_viewEntity != null && _viewEntity.isEnabled)
+                _viewEntity.Destroy();
+            _viewEntity = null;
         }
 
         public void BonfireUnlocked()
