@@ -54,6 +54,11 @@ namespace Zalvevex.Board
         public void Release(TEntity entity, Vector2Int position)
         {
             var local = ToLocal(position);
+            if (local.x < 0 || local.y < 0)
+            {
+                return;
+            }
+
             var cached = _cache[local.x, local.y];
             if (cached != null && cached == entity)
             {
