@@ -6,7 +6,7 @@ namespace Zalvevex.Quests
     [CreateAssetMenu(menuName = "Quests/Collect Hearts")]
     public class CollectHeartsQuest : Quest
     {
-        public QuestTierSettings[] tierSettings;
+        public CollectHeartsQuestTierSettings[] tierSettings;
 
         public override QuestTierSettings[] GetTierSettings()
         {
