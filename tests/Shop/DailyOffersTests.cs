@@ -47,6 +47,18 @@ namespace Zalvevex.Tests.Shop
             Assert.Equal(new ShopItem[] { data.coinPack, data.coinPack, data.coinPack }, game.Contexts.meta.currentDailyOffer.offers);
         }
 
+        // The day's saved offers come back at the next start; a saved name that the offers config no longer holds is left out.
+        [Fact]
+        public void SavedOffersComeBackWithoutAnItemTheConfigNoLongerHolds()
+        {
+            var game = StartGame(0, storage =>
+            {
+                storage.SetLong("tbs.meta.dailyOfferRefreshDate", DateTime.Now.AddHours(1).ToBinary());
+                storage.SetString("tbs.meta.dailyOffers", "{\"offerNames\":[\"CoinPack\",\"RetiredSkin\",\"CoinPack\"]}");
+            });
+            Assert.Equal(new ShopItem[] { game.Data.coinPack, game.Data.coinPack }, game.Contexts.meta.currentDailyOffer.offers);
+        }
+
         // The shop window's daily-offers panel with two skin offer panels; the day's one skin takes the first.
         private static SkinShopItemBehaviour ShopWindow(Game game)
         {

@@ -63,7 +63,8 @@ namespace Zalvevex.DailyOffer
                 
                 foreach (var itemName in offerData.offerNames)
                 {
-                    list.Add(GetShopItem(itemName));
+                    var shopItem = GetShopItem(itemName);
+                    if (shopItem != null) list.Add(shopItem);
                 }
             }
 
