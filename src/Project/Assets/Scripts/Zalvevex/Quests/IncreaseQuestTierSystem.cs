@@ -29,7 +29,7 @@ namespace Zalvevex.Quests
             foreach (var entity in entities)
             {
                 var questTier = _questsTiersGroup.GetEntities()
-                    .First(qt => qt.questAsset.asset.name == entity.questAsset.asset.name);
+                    .FirstOrDefault(qt => qt != entity && qt.questAsset.asset.name == entity.questAsset.asset.name);
                 if (questTier == null || questTier.questTier.value >= questTier.questAsset.asset.GetHighestTier())
                 {
                     continue;
