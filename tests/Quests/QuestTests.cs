@@ -71,6 +71,24 @@ namespace Zalvevex.Tests.Quests
             Assert.Contains("{\"questAssetName\":\"PassDistance\",\"tier\":1}", game.Container.Resolve<IStorageService>().GetString("tbs.meta.playerQuestsTiers"));
         }
 
+        // A saved quest whose asset the config no longer holds is skipped at the next start; the quests saved after it come back.
+        [Fact]
+        public void ASavedQuestMissingFromTheConfigIsSkippedAndTheOthersComeBack()
+        {
+            Game game = QuestsGame.AfterTraining();
+            Assert.True(game.RunUntil(() => QuestsGame.Quests(game).Length == 1, 60));
+            QuestsGame.ForceQuests(game, 2);
+            game.Play();
+            game.Frames(5);
+            string[] saved = UnityEngine.JsonUtility.FromJson<QuestSaveDataContainer>(game.Container.Resolve<IStorageService>()
+                .GetString("tbs.meta.activeQuests")).savedQuests.Select(q => q.questAssetName).ToArray();
+            Assert.Equal(3, saved.Length);
+
+            game = Game.Start(data => data.questsConfig.quests.RemoveAll(q => q.name == saved[0]));
+            game.Frames(5);
+            Assert.Equal(saved.Skip(1).OrderBy(n => n), QuestsGame.Quests(game).Select(q => q.questAsset.asset.name).OrderBy(n => n));
+        }
+
         // Jobs 26 and 29: a quest completed in a run is claimed by the game-over window's quest panel, and paid and saved.
         [Fact]
         public void PlayAdvancesQuestsWhichAreClaimedAtGameOverAndOneRunQuestsReset()

@@ -42,7 +42,7 @@ namespace Zalvevex.Quests
                 var questAsset  = _questsConfig.quests.Find(q => q.name == quest.questAssetName);
                 if (questAsset == null)
                 {
-                    return;
+                    continue;
                 }
                 
                 CreateQuestEntity(questAsset, quest);
