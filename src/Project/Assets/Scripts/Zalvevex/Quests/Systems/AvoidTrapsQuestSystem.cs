@@ -100,10 +100,12 @@ namespace Zalvevex.Quests
                 var nextCheckTile = aTileEntity.position.value + directionFacing;
             
                 // continue looking for the possibility until we see the player
-                while(nextCheckTile.Equals(playerPosition))
+                while(nextCheckTile != playerPosition)
                 {
                     threatening = false;
                     var foundTile = _tilesIndex.Get(nextCheckTile);
+                    if (foundTile == null)
+                        return false;
 
                     for (int i = 0; i < ignoredTypes.Length; i++)
                     {
@@ -144,6 +146,9 @@ namespace Zalvevex.Quests
             // First, Declare victory to all the dodged threatening traps
             foreach (var cEntity in threateningTraps)
             {
+                if (cEntity.flagDestroy)
+                    continue;
+
                 if (!cEntity.threateningShooterTrap.value.hasTrapTile || !IsThreateningPlayer(cEntity.threateningShooterTrap.value))
                 {
                     cEntity.threateningShooterTrap.value.Release(cEntity);
