@@ -133,7 +133,7 @@ namespace Zalvevex.Board
     {
         public override int Compare(Tileset x, Tileset y)
         {
-            return x.spawnChance < y.spawnChance ? 1 : -1;
+            return y.spawnChance.CompareTo(x.spawnChance);
         }
     }
 }
