@@ -69,6 +69,7 @@ namespace Zalvevex.Host
             }
             _current = game;
             GameRestartService.GameRestart.Add(game.OnRestart);
+            ProjectContext.Instance.Container = game.Container;
             game.Data.Install(game.Container);
             var controller = new GameObject("GameController");
             controller.SetActive(false);

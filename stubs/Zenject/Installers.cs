@@ -53,3 +53,14 @@ namespace Zenject
         }
     }
 }
+
+namespace Zenject
+{
+    // Stand-in for Zenject's ProjectContext: it holds the one container that the host installs the game into.
+    public class ProjectContext
+    {
+        public static readonly ProjectContext Instance = new ProjectContext();
+
+        public DiContainer Container { get; set; }
+    }
+}

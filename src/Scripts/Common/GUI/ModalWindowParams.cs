@@ -7,7 +7,9 @@ using Zenject;
 namespace Zalvevex.Common.GUI {
     [Serializable]
     public class ModalWindowParams {
-		[Inject] static readonly LocalizationService _localization;
+		static LocalizationService _localization {
+			get { return ProjectContext.Instance.Container.Resolve<LocalizationService>(); }
+		}
 
         public const string ATTENTION_HEADER_CODE = "attention_header";
 
