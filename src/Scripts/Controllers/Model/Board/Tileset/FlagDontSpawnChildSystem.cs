@@ -31,7 +31,7 @@ namespace Zalvevex.Board
         {
             TilesetChildComponent child = tileEntity.tilesetChild;
             bool isDontSpawn = child.parent.tilesetInstance.tileset.IsDontSpawn(child.localPos);
-            tileEntity.flagDontSpawn = isDontSpawn;
+            tileEntity.flagDontSpawn = tileEntity.flagDontSpawn || isDontSpawn;
         }
     }
 }
