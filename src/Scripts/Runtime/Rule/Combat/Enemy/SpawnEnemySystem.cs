@@ -108,7 +108,8 @@ namespace Zalvevex.Combat
             {
                 return Random.Range(biomeLevel, playerLevel + 1);
             }
-            return Random.Range(Mathf.Max(enemy.minLevel, biomeLevel), enemy.maxLevel + 1);
+            var minLevel = Mathf.Max(enemy.minLevel, biomeLevel);
+            return Random.Range(minLevel, enemy.maxLevel < 0 ? minLevel + 1 : enemy.maxLevel + 1);
         }
 
         private Enemy PickEnemyConfig(List<Enemy> enemies)
