@@ -56,6 +56,22 @@ namespace Zalvevex.Tests.Round
             Assert.Equal(0.1f, bar.fill.fillAmount, 3);
         }
 
+        // Levelling up into the last configured level leaves the player no longer flagged ready to level up.
+        [Fact]
+        public void LevellingUpIntoTheLastLevelClearsTheReadyFlag()
+        {
+            Game game = StartGame();
+            game.Contexts.meta.ReplaceMetaLevel(new SecureInt(3));
+            game.Contexts.meta.ReplaceExperience(new SecureInt(300));
+            game.Frames(1);
+            Assert.True(game.Contexts.meta.isPlayerReadyToLevelUp);
+
+            game.Contexts.requests.CreateEntity().isLevelUp = true;
+            game.Frames(2);
+            Assert.Equal(game.Data.experienceConfig.expRequiredForLevels.Count - 1, (int)game.Contexts.meta.metaLevel.value);
+            Assert.False(game.Contexts.meta.isPlayerReadyToLevelUp);
+        }
+
         // A completed quest claimed on the game-over quests panel, the first one, adds its reward's experience too.
         [Fact]
         public void AQuestClaimedAtGameOverAddsItsRewardExperience()

@@ -36,6 +36,7 @@ namespace Zalvevex.Inventory.MetaLevel
 
             if (!IsNewLevelAvailable(metaLevel, expRequiredForLevels))
             {
+                _contexts.meta.isPlayerReadyToLevelUp = false;
                 return;
             }
 
