@@ -47,6 +47,10 @@ namespace Zalvevex
 
         private void SpawnShopItemsPanels ()
         {
+            foreach (var panel in _itemsPanels)
+            {
+                _objectPoolService.Destroy(panel.gameObject);
+            }
             _itemsPanels.Clear();
 
             for (int i = 0; i < _shopItems.Count; i++)
