@@ -118,7 +118,7 @@ namespace Zalvevex
                 _targetPositionsForObjects.Add(GetTargetPointForObject(_container[i].transform.localPosition));
             }
 
-            currentlySelectedGameObject = _container[0];
+            currentlySelectedGameObject = _container.Count > 0 ? _container[0] : null;
         }
 
         private Vector3 GetTargetPointForObject(Vector3 objectPosition)
