@@ -10,6 +10,7 @@ namespace Zalvevex
 
         private Sequence _sequence;
         private Window _parentWindow;
+        private bool _showing;
 
         private void Awake()
         {
@@ -19,7 +20,8 @@ namespace Zalvevex
 
         void OnEnable()
         {
-            gameObject.SetActive(false);
+            if (!_showing)
+                gameObject.SetActive(false);
         }
 
         private void InitParenWindow()
@@ -54,7 +56,9 @@ namespace Zalvevex
 
         void Show()
         {
+            _showing = true;
             gameObject.SetActive(true);
+            _showing = false;
         }
     }
 }
