@@ -20,7 +20,7 @@ namespace Zalvevex.GameOverNotifications.UI
 
         protected virtual void Awake()
         {
-            transform.localPosition = new Vector3(600, content.transform.localPosition.y, content.transform.localPosition.z);
+            content.transform.localPosition = new Vector3(600, content.transform.localPosition.y, content.transform.localPosition.z);
             _tween = content.transform
                 .DOLocalMoveX(0, 0.4f)
                 .OnPlay(PlaySound)
