@@ -12,10 +12,10 @@ namespace Zalvevex.Tutorial
         public override bool IsFulfilled()
         {
             var centralTile = _tilesPositionIndex.Get(_contexts.core.playerEntity.tileCoords);
-            var elevapttion = centralTile.position.value.y;
+            var elevation = centralTile.position.value.y;
             var playerY = _contexts.core.playerEntity.position.value.y;
             
-            return playerY == elevapttion;
+            return playerY == elevation;
         }
     }
 }

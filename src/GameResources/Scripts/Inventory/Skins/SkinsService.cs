@@ -71,8 +71,8 @@ namespace Zalvevex.Inventory.Skins
 		{
 			if (shopItem.item is SkinItem)
 			{
-				var unlockedSkload = _contexts.meta.GetGroup(MetaMatcher.UnlockedSkin);
-				var unlockedSkins = unlockedSkload.GetEntities();
+				var unlockedSkinsGroup = _contexts.meta.GetGroup(MetaMatcher.UnlockedSkin);
+				var unlockedSkins = unlockedSkinsGroup.GetEntities();
 				foreach (var unlockedSkin in unlockedSkins)
 				{
 					var skin = ((SkinItem)shopItem.item).skin;
@@ -93,8 +93,8 @@ namespace Zalvevex.Inventory.Skins
 
 		public bool IsUnlocked(PlayerSkin skin)
 		{
-			var unlockedSkload = _contexts.meta.GetGroup(MetaMatcher.UnlockedSkin);
-			var unlockedSkins = unlockedSkload.GetEntities();
+			var unlockedSkinsGroup = _contexts.meta.GetGroup(MetaMatcher.UnlockedSkin);
+			var unlockedSkins = unlockedSkinsGroup.GetEntities();
 			foreach (var unlockedSkin in unlockedSkins)
 			{
 				if (unlockedSkin.unlockedSkin.skin == skin)

@@ -45,8 +45,8 @@ namespace Zalvevex.Traps{
             rotate.ChangeRotation(new Vector3(direction.z,0, -direction.x), 360 * velocity / Mathf.PI, true);
             rotate.SetBaseSpeed(velocity);
 
-            ActorBehaviour tt = _componentCache.GetComponent<ActorBehaviour>(gameObject);
-            _contexts.core.GetEntityWithActor(tt)
+            ActorBehaviour actor = _componentCache.GetComponent<ActorBehaviour>(gameObject);
+            _contexts.core.GetEntityWithActor(actor)
                 .ReplaceVelocityBasedTween(rotate);
         }
         #endregion

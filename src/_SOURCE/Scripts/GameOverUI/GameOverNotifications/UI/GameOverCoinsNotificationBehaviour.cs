@@ -32,7 +32,7 @@ namespace Zalvevex.GameOverNotifications.UI
         public override void Refresh()
         {
             bool ringOfWealthIsOwned = _monetizationService.IsRingOfWealthOwned();
-            _currencyCollected = lk.meta.roundEntity.currencyCollected.value;
+            _currencyCollected = _contexts.meta.roundEntity.currencyCollected.value;
             coinsText.text = string.Format(_localizationService.GetLocalizedText("GAMEOVER_COINS_COLLECTED"), _currencyCollected);
             doubleCoinsButton.gameObject.SetActive(!ringOfWealthIsOwned
                                                  && _monetizationService.ShouldDisplayDoubleCoinsButton()
@@ -42,12 +42,12 @@ namespace Zalvevex.GameOverNotifications.UI
 
         public override bool IsAvailable()
         {
-            return lk.meta.roundEntity.currencyCollected.value > 0 && !_gameOverWindow.HasWatchedAd && _monetizationService.ShouldDisplayDoubleCoinsButton();
+            return _contexts.meta.roundEntity.currencyCollected.value > 0 && !_gameOverWindow.HasWatchedAd && _monetizationService.ShouldDisplayDoubleCoinsButton();
         }
         
         private void OnDoubleCoinsButtonClick()
         {
-            lk.meta.CreateEntity().AddDoubleAdSCReward(false, _currencyCollected*2);
+            _contexts.meta.CreateEntity().AddDoubleAdSCReward(false, _currencyCollected*2);
             
             _adService.ShowRewardedAd("DoubleCoins", OnAdWatched);
         }
@@ -56,7 +56,7 @@ namespace Zalvevex.GameOverNotifications.UI
         {
             if(succesfull)
             {
-                SecureInt currencyInBank = lk.meta.currency.value;
+                SecureInt currencyInBank = _contexts.meta.currency.value;
                 _animateCurrencyGainedService.AddRequest(doubleCoinsButton.transform.position, currencyInBank + _currencyCollected);
                 _currencyService.AddCurrency(_currencyCollected);
                 _analyticsService.LogEvent("round_double_rewards", "gold", _currencyCollected);

@@ -31,7 +31,7 @@ namespace Zalvevex.GameOverNotifications.UI
         {
             gameObject.SetActive(false);
             
-            _animateCurrencyGainedService.AddRequest(_button.transform.position, lk.meta.currency.value + ((CurrencyItem)_shopItem.item).value);
+            _animateCurrencyGainedService.AddRequest(_button.transform.position, _contexts.meta.currency.value + ((CurrencyItem)_shopItem.item).value);
             _purchasesService.TryToPurchaseItem(_shopItem, null, null);
         }
 

@@ -21,12 +21,12 @@ namespace Zalvevex.GameOverNotifications.UI
 
         private void OnCollectClick()
         {
-            lk.ui.isShowGachaWindow = true;
+            _contexts.ui.isShowGachaWindow = true;
         }
 
         public override bool IsAvailable()
         {
-            return lk.meta.currency.value >= _gachaConfig.gachaShopItem.price.value;
+            return _contexts.meta.currency.value >= _gachaConfig.gachaShopItem.price.value;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Zalvevex.GameOverNotifications.UI
         public Transform content;
         public AudioClip showSound;
         
-        [Inject] protected readonly Contexts lk;
+        [Inject] protected readonly Contexts _contexts;
         [Inject] private readonly SfxService _sfxService;
 
         protected GameOverWindowBehaviour _gameOverWindow;

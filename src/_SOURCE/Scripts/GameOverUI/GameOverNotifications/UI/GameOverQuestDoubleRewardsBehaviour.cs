@@ -37,7 +37,7 @@ namespace Zalvevex.GameOverNotifications.UI
 
         private void OnDoubleCoinsButtonClick()
         {
-            lk.meta.CreateEntity().AddDoubleAdSCReward(true, _currencyToGain * 2);
+            _contexts.meta.CreateEntity().AddDoubleAdSCReward(true, _currencyToGain * 2);
 
             _adService.ShowRewardedAd("DoubleCoins", OnAdWatched);
         }
@@ -59,7 +59,7 @@ namespace Zalvevex.GameOverNotifications.UI
 
         private void GiveGoldReward()
         {
-            SecureInt gold = lk.meta.currency.value;
+            SecureInt gold = _contexts.meta.currency.value;
             _animateCurrencyGainedService.AddRequest(startAnimateCurrencyPosition.transform.position, gold + _currencyToGain);
             _currencyService.AddCurrency(_currencyToGain);
             _analyticsService.LogEvent("quest_double_rewards", "gold", _currencyToGain);

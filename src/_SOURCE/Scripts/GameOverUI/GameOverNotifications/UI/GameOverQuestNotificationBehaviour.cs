@@ -80,8 +80,8 @@ namespace Zalvevex.GameOverNotifications.UI
                 goldRewardLabel.SetText("{0}<sprite name=coin>", reward.gold);
                 _expLabelTween.Animate(0f);
                 _goldLabelTween.Animate(0f);
-                _animExperienceGainedService.AddRequest(expRewardLabel.transform.position, lk.meta.experience.value + reward.experience);
-                _animCurrencyGainedService.AddRequest(goldRewardLabel.transform.position, lk.meta.currency.value + reward.gold);
+                _animExperienceGainedService.AddRequest(expRewardLabel.transform.position, _contexts.meta.experience.value + reward.experience);
+                _animCurrencyGainedService.AddRequest(goldRewardLabel.transform.position, _contexts.meta.currency.value + reward.gold);
 
                 _questEntity.flagClaimQuestReward = true;
             }
