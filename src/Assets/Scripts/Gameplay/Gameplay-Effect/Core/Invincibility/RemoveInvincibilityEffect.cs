@@ -35,10 +35,7 @@ namespace Zalvevex.Effect.Invincibility
 
             if (latestTimerEntity.flagDestroy || latestTimerEntity.hasCyclesTimer) return;
             
-            var invincibilityEntity = _core.invincibilityActiveEntity;
-            if (invincibilityEntity == null) return;
-            if (invincibilityEntity.hasCyclesTimer) invincibilityEntity.RemoveCyclesTimer();
-            invincibilityEntity.isInvincibilityActive = false;
+            _core.isInvincibilityActive = false;
             foreach (var entity in _views)
                 entity.invincibilityView.instance.UpdateIndicator(0);
         }
