@@ -52,10 +52,7 @@ namespace Zenject
         {
         }
     }
-}
 
-namespace Zenject
-{
     // Stand-in for Zenject's ProjectContext: it holds the one container that the host installs the game into.
     public class ProjectContext
     {

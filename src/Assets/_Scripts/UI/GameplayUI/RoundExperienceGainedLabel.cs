@@ -15,8 +15,8 @@ namespace Zalvevex.Round
         private void Awake()
         {
             _label = GetComponentInChildren<TextMeshProUGUI>( true );
-            MetaEntity entity = _listenerEntity = _contexts.meta.CreateEntity();
-            entity.AddGameStateListener( this );
+            _listenerEntity = _contexts.meta.CreateEntity();
+            _listenerEntity.AddGameStateListener( this );
             UpdateExperienceGained( 0 );
         }
 
