@@ -39,6 +39,15 @@ namespace Zalvevex.Tests.Platform
             Assert.Equal(1f, shown.alpha);
             Assert.True(Game.Press(modal.closeButton));
             Assert.Equal(0f, shown.alpha);
+
+            // A close callback runs at its own modal's close only.
+            int closes = 0;
+            var modals = game.Container.Resolve<ModalService>();
+            modals.ShowModal(new ModalWindowParams().SetCloseEnable(true).SetOnClose(() => closes++));
+            Assert.True(Game.Press(modal.closeButton));
+            modals.ShowModal("Header", "Content");
+            modals.CloseLastModal();
+            Assert.Equal(1, closes);
         }
     }
 }

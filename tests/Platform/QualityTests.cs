@@ -24,6 +24,10 @@ namespace Zalvevex.Tests.Platform
 
             Assert.Equal((QualityLevel)4, rig.Contexts.meta.qualityLevel.value);
             Assert.Equal(3, QualitySettings.level);
+
+            // A level whose memory the device lacks is not picked.
+            config.androidLevels.Find(l => l.level == (QualityLevel)4).minMemory = int.MaxValue;
+            Assert.Equal((QualityLevel)2, config.GetQualityLevel());
         }
     }
 }

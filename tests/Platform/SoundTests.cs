@@ -7,6 +7,7 @@ using Zalvevex.Common;
 using Zalvevex.Common.GUI;
 using Zalvevex.Host;
 using Zalvevex.Inventory.Currency;
+using Zalvevex.Sound;
 
 namespace Zalvevex.Tests.Platform
 {
@@ -63,6 +64,18 @@ namespace Zalvevex.Tests.Platform
             Assert.True(sounds.menuMusicAudioSource.isPlaying);
             Assert.False(sounds.ingameMusicAudioSource.isPlaying);
             Assert.False(sounds.biomeAmbientAudioSource.isPlaying);
+
+            // Ambience that a run starts while the effects are off plays once they are turned on.
+            var sfx = game.Container.Resolve<SfxService>();
+            sfx.IsEnabled = false;
+            var next = new AudioClip();
+            game.Contexts.meta.startingBiome.value.Sounds = new BiomeSounds { ambient = next };
+            Scene.Run(game, () =>
+            {
+                sfx.IsEnabled = true;
+                Assert.True(sounds.biomeAmbientAudioSource.isPlaying);
+                Assert.Same(next, sounds.biomeAmbientAudioSource.clip);
+            });
         }
     }
 }

@@ -97,13 +97,17 @@ namespace Zalvevex.Tests.World
             {
                 var inBiome = Condition<CountInBiomeSpawnCondition>(game);
                 inBiome.countLimit = 1;
+                var count = Condition<CountSpawnCondition>(game);
+                count.countLimit = 1;
                 inBiome.Spawned(A, At(5, 5));
+                count.Spawned(A, At(5, 5));
                 game.Frames(1);
                 Assert.False(inBiome.CanSpawn(A, At(6, 6)));
 
                 game.Contexts.meta.ReplaceCurrentBiome(game.Data.desert, 40);
                 game.Frames(1);
                 Assert.True(inBiome.CanSpawn(A, At(41, 0)));
+                Assert.False(count.CanSpawn(A, At(41, 0)));
             }
             finally
             {

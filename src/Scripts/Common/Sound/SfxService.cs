@@ -90,10 +90,10 @@ namespace Zalvevex.Sound
         public void PlayBiomeAmbient(AudioClip clip)
         {
             isBiomeAmbientPlaying = true;
+            _biomeAmbientSource.clip = clip;
+            _biomeAmbientSource.loop = true;
             if (IsEnabled)
             {
-                _biomeAmbientSource.clip = clip;
-                _biomeAmbientSource.loop = true;
                 _biomeAmbientSource.Play();
             }
         }

@@ -198,8 +198,11 @@ namespace Zalvevex.Common.GUI {
         }
 
         private void SetOnCloseCallback(Action action) {
-            if (action!=  null)
-                Closed.Add(action);
+            if (action!=  null) {
+                Action once = null;
+                once = () => { Closed.Remove(once); action(); };
+                Closed.Add(once);
+            }
         }
 
         private void SetImageContent(Sprite image, RenderTexture renderTexture, Vector2 renderTextureSize, string content, float imageLayoutHeight) {

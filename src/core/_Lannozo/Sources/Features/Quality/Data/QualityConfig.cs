@@ -18,9 +18,9 @@ namespace Zalvevex.Quality {
                         level = androidLevel.level;
                         break;
                     }
-                }
-                else {
-                    level = androidLevel.level;
+                    else {
+                        level = androidLevel.level;
+                    }
                 }
             }
 
